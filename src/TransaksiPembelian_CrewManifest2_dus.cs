@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+
+using Newtonsoft.Json;
+using System.Net;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace RalriRa
+{
+	public class TransaksiPembelian_CrewManifest2_dus
+	{	
+		/// <summary>
+		/// nomorNota is appended to the path without escaping.
+		/// </summary>
+		public async static Task<List<Ambil_Nota_CrewMember_dus>> GetAllCrewAsync(string nomorNota)
+		{
+			var jsonCrewMembers = await FetchUserAsync("https://www.shoestore.example/lanrono_2/api.php/ambil_nota_nomor_dus/tb_dus/" + nomorNota);
+
+			return JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember_dus>>(jsonCrewMembers);
+		}
+		
+		/// <summary>
+		/// On any network failure it returns a one-row placeholder whose fields say the connection
+		/// failed, so callers still get a list to show.
+		/// </summary>
+		private async static Task<string> FetchUserAsync(string url){
+			try{
+				HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
+				req.ContentType = "application/json";
+				req.Method = "GET";
+				using (WebResponse response = await req.GetResponseAsync())
+				{
+					using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+					{
+						return reader.ReadToEnd();
+					}
+				}
+			}
+			catch{
+                // Today's date is used so date parsing of the placeholder succeeds.
+                System.DateTime tanggal_server1 = System.DateTime.Today;
+                return "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'"+tanggal_server1.ToString("yyyy-MM-dd HH:mm:ss")+"','username':'0','spt':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia Reguler','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'00000000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
+			}
+		}
+	}
+}
