@@ -316,6 +316,7 @@ namespace RalriRa
 
                                 AndHUD.Shared.Dismiss();
                                 Toast.MakeText(this, "Bidbalang sudah ditutup", ToastLength.Long).Show();
+                                StartActivity(new Intent(this, typeof(BidBalangTutup)));
 
                                 Finish();
                             }
@@ -426,6 +427,7 @@ namespace RalriRa
                             {
                                 AndHUD.Shared.Dismiss();
                                 Toast.MakeText(this, "Bidbalang sudah ditutup", ToastLength.Long).Show();
+                                StartActivity(new Intent(this, typeof(BidBalangTutup)));
 
                                 Finish();
                             }
@@ -448,6 +450,7 @@ namespace RalriRa
                 else if (jsonObj.status == "2")
                 {
                     AndHUD.Shared.Dismiss(this);
+                    StartActivity(new Intent(this, typeof(BidbalangTotalLebih)));
                     AndHUD.Shared.ShowToast(this, jsonObj.keterangan, MaskType.Black, TimeSpan.FromSeconds(4), true);
                     return;
                 }

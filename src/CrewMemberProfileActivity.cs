@@ -247,6 +247,7 @@ namespace RalriRa
 
             _beli.Click += (b, c) =>
             {
+                tempJumlah = 1;
                 Dialog dialog = new Dialog(this);
                 dialog.Window.RequestFeature(WindowFeatures.NoTitle);
                 dialog.Window.SetLayout(WindowManagerLayoutParams.WrapContent, WindowManagerLayoutParams.WrapContent);

@@ -235,6 +235,7 @@ namespace RalriRa
             _biogaphy.Text = biography1;
             _beli.Click += (b, c) =>
             {
+                tempJumlah = 1;
 
                 Dialog dialog = new Dialog(this);
                 dialog.Window.RequestFeature(WindowFeatures.NoTitle);

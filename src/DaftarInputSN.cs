@@ -104,6 +104,7 @@ namespace RalriRa
             catch
             {
                 internetRecon("DaftarInputSN");
+                return;
             }
 
             if (data1.cek_sn_terdaftar == "0")

@@ -122,7 +122,6 @@ namespace RalriRa {
 						sesuatu = _sesuatu.Text.ToString();
 						if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 							SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
-							var cek = SharedData.CrewManifest[0].nama.ToString();
 							_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 							_adapter.ItemClick += OnItemClick;
 							// Passing true removes and recycles the views bound to the old
@@ -130,7 +129,6 @@ namespace RalriRa {
 							_recyclerView.SwapAdapter (_adapter, true);
 						}else{
 							SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinci(kategori, sesuatu, urutan.ToString());
-							var cek = SharedData.CrewManifest[0].nama.ToString();
 							_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 							_adapter.ItemClick += OnItemClick;
 							_recyclerView.SwapAdapter (_adapter, true);
@@ -144,13 +142,11 @@ namespace RalriRa {
 					sesuatu = _sesuatu.Text.ToString();
 					if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
-						var cek = SharedData.CrewManifest[0].nama.ToString();
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 						_adapter.ItemClick += OnItemClick;
 						_recyclerView.SwapAdapter (_adapter, true);
 					}else{
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinci(kategori, sesuatu, urutan.ToString());
-						var cek = SharedData.CrewManifest[0].nama.ToString();
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 						_adapter.ItemClick += OnItemClick;
 						_recyclerView.SwapAdapter (_adapter, true);
@@ -162,13 +158,11 @@ namespace RalriRa {
 					sesuatu = _sesuatu.Text.ToString();
 					if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
-						var cek = SharedData.CrewManifest[0].nama.ToString();
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 						_adapter.ItemClick += OnItemClick;
 						_recyclerView.SwapAdapter (_adapter, true);
 					}else{
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinci(kategori, sesuatu, urutan.ToString());
-						var cek = SharedData.CrewManifest[0].nama.ToString();
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
 						_adapter.ItemClick += OnItemClick;
 						_recyclerView.SwapAdapter (_adapter, true);

@@ -2301,6 +2301,12 @@ namespace RalriRa
 			});
 		}
 
+		protected override void OnDestroy ()
+		{
+			base.OnDestroy ();
+			aTimer.Stop ();
+		}
+
 		public async Task CallingMethod(string temp)
 		{
 			temp = await GetExternalIP ();

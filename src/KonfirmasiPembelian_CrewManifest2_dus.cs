@@ -24,7 +24,7 @@ using Newtonsoft.Json;
 
 namespace RalriRa
 {
-    public class KonfirmasiPembelian_CrewManifest2_dus
+    public partial class KonfirmasiPembelian_CrewManifest2_dus
     {
 
         /// <summary>

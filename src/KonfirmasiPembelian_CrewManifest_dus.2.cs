@@ -4,7 +4,7 @@ using Android.Content;
 
 namespace RalriRa
 {
-    public class KonfirmasiPembelian_CrewManifest_dus
+    public partial class KonfirmasiPembelian_CrewManifest_dus
     {
         private static Context mContext = Android.App.Application.Context;
 

@@ -26,7 +26,7 @@ using Newtonsoft.Json;
 
 namespace RalriRa
 {
-    public class KonfirmasiPembelian_CrewManifest_dus
+    public partial class KonfirmasiPembelian_CrewManifest_dus
     {
 
         /// <summary>

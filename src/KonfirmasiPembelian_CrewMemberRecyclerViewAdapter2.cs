@@ -30,7 +30,7 @@ namespace RalriRa
         /// The list is kept by reference, so changes made to it elsewhere show up after the adapter
         /// is notified.
         /// </summary>
-        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2(List<Ambil_Nota_CrewMember> crewMembers, Resources resources)
+        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2(List<Ambil_Nota_CrewMember> crewMembers, Android.Content.Res.Resources resources)
         {
             _crewMembers = crewMembers;
             _imageManager = new ImageManager(resources);

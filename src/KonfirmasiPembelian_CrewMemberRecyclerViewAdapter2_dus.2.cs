@@ -20,7 +20,7 @@ namespace RalriRa
     /// Binds one invoice line per row: item name, colour, per-box price, box count and stock
     /// status.
     /// </summary>
-    public class KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2_dus : RecyclerView.Adapter
+    public partial class KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2_dus : RecyclerView.Adapter
     {
         public event EventHandler<int> ItemClick;
         private readonly List<Ambil_Nota_CrewMember_dus> _crewMembers;
@@ -29,7 +29,7 @@ namespace RalriRa
         public static Context mContext = Application.Context;
 
         //constructure di sini
-        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2_dus(List<Ambil_Nota_CrewMember_dus> crewMembers, Resources resources)
+        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter2_dus(List<Ambil_Nota_CrewMember_dus> crewMembers, Android.Content.Res.Resources resources)
         {
             _crewMembers = crewMembers;
             _imageManager = new ImageManager(resources);

@@ -20,7 +20,7 @@ namespace RalriRa
     /// Binds one order per row and shows the order date, a payment deadline seven days later,
     /// status colours and the amount to pay.
     /// </summary>
-    public class KonfirmasiPembelian_CrewMemberRecyclerViewAdapter_dus : RecyclerView.Adapter
+    public partial class KonfirmasiPembelian_CrewMemberRecyclerViewAdapter_dus : RecyclerView.Adapter
     {
         public event EventHandler<int> ItemClick;
         private readonly List<KonfirmasiPembelian_CrewMember_dus> _crewMembers;
@@ -29,7 +29,7 @@ namespace RalriRa
         public static Context mContext = Application.Context;
 
         //constructure di sini
-        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter_dus(List<KonfirmasiPembelian_CrewMember_dus> crewMembers, Resources resources)
+        public KonfirmasiPembelian_CrewMemberRecyclerViewAdapter_dus(List<KonfirmasiPembelian_CrewMember_dus> crewMembers, Android.Content.Res.Resources resources)
         {
             _crewMembers = crewMembers;
             _imageManager = new ImageManager(resources);
@@ -92,8 +92,8 @@ namespace RalriRa
                 string hargaAX = hargaDiskon.ToString("C", cultureA);
                 string ongkirAX = hargaAX;
 
-                // In this branch the row total is the discounted price alone.
-                vh.totalBayar.Text = hargaAX;
+                // In this branch the row total uses the discounted price.
+                vh.totalBayar.Text = totalBayarX.ToString("C", cultureA);
 
                 hargaAX = harga.ToString("C", cultureA);
                 // The discount view shows the price before the discount.

@@ -124,6 +124,7 @@ namespace RalriRa
                 } else if (Pesan == "bidbalang") {
                     Intent Main = new Intent(this, typeof(BidBalang));
                     Main.PutExtra("pergiKe", Pesan);
+                    StartActivity(Main);
                 } else if (Pesan == "produk") {
                     ambilproduk(id_produk);
                 }
@@ -154,7 +155,8 @@ namespace RalriRa
             Main.PutExtra("index", 0);
             this.StartActivity(Main);
         }
-		protected virtual void OnDestroy ()    { 
+		protected override void OnDestroy ()    { 
+            base.OnDestroy();
             StartService(new Intent(mContext, typeof(SimpleService)));
         }
 
@@ -583,8 +585,8 @@ namespace RalriRa
         {
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
             string url = "https://www.tokosepatu.example/lanrono_2/api.php/logout/login_telrizo_mobile/" + ap.getNamaUser();
-            await FetchUserAsync(url);
             ap.deleteData();
+            await FetchUserAsync(url);
             AndHUD.Shared.Dismiss(this);
         }
         private async Task<string> FetchUserAsync(string url)
@@ -625,7 +627,7 @@ namespace RalriRa
             Button Batal = view.FindViewById<Button>(Resource.Id.btnBatalBid);
             btnSetuju.Click += (b, c) =>
             {
-                myDialog.Dismiss();
+                ambilPoinTimmer(new AppPreferences(mContext), data1, myDialog, "tim");
             };
             Batal.Click += (b, c) =>
             {
@@ -733,6 +735,7 @@ namespace RalriRa
             AppPreferences ap = new AppPreferences(mContext);
             int numm = 1;
             Intent exAct = new Intent(this, typeof(MainActivity));
+            exAct.PutExtra("pergiKe", "bidbalang|0");
 
             Android.Support.V4.App.TaskStackBuilder resultpage = Android.Support.V4.App.TaskStackBuilder.Create(this);
             resultpage.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));

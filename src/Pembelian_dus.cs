@@ -176,6 +176,7 @@ namespace RalriRa
         private async void OnItemClick(object sender, int position)
         {
             //// Bikin Dialog
+            tempJumlah = 1;
             Android.App.Dialog dialog = new Android.App.Dialog(this);
             dialog.Window.RequestFeature(WindowFeatures.NoTitle);
             dialog.Window.SetLayout(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);

@@ -28,7 +28,7 @@ namespace RalriRa
         public static Context mContext = Application.Context;
 
         //constructure di sini
-        public Pembelian_dus_RecyclerViewAdapter(List<Ambil_Data_Assortment> crewMembers, Resources resources)
+        public Pembelian_dus_RecyclerViewAdapter(List<Ambil_Data_Assortment> crewMembers, Android.Content.Res.Resources resources)
         {
             _crewMembers = crewMembers;
             _imageManager = new ImageManager(resources);

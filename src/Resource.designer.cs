@@ -6,7 +6,7 @@ namespace RalriRa
 	///  Class for accessing all resources.
 	/// </summary>
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
-	public class Resource
+	public partial class Resource
 	{
 		static Resource()
 		{
@@ -75,7 +75,7 @@ namespace RalriRa
 			global::Syncfusion.SfDataGrid.Android.Resource.String.library_name = global::RalriRa.Resource.String.library_name;
 		}
 		
-		public class Array
+		public partial class Array
 		{
 			public const int DetailPerolehan = 2131361795;
 			
@@ -99,7 +99,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Attribute
+		public partial class Attribute
 		{
 			
 			public const int buttonSize = 2130771971;
@@ -156,7 +156,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Color
+		public partial class Color
 		{
 			
 			public const int common_action_bar_splitter = 2131165192;
@@ -231,7 +231,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Dimension
+		public partial class Dimension
 		{
 			
 			public const int item_touch_helper_max_drag_scroll_per_frame = 2131230720;
@@ -250,7 +250,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Drawable
+		public partial class Drawable
 		{
 			
 			public const int action_other = 2130837504;
@@ -565,7 +565,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Id
+		public partial class Id
 		{
 			
 			public const int KPDLItem_name = 2131296545;
@@ -1908,7 +1908,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Integer
+		public partial class Integer
 		{
 			
 			public const int google_play_services_version = 2131099648;
@@ -1923,7 +1923,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			public const int animation_fade = 2130903040;
@@ -2148,7 +2148,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			public const int infoBarCatatanPembelian = 2131492864;
@@ -2167,7 +2167,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Raw
+		public partial class Raw
 		{
 			
 			public const int gtm_analytics = 2130968576;
@@ -2182,7 +2182,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class String
+		public partial class String
 		{
 			
 			public const int ApplicationName = 2131034145;
@@ -2287,7 +2287,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Style
+		public partial class Style
 		{
 			
 			public const int MyCustomTheme = 2131427328;
@@ -2302,7 +2302,7 @@ namespace RalriRa
 			}
 		}
 		
-		public class Styleable
+		public partial class Styleable
 		{
 			
 			// aapt resource value: { 0x7f010000, 0x7f010001, 0x7f010002 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Models = RalriRa;
 using System.Threading;
 using Android.App;
 using Android.Content;

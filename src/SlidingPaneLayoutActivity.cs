@@ -1,4 +1,5 @@
 using System;
+using Models = RalriRa;
 using Android.Support.V4.View;
 using Android.Content;
 using Android.Runtime;
@@ -28,7 +29,7 @@ namespace RalriRa
         RecyclerView _recyclerView;
         RecyclerView.LayoutManager _layoutManager;//Good Practice
         // Adapter & Manager
-        CrewMemberRecyclerViewAdapter _adapter;
+        KeranjangMemberRecyclerViewAdapter _adapter;
         MyActionBarDrawerToggle _drawerToggle;
         EditText _sesuatu;
         Button _btnCari;
@@ -69,6 +70,7 @@ namespace RalriRa
 
             // Menunggu hingga mendapatkan semua informasi keranjangnya sebelum menuju ke aktivitas beriot
             BagiDataKeranjang.Keranjang_isi_list = await Models.Keranjang_isi_list.Ambil_Data_Keranjang(prefs.getNamaUser());
+            _progressDialog.Dismiss();
 
             try
             {

@@ -168,7 +168,7 @@ namespace RalriRa
         }
         private async void ctTime(bool check, AppPreferences ap)
         {
-            while (check)
+            while (check && !IsFinishing)
             {
                 CekTimer timerKu = new CekTimer();
                 TextView txtTimer = FindViewById<TextView>(Resource.Id.txtTimer);
@@ -176,7 +176,7 @@ namespace RalriRa
                 string urlCek = "https://timercheck.io/" + ap.getNamaTimer() + "tim/";
                 try
                 {
-                    timerKu = JsonConvert.DeserializeObject<CekTimer>(await FetchUserAsync(urlCek));
+                    timerKu = JsonConvert.DeserializeObject<CekTimer>(await TimerAsync(urlCek));
                 }
                 catch (WebException e)
                 {
@@ -206,7 +206,7 @@ namespace RalriRa
                         t.Minutes,
                         t.Seconds);
                     txtTimer.Text = "Batas waktu T.I.M : " + answer;
-
+                    await Task.Delay(1000);
                 }
             }
         }
@@ -432,7 +432,7 @@ namespace RalriRa
 
             };
 
-            while (checkMini)
+            while (checkMini && !IsFinishing)
             {
                 CekTimer timerKu = new CekTimer();
                 TextView txtTimerMini = FindViewById<TextView>(Resource.Id.txtTimerMini);
@@ -506,7 +506,7 @@ namespace RalriRa
                     string answer = string.Format("{0:D2}s",
                         t.Seconds);
                     txtTimerMini.Text = "Waktu anda untuk menjawab : " + answer;
-
+                    await Task.Delay(1000);
                 }
             }
         }

@@ -277,9 +277,12 @@ namespace RalriRa
                 _TransaksiPembelian_total_harga.SetBackgroundColor(Android.Graphics.Color.Rgb(102, 0, 102));
             }
 
+            bool dialogSiap = false;
             btn_konfirmasiPesanan.Click += (sender, args) =>
             {
                 dialog.Show();
+                if (dialogSiap) return; // the dialog's handlers are attached on the first opening only
+                dialogSiap = true;
 
                 btnBrowse.Click += (browseSender, browseArgs) =>
                 {

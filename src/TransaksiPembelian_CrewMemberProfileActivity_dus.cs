@@ -297,9 +297,12 @@ namespace RalriRa
                 _TransaksiPembelian_total_harga.SetBackgroundColor(Color.Rgb(102, 0, 102));
             }
 
+            bool dialogSiap = false;
             btn_konfirmasiPesanan.Click += delegate (object b, EventArgs c)
             {
                 dialog.Show();
+                if (dialogSiap) return; // the dialog's handlers are attached on the first opening only
+                dialogSiap = true;
 
                 btnBrowse.Click += new EventHandler((object e, EventArgs i) =>
                 {

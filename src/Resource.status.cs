@@ -1,0 +1,143 @@
+// Resource ids of the purchase history, order status and transaction screens.
+namespace RalriRa
+{
+	public partial class Resource
+	{
+		public partial class Id
+		{
+			public const int FotoPendukung = 2131730001;
+			public const int StatusPembelian_CrewMemberRecyclerView = 2131730002;
+			public const int StatusPembelian_alamat = 2131730003;
+			public const int StatusPembelian_hp = 2131730004;
+			public const int StatusPembelian_jenis_pengiriman = 2131730005;
+			public const int StatusPembelian_jumlahSepatu = 2131730006;
+			public const int StatusPembelian_kodePos = 2131730007;
+			public const int StatusPembelian_kodepos = 2131730008;
+			public const int StatusPembelian_kota = 2131730009;
+			public const int StatusPembelian_kurir = 2131730010;
+			public const int StatusPembelian_nama = 2131730011;
+			public const int StatusPembelian_noTelepon = 2131730012;
+			public const int StatusPembelian_no_nota = 2131730013;
+			public const int StatusPembelian_nomornota = 2131730014;
+			public const int StatusPembelian_ongkir = 2131730015;
+			public const int StatusPembelian_ongkos_kirim = 2131730016;
+			public const int StatusPembelian_paket = 2131730017;
+			public const int StatusPembelian_provinsi = 2131730018;
+			public const int StatusPembelian_tampilTotalHArga = 2131730019;
+			public const int StatusPembelian_totalHarga = 2131730020;
+			public const int StatusPembelian_total_harga = 2131730021;
+			public const int StatusPembelian_total_pembayaran = 2131730022;
+			public const int StatusPembelian_total_pembayaran2 = 2131730023;
+			public const int StatusPembelian_voucher = 2131730024;
+			public const int TransaksiPembelianDiscount_discount = 2131730025;
+			public const int TransaksiPembelianDiscount_hargaAwal = 2131730026;
+			public const int TransaksiPembelianDiscount_layout_hargaAwal = 2131730027;
+			public const int TransaksiPembelianDiscount_layout_image_discount = 2131730028;
+			public const int TransaksiPembelian_harga = 2131730029;
+			public const int TransaksiPembelian_nomor_resi = 2131730030;
+			public const int TransaksiPembelian_ongkir = 2131730031;
+			public const int TransaksiPembelian_ongkir2 = 2131730032;
+			public const int TransaksiPembelian_recyclerView1 = 2131730033;
+			public const int TransaksiPembelian_tempat_bukti_transfer = 2131730034;
+			public const int TransaksiPembelian_total1 = 2131730035;
+			public const int TransaksiPembelian_total2 = 2131730036;
+			public const int TransaksiPembelian_total_harga = 2131730037;
+			public const int TransaksiPembelian_total_pembayaran1 = 2131730038;
+			public const int TransaksiPembelian_total_pembayaran2 = 2131730039;
+			public const int TransaksiPembelian_upload_teks = 2131730040;
+			public const int TransaksiPembelian_userProfile_nota = 2131730041;
+			public const int TransaksiPembelian_voucher = 2131730042;
+			public const int TransaksiPembelianimageView2 = 2131730043;
+			public const int alamat = 2131730044;
+			public const int btnHistoriKonfirmasi = 2131730045;
+			public const int btnHistoriStatus = 2131730046;
+			public const int btnHistoriTransaksi = 2131730047;
+			public const int btnHistori_Cari = 2131730048;
+			public const int btnKonfirmasiPesanan = 2131730049;
+			public const int buttonAmbilFoto = 2131730050;
+			public const int buttonBrowse = 2131730051;
+			public const int cara_pembayaran = 2131730052;
+			public const int common_total_list = 2131730053;
+			public const int display_image = 2131730054;
+			public const int hargaAwal = 2131730055;
+			public const int imageBank = 2131730056;
+			public const int jenis_kurir = 2131730057;
+			public const int jumlahSepatu = 2131730058;
+			public const int kodepos = 2131730059;
+			public const int kota = 2131730060;
+			public const int kurir = 2131730061;
+			public const int layout_discount = 2131730062;
+			public const int layout_discount2 = 2131730063;
+			public const int layout_hargaAwal = 2131730064;
+			public const int lblAlamatFotoPendukung = 2131730065;
+			public const int list_notabg = 2131730066;
+			public const int nama = 2131730067;
+			public const int no_hp = 2131730068;
+			public const int nomornota = 2131730069;
+			public const int notaItem_foto = 2131730070;
+			public const int notaItem_hargaSatuan = 2131730071;
+			public const int notaItem_jumlah = 2131730072;
+			public const int notaItem_namaSepatu = 2131730073;
+			public const int notaItem_status = 2131730074;
+			public const int notaItem_ukuran = 2131730075;
+			public const int notaItem_warna = 2131730076;
+			public const int ongkos_kirim = 2131730077;
+			public const int provinsi = 2131730078;
+			public const int rbtnTidak = 2131730079;
+			public const int rdoYa = 2131730080;
+			public const int recyclerView_Histori = 2131730081;
+			public const int riwayat_discount = 2131730082;
+			public const int riwayat_foto = 2131730083;
+			public const int riwayat_keterangan = 2131730084;
+			public const int riwayat_konfirmasi = 2131730085;
+			public const int riwayat_kotakAtas = 2131730086;
+			public const int riwayat_kotakBawah = 2131730087;
+			public const int riwayat_kurir = 2131730088;
+			public const int riwayat_noResi = 2131730089;
+			public const int riwayat_nomor_nota = 2131730090;
+			public const int riwayat_photo_diskon = 2131730091;
+			public const int riwayat_statusBarang = 2131730092;
+			public const int riwayat_status_pesanan = 2131730093;
+			public const int riwayat_tanggal = 2131730094;
+			public const int riwayat_totalBayar = 2131730095;
+			public const int spnHistori_Urutan = 2131730096;
+			public const int status_PembelianDiscount_LayoutBiru = 2131730097;
+			public const int tPemb_fotoPendukung = 2131730098;
+			public const int tPemb_stuffsView = 2131730099;
+			public const int tPemb_total_pembayaran2 = 2131730100;
+			public const int tPemb_userProfile_alamat = 2131730101;
+			public const int tPemb_userProfile_jenis_pengiriman = 2131730102;
+			public const int tPemb_userProfile_kodepos = 2131730103;
+			public const int tPemb_userProfile_kota = 2131730104;
+			public const int tPemb_userProfile_kurir = 2131730105;
+			public const int tPemb_userProfile_nama = 2131730106;
+			public const int tPemb_userProfile_noResi = 2131730107;
+			public const int tPemb_userProfile_noTelepon = 2131730108;
+			public const int tPemb_userProfile_provinsi = 2131730109;
+			public const int tPemb_voucher_userProfile_bukti = 2131730110;
+			public const int tempat_bukti_transfer = 2131730111;
+			public const int totalHarga = 2131730112;
+			public const int total_pembayaran1 = 2131730113;
+			public const int txtHistori_Cari = 2131730114;
+			public const int txtIsiKomplain = 2131730115;
+			public const int txtKode = 2131730116;
+			public const int txtSubjekKomplain = 2131730117;
+			public const int txtkodea = 2131730118;
+			public const int upload_teks = 2131730119;
+		}
+		public partial class Layout
+		{
+			public const int CrewManifestItem3 = 2131739001;
+			public const int LanronoListSepatuRiwayat = 2131739002;
+			public const int Layout_Transaksi_Pembelian = 2131739003;
+			public const int StatusPembelian_CrewMember2CellView = 2131739004;
+			public const int StatusPembelian_CrewMemberCellView = 2131739005;
+			public const int StatusPembelian_CrewMemberListItem = 2131739006;
+			public const int StatusPembelian_CrewMemberProfile = 2131739007;
+			public const int Statuspembelian_CrewMemberProfil = 2131739008;
+			public const int TransaksiPembelian_UserProfile_dus = 2131739009;
+			public const int dialogKonfirmasiDanKomplainPesanan = 2131739010;
+			public const int form_komplain = 2131739011;
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using Android.Runtime;
+using Xunit;
+
+namespace RalriRa.Tests
+{
+    // Launcher, login, drawer and logout (issue: build, start and CI).
+    public class ShellTests : AppTest
+    {
+        [Fact]
+        public void LogInWithTheRightPasswordOpensTheMainMenuAndIsRemembered()
+        {
+            LogIn();
+            Assert.IsType<MenuUtama>(Host.Top);
+            Assert.Equal("Beranda", Host.Text("txtJudulHalaman"));
+            Assert.NotEqual("", (string)Stored("members")[0]["loginCode"]);
+
+            Host.Launch();
+            Assert.IsType<MenuUtama>(Host.Top);
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheServersMessageAndStays()
+        {
+            LogIn("demo", "salah");
+            Assert.IsType<MainActivity>(Host.Top);
+            Assert.False(string.IsNullOrEmpty(Device.LastToast));
+            Assert.Equal("", (string)Stored("members")[0]["loginCode"]);
+        }
+
+        [Fact]
+        public void TheDrawerOpensEachPage()
+        {
+            LogIn();
+            string[] titles = { "Beranda", "BidBalang", "SN Hokki", "T.I.M", "Transaksi", "Logout", "Redeem" };
+            for (int i = 0; i < titles.Length; i++)
+            {
+                Host.Tap("left_drawer#" + i);
+                Assert.Equal(titles[i], Host.Text("txtJudulHalaman"));
+                Assert.Equal(titles[i], Host.Top.ActionBar.Title);
+            }
+        }
+
+        [Fact]
+        public void LogoutReturnsToTheLoginForm()
+        {
+            LogIn();
+            Host.Tap("left_drawer#5");
+            Host.Tap("btnLogout");
+            Host.Tap("btnLogoutYakin");
+            Assert.IsType<MainActivity>(Host.Top);
+            Host.Find("buttonLogin");
+
+            Host.Launch();
+            Assert.IsType<MainActivity>(Host.Top);
+        }
+    }
+}
