@@ -94,6 +94,30 @@ namespace RalriRa.Example
             Idle();
         }
 
+        // Answers the pending camera or gallery intent with a file.
+        public void Answer(string path)
+        {
+            Device.AnswerPending(System.IO.Path.GetFullPath(path));
+            Idle();
+        }
+
+        public void TapNotification(int id)
+        {
+            Device.TapNotification(id);
+            Idle();
+        }
+
+        // A push message from the messaging service, delivered to the app's listener.
+        public void Push(string message)
+        {
+            var data = new Android.OS.Bundle();
+            data.PutString("message", message);
+            Device.DeliverPush("host", data);
+            Idle();
+        }
+
+        public void Network(bool on) => Device.NetworkConnected = on;
+
         public string Text(string name) => Device.Run(() => Find<TextView>(name).Text);
 
         public string Screen()
@@ -110,6 +134,9 @@ namespace RalriRa.Example
                     if (d.ContentView != null) Dump(d.ContentView, sb, "  ");
                 }
                 if (top?.Window?.DecorView != null) { if (Device.Dialogs.Count > 0) sb.AppendLine("-- activity"); Dump(top.Window.DecorView, sb, "  "); }
+                foreach (var n in Device.Notifications) sb.AppendLine("notification " + n.Key + ": " + n.Value.ContentTitle + " - " + n.Value.ContentText);
+                if (Device.PendingForResult != null) sb.AppendLine("waiting for: " + Device.PendingForResult.Action);
+                foreach (var i in Device.StartedIntents) sb.AppendLine("started: " + i.Action + " " + i.Data);
                 if (Device.LastToast != null) sb.AppendLine("toast: " + Device.LastToast);
                 if (Device.HudShowing) sb.AppendLine("hud: " + Device.LastHud);
                 return sb.ToString().TrimEnd();

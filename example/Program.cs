@@ -24,7 +24,11 @@ namespace RalriRa.Example
                         case "type": host.Type(words[1], words.Length > 2 ? words[2] : ""); break;
                         case "back": host.Back(); break;
                         case "screen": break;
-                        default: Console.WriteLine("commands: tap ID | tap ID#N | type ID TEXT | back | screen | quit"); continue;
+                        case "answer": host.Answer(line.Trim().Substring(7)); break;
+                        case "notification": host.TapNotification(int.Parse(words[1])); break;
+                        case "push": host.Push(line.Trim().Substring(5)); break;
+                        case "network": host.Network(words[1] == "on"); break;
+                        default: Console.WriteLine("commands: tap ID | tap ID#N | type ID TEXT | back | answer FILE | notification N | push TEXT | network on|off | screen | quit"); continue;
                     }
                 }
                 catch (Exception e) { Console.WriteLine("! " + e.Message); }

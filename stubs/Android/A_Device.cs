@@ -37,7 +37,13 @@ namespace Android.Runtime
         public static List<Intent> StartedIntents { get; } = new List<Intent>();
         /// <summary>A camera/gallery/chooser intent started for a result, waiting for AnswerPending.</summary>
         public static Intent PendingForResult { get; private set; }
-        public static bool NetworkConnected { get; set; } = true;
+        // With the network off, the app's web requests fail as they would on a device: no server is trusted.
+        static bool networkConnected = true;
+        public static bool NetworkConnected
+        {
+            get => networkConnected;
+            set { networkConnected = value; System.Net.ServicePointManager.ServerCertificateValidationCallback = value ? null : (System.Net.Security.RemoteCertificateValidationCallback)((a, b, c, d) => false); }
+        }
         public static List<Service> Services { get; } = new List<Service>();
         public static List<Exception> Errors { get; } = new List<Exception>();
         public static bool ExitEndsProcess { get; set; } = true;
