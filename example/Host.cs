@@ -150,6 +150,7 @@ namespace RalriRa.Example
             var text = (v as TextView)?.Text;
             var line = indent + v.GetType().Name + (name != null ? " [" + name + "]" : "")
                 + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\"")
+                + (v.BackgroundResource != 0 ? " {" + Res.Current.NameOf("Drawable", v.BackgroundResource) + "}" : "")
                 + (v is CompoundButton c && c.Checked ? " (checked)" : "")
                 + (!v.Enabled ? " (disabled)" : "")
                 + (v.Visibility == ViewStates.Invisible ? " (invisible)" : "");

@@ -37,12 +37,18 @@ namespace Android.Runtime
         public static List<Intent> StartedIntents { get; } = new List<Intent>();
         /// <summary>A camera/gallery/chooser intent started for a result, waiting for AnswerPending.</summary>
         public static Intent PendingForResult { get; private set; }
-        // With the network off, the app's web requests fail as they would on a device: no server is trusted.
+        // With the network off, the app's web requests fail as they would on a device: no server is trusted, and requests
+        // go through a proxy that is not there (so no kept-alive connection is reused).
         static bool networkConnected = true;
         public static bool NetworkConnected
         {
             get => networkConnected;
-            set { networkConnected = value; System.Net.ServicePointManager.ServerCertificateValidationCallback = value ? null : (System.Net.Security.RemoteCertificateValidationCallback)((a, b, c, d) => false); }
+            set
+            {
+                networkConnected = value;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback = value ? null : (System.Net.Security.RemoteCertificateValidationCallback)((a, b, c, d) => false);
+                System.Net.WebRequest.DefaultWebProxy = value ? null : new System.Net.WebProxy("http://127.0.0.1:9");
+            }
         }
         public static List<Service> Services { get; } = new List<Service>();
         public static List<Exception> Errors { get; } = new List<Exception>();

@@ -21,7 +21,10 @@ namespace Android.OS
         }
 
         /// <summary>Items queued or running plus async operations in flight.</summary>
-        public int Pending { get { lock (gate) return queue.Count + running + operations; } }
+        // Async operations count as work until 3 s after the last one started: a screen's endless polling loop
+        // (a countdown) leaves the app waiting for the user, not busy.
+        public int Pending { get { lock (gate) return queue.Count + running + (DateTime.UtcNow - lastStarted < TimeSpan.FromSeconds(3) ? operations : 0); } }
+        DateTime lastStarted;
 
         public override void Post(SendOrPostCallback d, object state) { lock (gate) { queue.Enqueue((d, state, null, null)); Monitor.PulseAll(gate); } }
 
@@ -37,7 +40,7 @@ namespace Android.OS
             if (error[0] != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error[0]).Throw();
         }
 
-        public override void OperationStarted() => Interlocked.Increment(ref operations);
+        public override void OperationStarted() { Interlocked.Increment(ref operations); lastStarted = DateTime.UtcNow; }
         public override void OperationCompleted() => Interlocked.Decrement(ref operations);
 
         void Loop()

@@ -45,6 +45,7 @@ public sealed class Api
         }
         else if (req.Form("function") != null && !paths.Any(p => raw.StartsWith(p.Key, StringComparison.Ordinal)))
             req.Function = req.Form("function");
+        if (req.Function == null && ctx.Request.Query.ContainsKey("function")) req.Function = ctx.Request.Query["function"];
         if (req.Function == null)
         {
             foreach (var p in paths)

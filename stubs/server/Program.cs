@@ -52,7 +52,7 @@ app.Run(async ctx =>
                 var elapsed = (int)(now - t.start).TotalSeconds;
                 var remaining = t.seconds - elapsed;
                 var unix = (int)new DateTimeOffset(now).ToUnixTimeSeconds();
-                if (remaining <= 0) ctx.Response.StatusCode = 504;
+                if (remaining <= 0 && parts.Length < 2) ctx.Response.StatusCode = 504;
                 reply = new
                 {
                     timer = parts[0], request_id = Guid.NewGuid().ToString("N"), status = remaining > 0 ? "ok" : "expired",

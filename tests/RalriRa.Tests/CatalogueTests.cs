@@ -1,0 +1,256 @@
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Macaw.UIComponents;
+using Xunit;
+using Res = Android.Content.Res.Resources;
+
+namespace RalriRa.Tests
+{
+    // Catalogue, product detail, carts (issue 3); serial numbers and sign-up (issue 7).
+    public class CatalogueTests : AppTest
+    {
+        [Fact]
+        public void ACategoryListsItsProductsAndSearchAndSortReloadIt()
+        {
+            LogIn();
+            Host.Tap("btnManShoes");
+            Assert.IsType<Galeri>(Host.Top);
+            Assert.Equal("Produk Man Shoes", Host.Top.Title);
+            Assert.Equal(new[] { "Dijon Man", "Loafer Santai", "Oxford Classic" }, Column("recyclerView", "crewMemberItem_Name"));
+            Assert.Equal("Rp135.800", Host.Text("crewMemberItem_harga"));
+
+            Host.Tap("spinner1#3");
+            Assert.Equal(new[] { "Oxford Classic", "Dijon Man", "Loafer Santai" }, Column("recyclerView", "crewMemberItem_Name"));
+
+            Host.Type("editText1", "an");
+            Host.Tap("btnCari");
+            Assert.Equal(new[] { "Dijon Man", "Loafer Santai" }, Column("recyclerView", "crewMemberItem_Name"));
+
+            Host.Type("editText1", "tidak ada");
+            Assert.Empty(Column("recyclerView", "crewMemberItem_Name"));
+            Assert.IsType<Galeri>(Host.Top);
+            Assert.Empty(Device.Errors);
+        }
+
+        [Fact]
+        public void BuyingFromTheDetailStoresTheLineAndOpensTheCart()
+        {
+            LogIn();
+            Host.Tap("btnManShoes");
+            Host.Tap("recyclerView#0");
+            Assert.IsType<CrewMemberProfileActivity>(Host.Top);
+            Assert.Equal("Dijon Man", Host.Text("textViewCrewMemberName"));
+            Assert.Equal("13", Host.Text("textViewDilihat"));
+            Assert.Equal(Resource.Drawable.star_pink, Host.Find("star4").BackgroundResource);
+            Assert.Equal(Resource.Drawable.star_grey, Host.Find("star5").BackgroundResource);
+
+            Host.Tap("buttonCrewMemberBeli");
+            Host.Tap("spinnerUkuran#2");
+            Host.Tap("spinnerWarna#2");
+            Host.Tap("buttonPlus");
+            Host.Tap("buttonYes");
+
+            Assert.IsType<Keranjang>(Host.Top);
+            Assert.Equal("2 pasang Dijon Man ditambahkan ke keranjang", Device.LastToast);
+            Assert.Equal(new[] { "Dijon Man" }, Column("keranjang_recyclerView", "KeranjangItem_name"));
+            var line = Stored("carts").Single();
+            Assert.Equal(("demo", "Hitam", "40", "2"), ((string)line["username"], (string)line["warna"], (string)line["ukuran"], (string)line["jumlah"]));
+        }
+
+        [Fact]
+        public void TheBuyDialogChecksSizeColourAndQuantity()
+        {
+            LogIn();
+            Host.Tap("btnManShoes");
+            Host.Tap("recyclerView#0");
+            Host.Tap("buttonCrewMemberBeli");
+            Host.Tap("buttonMin");
+            Assert.Equal("Jumlah sepatu minimal 1", Device.LastToast);
+            Host.Tap("buttonYes");
+            Assert.Equal("Silahkan pilih ukuran sepatu", Device.LastToast);
+            Host.Tap("spinnerUkuran#1");
+            Host.Tap("buttonYes");
+            Assert.Equal("Silahkan pilih warna sepatu", Device.LastToast);
+            Host.Tap("buttonPlus");
+            Host.Tap("buttonNo");
+            Host.Tap("buttonCrewMemberBeli");
+            Host.Tap("buttonPlus");
+            Assert.Equal("2", Host.Text("textViewJumlah"));
+            Host.Tap("buttonNo");
+
+            Host.Back();
+            Host.Back();
+            Host.Tap("btnMenSandals");
+            Host.Tap("recyclerView#0");
+            Host.Tap("buttonCrewMemberBeli");
+            Host.Tap("spinnerWarna#1");
+            Host.Tap("buttonYes");
+            Assert.Equal("Maaf untuk saat ini belum bisa pesan sandal", Device.LastToast);
+            Assert.Empty(Stored("carts"));
+        }
+
+        [Fact]
+        public void AProductFromANotificationOpensAndCanBeBought()
+        {
+            LogIn();
+            Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "produk|202"));
+            Assert.IsType<CrewMemberProfileActivityIdProduk>(Host.Top);
+            Assert.Equal("Oxford Classic", Host.Text("CrewMemberDetailName"));
+
+            Host.Tap("btnbeli");
+            Host.Tap("spnUkuran#1");
+            Host.Tap("spnWarna#2");
+            Host.Tap("btnDialogBeliOk");
+            Assert.IsType<Keranjang>(Host.Top);
+            Assert.Equal(new[] { "Oxford Classic" }, Column("keranjang_recyclerView", "KeranjangItem_name"));
+            Assert.Equal("Coklat", (string)Stored("carts").Single()["warna"]);
+        }
+
+        [Fact]
+        public void TheCartMenuOpensTheRetailOrTheBoxCart()
+        {
+            LogIn();
+            Host.Tap("action_keranjang");
+            Host.Tap("btnKeranjangSatuan");
+            Assert.IsType<Keranjang>(Host.Top);
+            Assert.Empty(Column("keranjang_recyclerView", "KeranjangItem_name"));
+            Host.Back();
+
+            Host.Tap("btnPembelianDus");
+            Host.Tap("recyclerView#0");
+            Host.Tap("wwww#1");
+            Host.Tap("btnTambah");
+            Host.Tap("btnbeli");
+            Host.Back();
+            Host.Tap("action_keranjang");
+            Host.Tap("btnKeranjangGrosir");
+            Assert.IsType<KeranjangDus>(Host.Top);
+            Assert.Equal(new[] { "Dijon Man" }, Column("keranjang_recyclerView", "KeranjangItem_name"));
+            Assert.Equal(new[] { "(ASSORTMENT A)" }, Column("keranjang_recyclerView", "KeranjangAssort_name"));
+        }
+
+        [Fact]
+        public void PicturesAreFetchedFromTheServer()
+        {
+            LogIn();
+            Host.Tap("btnManShoes");
+            var photo = Host.Find<ImageView>("crewMemberItem_Photo");
+            Assert.EndsWith("/images/galeri/kecil/201 - u.jpg", photo.LoadedUrl);
+            Assert.NotNull(photo.ImageBitmap);
+
+            Host.Tap("recyclerView#0");
+            var slider = Host.Find<MultiImageView>("mip_macaw");
+            Assert.Equal(3, slider.Urls.Length);
+            Assert.All(slider.Images, Assert.NotNull);
+            Assert.NotNull(slider.ImageBitmap);
+        }
+
+        [Fact]
+        public void ASerialNumberSignsUpANewMemberWhoAddsMoreAndLogsIn()
+        {
+            Host.Tap("buttonDaftar");
+            Host.Type("txtKupon", "rlr1003c");
+            Host.Tap("btnDaftarKupon");
+            Assert.IsType<Register>(Host.Top);
+            Assert.Equal("SN RLR1003C (Sepatu, 25 poin)", Host.Top.Title);
+
+            Host.Type("regUsername", "budi");
+            Host.Type("regPassword", "budi123");
+            Host.Type("regKonfirmasiPassword", "budi123");
+            Host.Tap("regButtonDaftar");
+            Assert.IsType<DaftarInputSNTelrizo>(Host.Top);
+            Host.Type("txtKupon", "RLR1004D");
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("SN RLR1004D berhasil ditambahkan, poin 25", Device.LastToast);
+            Assert.Equal(new[] { "RLR1003C", "RLR1004D" }, Owned("budi"));
+
+            Host.Back();
+            LogIn("budi", "budi123");
+            Assert.IsType<MenuUtama>(Host.Top);
+        }
+
+        [Fact]
+        public void SignUpRefusesBadSerialNumbersAndBadForms()
+        {
+            Host.Tap("buttonDaftar");
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("Masukkan SN Anda", Device.LastToast);
+            Host.Type("txtKupon", "XYZ");
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("SN XYZ tidak terdaftar", Device.LastToast);
+            Assert.IsType<DaftarInputSN>(Host.Top);
+
+            Host.Type("txtKupon", "RLR1001A");
+            Host.Tap("btnDaftarKupon");
+            Host.Tap("regButtonDaftar");
+            Assert.Equal("Username dan password harus diisi", Device.LastToast);
+            Register("budi", "budi123", "budi124");
+            Assert.Equal("Konfirmasi password tidak sama", Device.LastToast);
+            Register("demo", "demo123", "demo123");
+            Assert.Equal("Username demo sudah dipakai", Device.LastToast);
+            Register("budi", "bud", "bud");
+            Assert.Equal("Password minimal 6 karakter", Device.LastToast);
+            Assert.IsType<Register>(Host.Top);
+            Assert.Empty(Owned("budi"));
+
+            Host.Back();
+            Host.Network(false);
+            Host.Tap("btnDaftarKupon");
+            Assert.IsNotType<Register>(Host.Top);
+            Assert.DoesNotContain(Device.Stack, a => a is Register);
+        }
+
+        [Fact]
+        public void TheSnHokkiPageAddsASerialNumberOnceToTheMember()
+        {
+            LogIn();
+            Host.Tap("left_drawer#2");
+            Host.Tap("btnInputSN");
+            Host.Type("txtKupon", "rlr1007g");
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("SN RLR1007G berhasil ditambahkan, poin 50", Device.LastToast);
+            Assert.Equal(new[] { "RLR1007G" }, Owned("demo"));
+
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("SN RLR1007G sudah digunakan", Device.LastToast);
+            Host.Type("txtKupon", "");
+            Host.Tap("btnDaftarKupon");
+            Assert.Equal("Masukkan SN Anda", Device.LastToast);
+            Assert.Equal(new[] { "RLR1007G" }, Owned("demo"));
+
+            Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "snhokki|"));
+            Assert.Equal("SN Hokki", Host.Text("txtJudulHalaman"));
+        }
+
+        void Register(string user, string password, string again)
+        {
+            Host.Type("regUsername", user);
+            Host.Type("regPassword", password);
+            Host.Type("regKonfirmasiPassword", again);
+            Host.Tap("regButtonDaftar");
+        }
+
+        static string[] Owned(string user) =>
+            Stored("sn").Where(s => (string)s["owner"] == user).Select(s => (string)s["sn"]).ToArray();
+
+        // The texts of the views with this id inside a list, top to bottom.
+        string[] Column(string list, string id)
+        {
+            var view = Host.Find(list);
+            var want = Res.IdValue(id);
+            return Device.Run(() => Tree(view).Where(v => v.Id == want).Select(v => ((TextView)v).Text).ToArray());
+        }
+
+        static IEnumerable<View> Tree(View v)
+        {
+            yield return v;
+            if (v is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    foreach (var c in Tree(g.GetChildAt(i))) yield return c;
+        }
+    }
+}
