@@ -341,6 +341,7 @@ namespace RalriRa
             {
                 internetRecon("MenuUtama");
             }
+            if (tanggalWaktu.year == null) return;
             DateTime dt = new DateTime(int.Parse(tanggalWaktu.year), int.Parse(tanggalWaktu.month), int.Parse(tanggalWaktu.day), int.Parse(tanggalWaktu.hour), int.Parse(tanggalWaktu.minute), int.Parse(tanggalWaktu.second));
             ap.saveWaktuBid(dt, 0, 0, 0);
         }
@@ -359,6 +360,7 @@ namespace RalriRa
                 internetRecon("MenuUtama");
             }
             AndHUD.Shared.Dismiss (this);
+            if (data1.gold == null) return;
 
             int poin = int.Parse(data1.gold);
             bool cukup = false;
@@ -645,6 +647,7 @@ namespace RalriRa
             catch {
                 internetRecon("MenuUtama");
             }
+            if (data1.gold == null) return;
             int poin = int.Parse(data1.gold);
             bool cukup = false;
             if (poin - 10 >= 0)

@@ -15,7 +15,7 @@ namespace RalriRa
     {
         public const string ArgPlanetNumber = "planet_number";
 
-        //0 Beranda, 1 BidBalang, 2 SN Hokki, 3 T.I.M, 4 Transaksi, 5 Logout, 6 Redeem, 7-9 tab Sessions, Speakers, What's On
+        //0 Beranda, 1 BidBalang, 2 SN Hokki, 3 T.I.M, 4 Transaksi, 5 Logout, 6 Redeem (Second Activity), 7-9 tab Sessions, Speakers, What's On
         static readonly int[] layoutHalaman = {
             Resource.Layout.planet_beranda, Resource.Layout.planet_bidbalang, Resource.Layout.planet_snhokki,
             Resource.Layout.planet_tim, Resource.Layout.planet_transaksi, Resource.Layout.planet_logout, Resource.Layout.planet_redeem,
@@ -79,6 +79,9 @@ namespace RalriRa
                 Main.PutExtra("kategori", "1");
                 Activity.StartActivity(Main);
             });
+
+            //Redeem
+            tekan(rootView, Resource.Id.btnSecond, () => Activity.StartActivity(typeof(SecondActivity)));
 
             //Logout
             tekan(rootView, Resource.Id.btnLogout, () => menu.logout());

@@ -74,6 +74,7 @@ namespace RalriRa
 			public const int frameTab = 2131701038;
 			public const int btnToko = 2131701039;
 			public const int btnKeranjang = 2131701040;
+			public const int btnSecond = 2131701041;
 		}
 		public partial class Array
 		{

@@ -16,11 +16,14 @@ namespace Android.Graphics
     /// <summary>Loads image bytes (http(s) URL, file path/URL) on a worker thread and hands the decoded bitmap to the UI thread; counted as UI work in flight.</summary>
     static class ImageFetch
     {
+        // Each load blocks its own thread; the web requests' async parts need free pool threads (a gallery loads 18 at once).
+        static ImageFetch() => ThreadPool.SetMinThreads(32, 32);
+
         public static void Start(Func<byte[]> load, string what, Action<Bitmap> done)
         {
             var ui = Android.OS.Looper.MainLooper.Context;
             ui.OperationStarted();
-            ThreadPool.QueueUserWorkItem(_ =>
+            new Thread(() =>
             {
                 Bitmap bmp = null;
                 try
@@ -31,7 +34,7 @@ namespace Android.Graphics
                 }
                 catch (Exception e) { Console.Error.WriteLine($"[stub] image load failed: {what}: {e.Message}"); }
                 ui.Post(__ => { try { done(bmp); } finally { ui.OperationCompleted(); } }, null);
-            });
+            }) { IsBackground = true }.Start();
         }
 
         public static byte[] Url(string url)

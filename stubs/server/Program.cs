@@ -69,7 +69,12 @@ app.Run(async ctx =>
     {
         lock (Api.Lock)
         {
-            if (path == "/_stub/reset") Store.Reset();
+            if (path == "/_stub/reset")
+            {
+                Store.Reset();
+                Clock.Offset = TimeSpan.Zero;
+                lock (timers) timers.Clear();
+            }
             else if (path == "/_stub/clock")
                 Clock.Offset = DateTime.Parse(ctx.Request.Query["at"]) - DateTime.Now;
         }

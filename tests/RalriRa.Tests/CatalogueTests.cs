@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using Android.App;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
@@ -17,7 +20,7 @@ namespace RalriRa.Tests
         public void ACategoryListsItsProductsAndSearchAndSortReloadIt()
         {
             LogIn();
-            Host.Tap("btnManShoes");
+            Open("btnManShoes");
             Assert.IsType<Galeri>(Host.Top);
             Assert.Equal("Produk Man Shoes", Host.Top.Title);
             Assert.Equal(new[] { "Dijon Man", "Loafer Santai", "Oxford Classic" }, Column("recyclerView", "crewMemberItem_Name"));
@@ -40,8 +43,8 @@ namespace RalriRa.Tests
         public void BuyingFromTheDetailStoresTheLineAndOpensTheCart()
         {
             LogIn();
-            Host.Tap("btnManShoes");
-            Host.Tap("recyclerView#0");
+            Open("btnManShoes");
+            Open("recyclerView#0");
             Assert.IsType<CrewMemberProfileActivity>(Host.Top);
             Assert.Equal("Dijon Man", Host.Text("textViewCrewMemberName"));
             Assert.Equal("13", Host.Text("textViewDilihat"));
@@ -65,8 +68,8 @@ namespace RalriRa.Tests
         public void TheBuyDialogChecksSizeColourAndQuantity()
         {
             LogIn();
-            Host.Tap("btnManShoes");
-            Host.Tap("recyclerView#0");
+            Open("btnManShoes");
+            Open("recyclerView#0");
             Host.Tap("buttonCrewMemberBeli");
             Host.Tap("buttonMin");
             Assert.Equal("Jumlah sepatu minimal 1", Device.LastToast);
@@ -84,8 +87,8 @@ namespace RalriRa.Tests
 
             Host.Back();
             Host.Back();
-            Host.Tap("btnMenSandals");
-            Host.Tap("recyclerView#0");
+            Open("btnMenSandals");
+            Open("recyclerView#0");
             Host.Tap("buttonCrewMemberBeli");
             Host.Tap("spinnerWarna#1");
             Host.Tap("buttonYes");
@@ -98,6 +101,7 @@ namespace RalriRa.Tests
         {
             LogIn();
             Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "produk|202"));
+            Loaded();
             Assert.IsType<CrewMemberProfileActivityIdProduk>(Host.Top);
             Assert.Equal("Oxford Classic", Host.Text("CrewMemberDetailName"));
 
@@ -121,7 +125,7 @@ namespace RalriRa.Tests
             Host.Back();
 
             Host.Tap("btnPembelianDus");
-            Host.Tap("recyclerView#0");
+            Open("recyclerView#0");
             Host.Tap("wwww#1");
             Host.Tap("btnTambah");
             Host.Tap("btnbeli");
@@ -137,13 +141,15 @@ namespace RalriRa.Tests
         public void PicturesAreFetchedFromTheServer()
         {
             LogIn();
-            Host.Tap("btnManShoes");
+            Open("btnManShoes");
             var photo = Host.Find<ImageView>("crewMemberItem_Photo");
+            Until(() => photo.LoadedUrl != null);
             Assert.EndsWith("/images/galeri/kecil/201 - u.jpg", photo.LoadedUrl);
             Assert.NotNull(photo.ImageBitmap);
 
-            Host.Tap("recyclerView#0");
+            Open("recyclerView#0");
             var slider = Host.Find<MultiImageView>("mip_macaw");
+            Until(() => slider.ImageBitmap != null);
             Assert.Equal(3, slider.Urls.Length);
             Assert.All(slider.Images, Assert.NotNull);
             Assert.NotNull(slider.ImageBitmap);
@@ -158,10 +164,7 @@ namespace RalriRa.Tests
             Assert.IsType<Register>(Host.Top);
             Assert.Equal("SN RLR1003C (Sepatu, 25 poin)", Host.Top.Title);
 
-            Host.Type("regUsername", "budi");
-            Host.Type("regPassword", "budi123");
-            Host.Type("regKonfirmasiPassword", "budi123");
-            Host.Tap("regButtonDaftar");
+            SignUp("budi", "budi123", "budi123");
             Assert.IsType<DaftarInputSNTelrizo>(Host.Top);
             Host.Type("txtKupon", "RLR1004D");
             Host.Tap("btnDaftarKupon");
@@ -188,11 +191,11 @@ namespace RalriRa.Tests
             Host.Tap("btnDaftarKupon");
             Host.Tap("regButtonDaftar");
             Assert.Equal("Username dan password harus diisi", Device.LastToast);
-            Register("budi", "budi123", "budi124");
+            SignUp("budi", "budi123", "budi124");
             Assert.Equal("Konfirmasi password tidak sama", Device.LastToast);
-            Register("demo", "demo123", "demo123");
+            SignUp("demo", "demo123", "demo123");
             Assert.Equal("Username demo sudah dipakai", Device.LastToast);
-            Register("budi", "bud", "bud");
+            SignUp("budi", "bud", "bud");
             Assert.Equal("Password minimal 6 karakter", Device.LastToast);
             Assert.IsType<Register>(Host.Top);
             Assert.Empty(Owned("budi"));
@@ -200,7 +203,7 @@ namespace RalriRa.Tests
             Host.Back();
             Host.Network(false);
             Host.Tap("btnDaftarKupon");
-            Assert.IsNotType<Register>(Host.Top);
+            Assert.IsType<InternetReconnect>(Host.Top);
             Assert.DoesNotContain(Device.Stack, a => a is Register);
         }
 
@@ -226,7 +229,26 @@ namespace RalriRa.Tests
             Assert.Equal("SN Hokki", Host.Text("txtJudulHalaman"));
         }
 
-        void Register(string user, string password, string again)
+        // Taps, and waits until the screen has loaded.
+        void Open(string target)
+        {
+            Host.Tap(target);
+            Loaded();
+        }
+
+        // The app shows a HUD or a progress dialog while a screen fetches its data.
+        void Loaded() => Until(() => !Device.HudShowing && !Device.Dialogs.Any(d => d is ProgressDialog));
+
+        // On a busy machine fetches can outlast the host's idle wait (which counts an async method or an image fetch as
+        // busy for 3 s after it starts): waits until the condition holds.
+        void Until(Func<bool> done)
+        {
+            var until = DateTime.UtcNow + RalriRa.Example.Host.Limit;
+            while (DateTime.UtcNow < until && !Device.Run(done)) Thread.Sleep(50);
+            Host.Idle();
+        }
+
+        void SignUp(string user, string password, string again)
         {
             Host.Type("regUsername", user);
             Host.Type("regPassword", password);

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Diagnostics;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
@@ -18,20 +21,43 @@ namespace RalriRa.Tests
     {
         static readonly int Blue = Color.Rgb(52, 152, 219).ToArgb(), Green = Color.Rgb(0, 170, 56).ToArgb(), Purple = Color.Rgb(102, 0, 102).ToArgb();
 
+        // Host.Idle stops counting the app's async work 3 s after it last started some (for screens that poll); on a busy
+        // machine a request can take longer. So each step also waits until no more work is in flight than before the test.
+        readonly int busyBefore = Busy();
+
+        static int Busy()
+        {
+            var looper = Android.OS.Looper.MainLooper;
+            var ui = looper.GetType().GetProperty("Context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(looper);
+            return (int)ui.GetType().GetField("operations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui);
+        }
+
+        void Settle()
+        {
+            var clock = Stopwatch.StartNew();
+            while (Busy() > busyBefore && clock.Elapsed < Example.Host.Limit) Thread.Sleep(20);
+            Host.Idle();
+        }
+
+        void Tap(string target) { Host.Tap(target); Settle(); }
+        void Back() { Back(); Settle(); }
+        void Answer(string file) { Answer(file); Settle(); }
+        void Start() { LogIn(); Settle(); }
+
         void OpenHistory()
         {
-            LogIn();
-            Host.Tap("left_drawer#4");
-            Host.Tap("btnTransaksi");
+            Start();
+            Tap("left_drawer#4");
+            Tap("btnTransaksi");
         }
 
         // Opens a row of a history page ("Konfirmasi", "Status", "Transaksi") of a kind ("Retail", "Dus").
         void OpenOrder(string page, string kind, int row)
         {
             OpenHistory();
-            Host.Tap("btnHistoriKategori" + kind);
-            Host.Tap("btnHistori" + page);
-            Host.Tap("recyclerView_Histori#" + row);
+            Tap("btnHistoriKategori" + kind);
+            Tap("btnHistori" + page);
+            Tap("recyclerView_Histori#" + row);
         }
 
         // The order numbers the history's rows show, top to bottom.
@@ -76,19 +102,19 @@ namespace RalriRa.Tests
             OpenHistory();
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal(new[] { "PB1001", "PB1002", "PB1003" }, Notas());
-            Host.Tap("recyclerView_Histori#0");
+            Tap("recyclerView_Histori#0");
             Assert.IsType<KonfirmasiPembelian_CrewMemberProfileActivity>(Host.Top);
-            Host.Back();
+            Back();
 
-            Host.Tap("btnHistoriStatus");
+            Tap("btnHistoriStatus");
             Assert.Equal(new[] { "PB1002", "PB1003" }, Notas());
-            Host.Tap("btnHistoriTransaksi");
+            Tap("btnHistoriTransaksi");
             Assert.Equal(new[] { "PB1004", "PB1005", "PB1006", "PB1007", "PB1008" }, Notas());
-            Host.Tap("btnHistoriKategoriDus");
+            Tap("btnHistoriKategoriDus");
             Assert.Equal(new[] { "PD2005", "PD2006", "PD2007", "PD2008" }, Notas());
-            Host.Tap("btnHistoriKonfirmasi");
+            Tap("btnHistoriKonfirmasi");
             Assert.Equal(new[] { "PD2001", "PD2002", "PD2003", "PD2004" }, Notas());
-            Host.Tap("recyclerView_Histori#1");
+            Tap("recyclerView_Histori#1");
             Assert.IsType<KonfirmasiPembelian_CrewMemberProfileActivity_dus>(Host.Top);
         }
 
@@ -96,33 +122,33 @@ namespace RalriRa.Tests
         public void HistorySortsOldestFirstAndSearchesByNumberOrItem()
         {
             OpenHistory();
-            Host.Tap("btnHistoriTransaksi");
-            Host.Tap("spnHistori_Urutan#1");
+            Tap("btnHistoriTransaksi");
+            Tap("spnHistori_Urutan#1");
             Assert.Equal(new[] { "PB1008", "PB1007", "PB1006", "PB1005", "PB1004" }, Notas());
 
             Host.Type("txtHistori_Cari", "pb1005");
-            Host.Tap("btnHistori_Cari");
+            Tap("btnHistori_Cari");
             Assert.Equal(new[] { "PB1005" }, Notas());
             Host.Type("txtHistori_Cari", "Bella");
-            Host.Tap("btnHistori_Cari");
+            Tap("btnHistori_Cari");
             Assert.Equal(new[] { "PB1006" }, Notas());
-            Host.Tap("recyclerView_Histori#0");
+            Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PB1006", Host.Text("nomornota"));
-            Host.Back();
+            Back();
 
             Host.Type("txtHistori_Cari", "tidak ada");
-            Host.Tap("btnHistori_Cari");
+            Tap("btnHistori_Cari");
             Assert.Empty(Notas());
         }
 
         [Fact]
         public void WithTheNetworkOffTheHistoryShowsTheLoadersFailedRow()
         {
-            LogIn();
-            Host.Tap("left_drawer#4");
+            Start();
+            Tap("left_drawer#4");
             Host.Network(false);
-            Host.Tap("btnTransaksi");
-            Host.Tap("btnHistoriTransaksi");
+            Tap("btnTransaksi");
+            Tap("btnHistoriTransaksi");
             Assert.Equal(new[] { "Gagal" }, Notas());
             Assert.Equal("Barang gagal dikirim", RowText(0, "riwayat_status_pesanan"));
             Assert.Empty(Device.Errors);
@@ -146,17 +172,17 @@ namespace RalriRa.Tests
             OpenOrder("Status", "Retail", 1);
             Assert.Equal("Nota : PB1003", Host.Text("StatusPembelian_no_nota"));
             Assert.Equal(Green, Colour("StatusPembelian_list_notabg"));
-            Host.Back();
+            Back();
 
-            Host.Tap("btnHistoriKategoriDus");
-            Host.Tap("recyclerView_Histori#0");
+            Tap("btnHistoriKategoriDus");
+            Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PD2003", Host.Text("StatusPembelian_nomornota"));
             Assert.True(Shown("TransaksiPembelianDiscount_layout_hargaAwal"));
             Assert.Equal("Rp102.600", Host.Text("TransaksiPembelianDiscount_discount"));
             Assert.Equal("Rp3.407.400", Host.Text("TransaksiPembelian_total_pembayaran1"));
-            Host.Back();
+            Back();
 
-            Host.Tap("recyclerView_Histori#1");
+            Tap("recyclerView_Histori#1");
             Assert.Equal("Nota : PD2004", Host.Text("StatusPembelian_nomornota"));
             Assert.False(Shown("TransaksiPembelianDiscount_layout_hargaAwal"));
             Assert.Equal("Rp2.632.000", Host.Text("TransaksiPembelian_total_pembayaran1"));
@@ -181,7 +207,7 @@ namespace RalriRa.Tests
         public void EachTransactionStateHasItsTextColourAndConfirmButtonOnlyWhenShipped()
         {
             OpenHistory();
-            Host.Tap("btnHistoriTransaksi");
+            Tap("btnHistoriTransaksi");
             var states = new[]
             {
                 (row: 1, text: "Sebagian pesanan", colour: Blue, button: true),
@@ -191,24 +217,24 @@ namespace RalriRa.Tests
             };
             foreach (var s in states)
             {
-                Host.Tap("recyclerView_Histori#" + s.row);
+                Tap("recyclerView_Histori#" + s.row);
                 Assert.StartsWith(s.text, Host.Text("TransaksiPembelian_Status"));
                 Assert.Equal(s.colour, Colour("tempat_status_nota"));
                 Assert.Equal(s.button, Shown("layout_btnKonfirmasiPesanan"));
-                Host.Back();
+                Back();
             }
-            Host.Tap("recyclerView_Histori#4");
+            Tap("recyclerView_Histori#4");
             Assert.EndsWith("/pesan_transaksi/komplain_pb1008.jpg", Host.Find<ImageView>("FotoPendukung").LoadedUrl);
-            Host.Back();
+            Back();
 
-            Host.Tap("btnHistoriKategoriDus");
-            Host.Tap("recyclerView_Histori#0");
+            Tap("btnHistoriKategoriDus");
+            Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PD2005", Host.Text("TransaksiPembelian_userProfile_nota"));
             Assert.Equal("Rp70.200", Host.Text("textView6"));
             Assert.Equal("Rp2.359.800", Host.Text("total_pembayaran1"));
             Assert.True(Shown("btn_konfirmasiPesanan"));
-            Host.Back();
-            Host.Tap("recyclerView_Histori#2");
+            Back();
+            Tap("recyclerView_Histori#2");
             Assert.StartsWith("Anda melakukan komplain", Host.Text("TransaksiPembelian_Status"));
             Assert.Equal(Purple, Colour("tempat_status_nota"));
             Assert.False(Shown("layout_btnKonfirmasiPesanan"));
@@ -218,17 +244,17 @@ namespace RalriRa.Tests
         public void ConfirmingReceiptIsRecordedAndTheHistoryShowsIt()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Host.Tap("btnKonfirmasiPesanan");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("btnKonfirmasiPesanan");
+            Tap("buttonSetujuKomplain");
             Assert.Equal("Terima kasih, pesanan nota PB1004 telah dikonfirmasi diterima", Device.LastToast);
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal("3", (string)Order("PB1004")["keterangan"]);
             Assert.Equal("Barang telah anda terima", RowText(0, "riwayat_status_pesanan"));
 
-            Host.Tap("btnHistoriKategoriDus");
-            Host.Tap("recyclerView_Histori#0");
-            Host.Tap("btn_konfirmasiPesanan");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("btnHistoriKategoriDus");
+            Tap("recyclerView_Histori#0");
+            Tap("btn_konfirmasiPesanan");
+            Tap("buttonSetujuKomplain");
             Assert.Equal("Terima kasih, pesanan nota PD2005 telah dikonfirmasi diterima", Device.LastToast);
             Assert.Equal("3", (string)Order("PD2005")["keterangan"]);
             Assert.Equal("Barang telah anda terima", RowText(0, "riwayat_status_pesanan"));
@@ -238,12 +264,12 @@ namespace RalriRa.Tests
         public void AComplaintWithoutPhotoIsStored()
         {
             OpenOrder("Transaksi", "Retail", 1);
-            Host.Tap("btnKonfirmasiPesanan");
-            Host.Tap("rdoTidak");
+            Tap("btnKonfirmasiPesanan");
+            Tap("rdoTidak");
             Assert.True(Host.Find<CheckBox>("cbxAjukanKomplain").Checked);
             Assert.Equal("Pesanan tidak sesuai", Host.Text("txtSubjekKomplain"));
             Host.Type("txtIsiKomplain", "Sol sepatu lepas");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1005 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -258,11 +284,11 @@ namespace RalriRa.Tests
         public void ABoxComplaintKeepsSlashesAndQuestionMarks()
         {
             OpenOrder("Transaksi", "Dus", 1);
-            Host.Tap("btn_konfirmasiPesanan");
-            Host.Tap("cbxAjukanKomplain");
+            Tap("btn_konfirmasiPesanan");
+            Tap("cbxAjukanKomplain");
             Host.Type("txtSubjek", "Ukuran 40/41 tertukar?");
             Host.Type("txtKomplain", "Isi dus #2 salah");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PD2006 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -276,17 +302,17 @@ namespace RalriRa.Tests
         public void TheComplaintFormRefusesEmptyFieldsAndAPhotoOverTheLimit()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Host.Tap("btnKonfirmasiPesanan");
-            Host.Tap("cbxAjukanKomplain");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("btnKonfirmasiPesanan");
+            Tap("cbxAjukanKomplain");
+            Tap("buttonSetujuKomplain");
             Assert.Equal("Silahkan isi subjek komplain anda.", Device.LastToast);
             Host.Type("txtSubjekKomplain", "Warna beda");
-            Host.Tap("buttonSetujuKomplain");
+            Tap("buttonSetujuKomplain");
             Assert.Equal("Silahkan isi detil komplain anda.", Device.LastToast);
 
             Host.Type("txtIsiKomplain", "Merah jadi oranye");
-            Host.Tap("btnBrowse");
-            Host.Answer(Photo(1300000));
+            Tap("btnBrowse");
+            Answer(Photo(1300000));
             Assert.Equal("Foto yang anda pilih lebih dari 1Mb.", Device.LastToast);
             Assert.Equal("tidak ada gambar yang dipilih", Host.Text("lblAlamatFotoPendukung"));
 
@@ -298,15 +324,15 @@ namespace RalriRa.Tests
         public void AComplaintWithAPhotoFromTheGalleryIsUploaded()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Host.Tap("btnKonfirmasiPesanan");
-            Host.Tap("cbxAjukanKomplain");
+            Tap("btnKonfirmasiPesanan");
+            Tap("cbxAjukanKomplain");
             Host.Type("txtSubjekKomplain", "Warna beda");
             Host.Type("txtIsiKomplain", "Merah jadi oranye");
-            Host.Tap("btnBrowse");
+            Tap("btnBrowse");
             var photo = Photo(2000);
-            Host.Answer(photo);
+            Answer(photo);
             Assert.Equal(photo, Host.Text("lblAlamatFotoPendukung"));
-            Host.Tap("buttonSetujuKomplain");
+            Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1004 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -314,7 +340,7 @@ namespace RalriRa.Tests
             Assert.NotNull((string)komplain["lampiran"]);
             Assert.Equal("4", (string)Order("PB1004")["keterangan"]);
 
-            Host.Tap("recyclerView_Histori#0");
+            Tap("recyclerView_Histori#0");
             Assert.EndsWith("/pesan_transaksi/" + komplain["lampiran"], Host.Find<ImageView>("FotoPendukung").LoadedUrl);
         }
 
@@ -322,14 +348,14 @@ namespace RalriRa.Tests
         public void ABoxComplaintWithAPhotoFromTheCameraIsUploaded()
         {
             OpenOrder("Transaksi", "Dus", 0);
-            Host.Tap("btn_konfirmasiPesanan");
-            Host.Tap("cbxAjukanKomplain");
+            Tap("btn_konfirmasiPesanan");
+            Tap("cbxAjukanKomplain");
             Host.Type("txtSubjek", "Dus penyok");
             Host.Type("txtKomplain", "Satu dus rusak");
-            Host.Tap("buttonAmbilFoto");
-            Host.Answer(Photo(3000));
+            Tap("buttonAmbilFoto");
+            Answer(Photo(3000));
             Assert.EndsWith(".jpg", Host.Text("alamatFotoPendukung"));
-            Host.Tap("buttonSetujuKomplain");
+            Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PD2005 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -342,10 +368,10 @@ namespace RalriRa.Tests
         [Fact]
         public void TheTransactionNoticeOpensTheHistory()
         {
-            LogIn();
-            Host.Tap("btnNotifTransaksi");
+            Start();
+            Tap("btnNotifTransaksi");
             Assert.Contains("PB1004", Host.Text("txtNotifTransaksi"));
-            Host.Tap("btnBuka");
+            Tap("btnBuka");
 
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal(new[] { "PB1001", "PB1002", "PB1003" }, Notas());
@@ -355,14 +381,14 @@ namespace RalriRa.Tests
         [Fact]
         public void ClosingTheNoticeMarksItReadAndThenThereIsNone()
         {
-            LogIn();
-            Host.Tap("btnNotifTransaksi");
-            Host.Tap("btnTutup");
+            Start();
+            Tap("btnNotifTransaksi");
+            Tap("btnTutup");
             Assert.Empty(Device.Dialogs);
             Assert.IsType<MenuUtama>(Host.Top);
             Assert.Equal("1", (string)Stored("notif_transaksi")[0]["dibaca"]);
 
-            Host.Tap("btnNotifTransaksi");
+            Tap("btnNotifTransaksi");
             Assert.Empty(Device.Dialogs);
             Assert.Equal("Tidak ada notifikasi transaksi baru", Device.LastToast);
         }

@@ -173,8 +173,12 @@ public sealed class TimPart : IPart
                 int menit = (int)Math.Ceiling((JedaKuis - (Clock.Now - menang.Value).TotalSeconds) / 60);
                 return Ixvovia("0", "T.I.M ditutup", Tolak("T.I.M bisa dimainkan lagi dalam " + menit + " menit"));
             }
-            var semua = Store.All("tim_kuis").ToList();
+            // A question the member has not had yet, until all were handed out.
+            var diberi = (string)k["kuis_diberi"] ?? "|";
+            var semua = Store.All("tim_kuis").Where(s => !diberi.Contains("|" + (string)s["no"] + "|")).ToList();
+            if (semua.Count == 0) { diberi = "|"; semua = Store.All("tim_kuis").ToList(); }
             var soal = semua[Rnd.Next(semua.Count)];
+            k["kuis_diberi"] = diberi + (string)soal["no"] + "|";
             var produk = Store.Find("tim_galeri", "idProduk", (string)soal["idProduk"] ?? "");
             k["kuis_no"] = (string)soal["no"];
             k["batas"] = Clock.Now.AddSeconds(Int(soal, "timerSecond")).ToString("yyyy-MM-dd HH:mm:ss");
