@@ -150,8 +150,12 @@ namespace Android.Runtime
         }
 
         /// <summary>For tests: finishes all activities and stops services, clears what was shown and stored.</summary>
+        // A reset ends the app as its process would end: services it starts on the way are not run.
+        static bool resetting;
+
         public static void Reset()
         {
+            resetting = true;
             Run(() =>
             {
                 foreach (var a in Stack.AsEnumerable().Reverse())
@@ -173,6 +177,7 @@ namespace Android.Runtime
             ExitCode = null;
             NetworkConnected = true;
             SharedPreferences.ClearAll();
+            Run(() => resetting = false);
         }
 
         /// <summary>Java's System.exit: records the code; ends this process when ExitEndsProcess, else the app's activities and dialogs are gone.</summary>
@@ -305,7 +310,7 @@ namespace Android.Runtime
         internal static ComponentName StartService(Intent intent)
         {
             var type = ServiceType(intent);
-            if (type == null) return null;
+            if (type == null || resetting) return null;
             Ui.Post(_ =>
             {
                 Service service;

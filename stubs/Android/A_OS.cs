@@ -21,9 +21,22 @@ namespace Android.OS
         }
 
         /// <summary>Items queued or running plus async operations in flight.</summary>
-        // Async operations count as work until 3 s after the last one started: a screen's endless polling loop
-        // (a countdown) leaves the app waiting for the user, not busy.
-        public int Pending { get { lock (gate) return queue.Count + running + (DateTime.UtcNow - lastStarted < TimeSpan.FromSeconds(3) ? operations : 0); } }
+        // Async operations count as work, except a screen's endless polling loop (a countdown): operations that started
+        // more than 3 s ago while the queue keeps running their steps (one at least every 2 s) leave the app waiting
+        // for the user, not busy.
+        public int Pending
+        {
+            get
+            {
+                lock (gate)
+                {
+                    var now = DateTime.UtcNow;
+                    var polling = now - lastStarted >= TimeSpan.FromSeconds(3) && now - lastRan < TimeSpan.FromSeconds(2);
+                    return queue.Count + running + (polling ? 0 : operations);
+                }
+            }
+        }
+        DateTime lastRan;
         DateTime lastStarted;
 
         public override void Post(SendOrPostCallback d, object state) { lock (gate) { queue.Enqueue((d, state, null, null)); Monitor.PulseAll(gate); } }
@@ -63,7 +76,7 @@ namespace Android.OS
                 }
                 finally
                 {
-                    lock (gate) running--;
+                    lock (gate) { running--; lastRan = DateTime.UtcNow; }
                     item.done?.Set();
                 }
             }

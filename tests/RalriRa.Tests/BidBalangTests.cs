@@ -14,7 +14,7 @@ namespace RalriRa.Tests
         const string Bought = "Pembelian Berhasil, Anda Diperbolehkan Mengikuti BidBalang";
         static readonly DateTime Wednesday = new DateTime(2025, 6, 11, 10, 0, 0);
 
-        public BidBalangTests() { if (Environment.GetEnvironmentVariable("CL") != null) System.Net.ServicePointManager.DefaultConnectionLimit = 100; Clock(Wednesday); }
+        public BidBalangTests() => Clock(Wednesday);
 
         // The server clock runs on from the time set.
         static void Clock(DateTime at) => Call("POST", "/_stub/clock?at=" + at.ToString("yyyy-MM-ddTHH:mm:ss"));
@@ -25,7 +25,12 @@ namespace RalriRa.Tests
 
         bool BidButtonsEnabled() => Enumerable.Range(1, 5).All(i => Enabled("tv_bid" + i));
 
-        static int Cooldown() => int.Parse(Regex.Match(Device.LastHud ?? "", @"^Tunggu (\d+) detik lagi$").Groups[1].Value);
+        // The seconds of the last "Tunggu N detik lagi" HUD (the lobby opened after it shows its own).
+        static int Cooldown()
+        {
+            lock (Device.Huds)
+                return int.Parse(Device.Huds.Select(h => Regex.Match(h, @"^Tunggu (\d+) detik lagi$")).Last(m => m.Success).Groups[1].Value);
+        }
 
         // Logs in and opens the BidBalang page of the drawer.
         void OpenPage(string user = "demo", string password = "demo123")
@@ -46,11 +51,8 @@ namespace RalriRa.Tests
         // From the BidBalang page: the lobby, then "Main Lagi".
         void Play()
         {
-            var sw = System.Diagnostics.Stopwatch.StartNew();
             Host.Tap("btnMainBidbalang");
-            Console.WriteLine("lobby " + sw.Elapsed); sw.Restart();
             Host.Tap("buttonMainLagi");
-            Console.WriteLine("mainlagi " + sw.Elapsed + " " + Host.Top + " " + Device.LastToast);
         }
 
         // Answers the captcha shown after a bid button (the right answer is the first name of the sentence) and taps
@@ -77,15 +79,12 @@ namespace RalriRa.Tests
         {
             OpenPage();
             Host.Tap("btnBidbalang");
-            Assert.False(Enabled("btnSetujuBid"));
             Host.Tap("rdoPaket3");
-            Host.Tap("cbxBarangSediaNew");
-            Assert.True(Enabled("btnSetujuBid"));
-            var sw = System.Diagnostics.Stopwatch.StartNew();
             Host.Tap("btnSetujuBid");
-            Console.WriteLine("setuju tap " + sw.Elapsed + " " + Device.LastHud);
-            while (Device.LastHud != Bought && sw.Elapsed.TotalSeconds < 20) System.Threading.Thread.Sleep(10);
-            Console.WriteLine("setuju done " + sw.Elapsed + " " + Device.LastHud);
+            Assert.Equal("Silahkan tekan checklist di atas terlebih dahulu", Device.LastToast);
+            Assert.Equal("500", (string)Row("members")["gold"]);
+            Host.Tap("cbxBarangSediaNew");
+            Host.Tap("btnSetujuBid");
 
             Assert.Equal(Bought, Device.LastHud);
             Assert.Empty(Device.Dialogs);
@@ -118,7 +117,6 @@ namespace RalriRa.Tests
             Host.Tap("btnBatalBid");
             Assert.Empty(Device.Dialogs);
             Buy(1);
-            Console.WriteLine(string.Join(" | ", Device.Huds) + "\n" + Screen);
             Assert.StartsWith("Pembelian Gagal, Poin Anda Tidak Mencukupi", Device.LastHud);
             Host.Tap("btnBidbalang2");
             Host.Tap("cbxSetuju");
@@ -204,9 +202,6 @@ namespace RalriRa.Tests
             // What the reminder's notification starts when tapped.
             Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "bidbalang|0"));
             Assert.IsType<BidBalang>(Host.Top);
-            Console.WriteLine(Screen);
-            Host.Tap("tv_bid2");
-            Console.WriteLine(Screen);
 
             Host.Tap("tv_bid2");
             Assert.InRange(Cooldown(), 290, 300);
@@ -246,7 +241,6 @@ namespace RalriRa.Tests
         {
             OpenPage();
             Play();
-            Console.WriteLine(Screen);
             Assert.Equal("Anda belum melakukan pembayaran game Bidbalang, coba lagi", Device.LastToast);
             Assert.IsType<MenuUtama>(Host.Top);
             Assert.Null(Row("tb_bid"));

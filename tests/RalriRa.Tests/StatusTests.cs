@@ -40,8 +40,8 @@ namespace RalriRa.Tests
         }
 
         void Tap(string target) { Host.Tap(target); Settle(); }
-        void Back() { Back(); Settle(); }
-        void Answer(string file) { Answer(file); Settle(); }
+        void Back() { Host.Back(); Settle(); }
+        void Answer(string file) { Host.Answer(file); Settle(); }
         void Start() { LogIn(); Settle(); }
 
         void OpenHistory()

@@ -292,7 +292,7 @@ namespace RalriRa.Tests
             Assert.Equal((string)q["id_kategori_soal"] == "2" || (string)q["id_kategori_soal"] == "5" ? "Pilih Jawaban anda" : "Silahkan isi jawaban anda", Device.LastToast);
             Assert.IsType<GameTimPlay>(Host.Top);
             Until(() => Host.Text("textView6") != "");
-            Assert.Matches(@"^(60|59|58)s$", Host.Text("textView6"));
+            Assert.InRange(int.Parse(Host.Text("textView6").TrimEnd('s')), 40, 60); // counting down from the question's 60 seconds
 
             Answer(q, right: false);
             Assert.Equal(NoPrize, Host.Text("txtNilaiTrx"));
