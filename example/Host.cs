@@ -37,7 +37,7 @@ namespace RalriRa.Example
             if (top?.Window?.DecorView != null) yield return top.Window.DecorView;
         }
 
-        static IEnumerable<View> Tree(View v)
+        public static IEnumerable<View> Tree(View v)
         {
             yield return v;
             if (v is ViewGroup g)
@@ -120,6 +120,9 @@ namespace RalriRa.Example
 
         public string Text(string name) => Device.Run(() => Find<TextView>(name).Text);
 
+        int toastsSeen;
+
+        // The screen as text; toasts are those shown since the last time.
         public string Screen()
         {
             Idle();
@@ -137,7 +140,11 @@ namespace RalriRa.Example
                 foreach (var n in Device.Notifications) sb.AppendLine("notification " + n.Key + ": " + n.Value.ContentTitle + " - " + n.Value.ContentText);
                 if (Device.PendingForResult != null) sb.AppendLine("waiting for: " + Device.PendingForResult.Action);
                 foreach (var i in Device.StartedIntents) sb.AppendLine("started: " + i.Action + " " + i.Data);
-                if (Device.LastToast != null) sb.AppendLine("toast: " + Device.LastToast);
+                lock (Device.Toasts)
+                {
+                    foreach (var t in Device.Toasts.Skip(Math.Min(toastsSeen, Device.Toasts.Count))) sb.AppendLine("toast: " + t);
+                    toastsSeen = Device.Toasts.Count;
+                }
                 if (Device.HudShowing) sb.AppendLine("hud: " + Device.LastHud);
                 return sb.ToString().TrimEnd();
             });

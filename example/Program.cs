@@ -19,7 +19,7 @@ namespace RalriRa.Example
                     switch (words[0])
                     {
                         case "": continue;
-                        case "quit": return 0;
+                        case "quit": Environment.Exit(0); break; // the app's service threads would keep the process up
                         case "tap": host.Tap(words[1]); break;
                         case "type": host.Type(words[1], words.Length > 2 ? words[2] : ""); break;
                         case "back": host.Back(); break;
@@ -34,6 +34,7 @@ namespace RalriRa.Example
                 catch (Exception e) { Console.WriteLine("! " + e.Message); }
                 Console.WriteLine(host.Screen());
             }
+            Environment.Exit(0);
             return 0;
         }
     }

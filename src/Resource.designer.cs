@@ -6,7 +6,7 @@ namespace RalriRa
 	///  Class for accessing all resources.
 	/// </summary>
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
-	public partial class Resource
+	public class Resource
 	{
 		static Resource()
 		{
@@ -75,7 +75,7 @@ namespace RalriRa
 			global::Syncfusion.SfDataGrid.Android.Resource.String.library_name = global::RalriRa.Resource.String.library_name;
 		}
 		
-		public partial class Array
+		public class Array
 		{
 			public const int DetailPerolehan = 2131361795;
 			
@@ -89,6 +89,10 @@ namespace RalriRa
 			
 			public const int provinsi_array = 2131361796;
 			
+			public const int planets_array = 2131702001;
+			
+			public const int image_array = 2131702002;
+			
 			static Array()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -99,7 +103,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Attribute
+		public class Attribute
 		{
 			
 			public const int buttonSize = 2130771971;
@@ -156,7 +160,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Color
+		public class Color
 		{
 			
 			public const int common_action_bar_splitter = 2131165192;
@@ -231,7 +235,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Dimension
+		public class Dimension
 		{
 			
 			public const int item_touch_helper_max_drag_scroll_per_frame = 2131230720;
@@ -250,7 +254,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Drawable
+		public class Drawable
 		{
 			
 			public const int action_other = 2130837504;
@@ -555,6 +559,64 @@ namespace RalriRa
 			
 			public const int white_cart = 2130837654;
 			
+			public const int btn_bid_primary = 2131744001;
+			
+			public const int btn_bid_secondary = 2131744002;
+			
+			public const int Notifikasi = 2131744003;
+			
+			public const int candle = 2131710048;
+			
+			public const int cart_ic = 2131710049;
+			
+			public const int lanronoselectsliderimage = 2131710050;
+			
+			public const int lanronounselectsliderimage = 2131710051;
+			
+			public const int slider_selected = 2131710052;
+			
+			public const int slider_unselected = 2131710053;
+			
+			public const int star_grey = 2131710054;
+			
+			public const int star_pink = 2131710055;
+			
+			public const int starhalf = 2131710056;
+			
+			public const int drawer_shadow = 2131704001;
+			
+			public const int num2 = 2131704002;
+			
+			public const int ic_launcher2 = 2131704003;
+			
+			public const int logo = 2131704004;
+			
+			public const int ic_push_notification = 2131704005;
+			
+			public const int sessions_image_home = 2131704006;
+			
+			public const int speakers_image_home = 2131704007;
+			
+			public const int whatsOn_image_home = 2131704008;
+			
+			public const int bggggg = 2131752001;
+			
+			public const int bghitamputiheiii = 2131752002;
+			
+			public const int btnClicked = 2131752003;
+			
+			public const int btn2Clicked = 2131752004;
+			
+			public const int btn3Clicked = 2131752005;
+			
+			public const int gradasi2 = 2131752006;
+			
+			public const int icon_lanrono_toples = 2131752007;
+			
+			public const int tim_bg = 2131752008;
+			
+			public const int tim_bg_2 = 2131752009;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -565,7 +627,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Id
+		public class Id
 		{
 			
 			public const int KPDLItem_name = 2131296545;
@@ -1898,6 +1960,768 @@ namespace RalriRa
 			
 			public const int xs = 2131296526;
 			
+			public const int tv_bid1 = 2131741001;
+			
+			public const int tv_bid2 = 2131741002;
+			
+			public const int tv_bid3 = 2131741003;
+			
+			public const int tv_bid4 = 2131741004;
+			
+			public const int tv_bid5 = 2131741005;
+			
+			public const int tvRank1 = 2131741006;
+			
+			public const int tvRank2 = 2131741007;
+			
+			public const int tvRank3 = 2131741008;
+			
+			public const int tvRankKu = 2131741009;
+			
+			public const int tvPoinKu = 2131741010;
+			
+			public const int tvJudul = 2131741011;
+			
+			public const int tvHadiah = 2131741012;
+			
+			public const int btnBenar = 2131741013;
+			
+			public const int btnHapus = 2131741014;
+			
+			public const int input_jawab = 2131741015;
+			
+			public const int tv_token = 2131741016;
+			
+			public const int radioGroupCheckerBox = 2131741017;
+			
+			public const int rdo_booster1 = 2131741018;
+			
+			public const int rdo_booster2 = 2131741019;
+			
+			public const int rdo_booster3 = 2131741020;
+			
+			public const int rdo_booster4 = 2131741021;
+			
+			public const int rdo_booster5 = 2131741022;
+			
+			public const int dialogok = 2131741023;
+			
+			public const int judul = 2131741024;
+			
+			public const int subJudul = 2131741025;
+			
+			public const int info1 = 2131741026;
+			
+			public const int info2 = 2131741027;
+			
+			public const int info3 = 2131741028;
+			
+			public const int info4 = 2131741029;
+			
+			public const int imageInfo = 2131741030;
+			
+			public const int buttonMainLagi = 2131741031;
+			
+			public const int buttonHalamanUtama = 2131741032;
+			
+			public const int btn_jumlah_kurang = 2131710010;
+			
+			public const int btn_jumlah_tambah = 2131710011;
+			
+			public const int btnDaftarKupon = 2131710012;
+			
+			public const int btnDialogBeliCancel = 2131710013;
+			
+			public const int btnDialogBeliOk = 2131710014;
+			
+			public const int btnKeranjangGrosir = 2131710015;
+			
+			public const int btnRetry = 2131710016;
+			
+			public const int buttonCrewMemberBeli = 2131710017;
+			
+			public const int buttonMin = 2131710018;
+			
+			public const int buttonNo = 2131710019;
+			
+			public const int buttonPlus = 2131710020;
+			
+			public const int buttonYes = 2131710021;
+			
+			public const int CrewMemberDetailBiography = 2131710022;
+			
+			public const int CrewMemberDetailIdProduk = 2131710023;
+			
+			public const int CrewMemberDetailLastDutyStationName = 2131710024;
+			
+			public const int CrewMemberDetailName = 2131710025;
+			
+			public const int CrewMemberDetailPosition = 2131710026;
+			
+			public const int CrewMemberDetailPosting = 2131710027;
+			
+			public const int CrewMemberDetailRank = 2131710028;
+			
+			public const int CrewMemberDetailSpecies = 2131710029;
+			
+			public const int editText1 = 2131710030;
+			
+			public const int macaw = 2131710031;
+			
+			public const int mip_macaw = 2131710032;
+			
+			public const int spinner1 = 2131710033;
+			
+			public const int spinnerUkuran = 2131710034;
+			
+			public const int spinnerWarna = 2131710035;
+			
+			public const int spnUkuran = 2131710036;
+			
+			public const int spnWarna = 2131710037;
+			
+			public const int textViewCrewMemberBiography = 2131710038;
+			
+			public const int textViewCrewMemberHarga = 2131710039;
+			
+			public const int textViewCrewMemberName = 2131710040;
+			
+			public const int textViewCrewMemberPosition = 2131710041;
+			
+			public const int textViewCrewMemberPostingDate = 2131710042;
+			
+			public const int textViewCrewMemberRank = 2131710043;
+			
+			public const int textViewCrewMemberSpecies = 2131710044;
+			
+			public const int textViewDilihat = 2131710045;
+			
+			public const int textViewJumlah = 2131710046;
+			
+			public const int txtKupon = 2131710047;
+			
+			public const int KonfirmasiPembelian_CrewMemberRecyclerView = 2131720010;
+			
+			public const int KonfirmasiPembelian_alamat = 2131720011;
+			
+			public const int KonfirmasiPembelian_btnAmbilFoto = 2131720012;
+			
+			public const int KonfirmasiPembelian_btnBrowse = 2131720013;
+			
+			public const int KonfirmasiPembelian_jenispengiriman = 2131720014;
+			
+			public const int KonfirmasiPembelian_kodepos = 2131720015;
+			
+			public const int KonfirmasiPembelian_kota = 2131720016;
+			
+			public const int KonfirmasiPembelian_kurir = 2131720017;
+			
+			public const int KonfirmasiPembelian_layout_discount = 2131720018;
+			
+			public const int KonfirmasiPembelian_layout_hargaawal = 2131720019;
+			
+			public const int KonfirmasiPembelian_nama = 2131720020;
+			
+			public const int KonfirmasiPembelian_noTelepon = 2131720021;
+			
+			public const int KonfirmasiPembelian_no_nota = 2131720022;
+			
+			public const int KonfirmasiPembelian_ongkir = 2131720023;
+			
+			public const int KonfirmasiPembelian_ongkir_sepatu = 2131720024;
+			
+			public const int KonfirmasiPembelian_provinsi = 2131720025;
+			
+			public const int KonfirmasiPembelian_tempatbukti = 2131720026;
+			
+			public const int KonfirmasiPembelian_text_discount = 2131720027;
+			
+			public const int KonfirmasiPembelian_total_harga = 2131720028;
+			
+			public const int KonfirmasiPembelian_total_harga1 = 2131720029;
+			
+			public const int KonfirmasiPembelian_total_hargaawal = 2131720030;
+			
+			public const int KonfirmasiPembelian_total_pembayaran1 = 2131720031;
+			
+			public const int KonfirmasiPembelian_total_pembayaran2 = 2131720032;
+			
+			public const int KonfirmasiPembelian_upload_teks = 2131720033;
+			
+			public const int KonfirmasiPembelian_voucher = 2131720034;
+			
+			public const int Konfirmasi_Pembelian_Bukti_Transfer = 2131720035;
+			
+			public const int Konfirmasi_Pembelian_Total_Harga = 2131720036;
+			
+			public const int TampilanSpecial_alamatFoto = 2131720037;
+			
+			public const int TampilanSpecial_btn_upload = 2131720038;
+			
+			public const int TampilanSpecial_image_bukti = 2131720039;
+			
+			public const int TampilanSpecial_layout_discount_image = 2131720040;
+			
+			public const int btnKurang = 2131720041;
+			
+			public const int btnTambah = 2131720042;
+			
+			public const int btnUpload2 = 2131720043;
+			
+			public const int btnbatal = 2131720044;
+			
+			public const int btnbeli = 2131720045;
+			
+			public const int imgview3 = 2131720046;
+			
+			public const int konfirmasiItem_batas = 2131720047;
+			
+			public const int konfirmasiItem_discount = 2131720048;
+			
+			public const int konfirmasiItem_keterangan = 2131720049;
+			
+			public const int konfirmasiItem_kotakAtas = 2131720050;
+			
+			public const int konfirmasiItem_nota = 2131720051;
+			
+			public const int konfirmasiItem_photo = 2131720052;
+			
+			public const int konfirmasiItem_photoDiskon = 2131720053;
+			
+			public const int konfirmasiItem_tanggal = 2131720054;
+			
+			public const int konfirmasiItem_total = 2131720055;
+			
+			public const int konfirmasiLine_assort = 2131720056;
+			
+			public const int konfirmasiLine_harga = 2131720057;
+			
+			public const int konfirmasiLine_jumlah = 2131720058;
+			
+			public const int konfirmasiLine_nama = 2131720059;
+			
+			public const int konfirmasiLine_photo = 2131720060;
+			
+			public const int konfirmasiLine_status = 2131720061;
+			
+			public const int konfirmasiLine_ukuran = 2131720062;
+			
+			public const int konfirmasiLine_warna = 2131720063;
+			
+			public const int konfirmasiPembelian_alamat = 2131720064;
+			
+			public const int konfirmasiPembelian_jenisPengiriman = 2131720065;
+			
+			public const int konfirmasiPembelian_jumlahsepatu = 2131720066;
+			
+			public const int konfirmasiPembelian_kodepos = 2131720067;
+			
+			public const int konfirmasiPembelian_kota = 2131720068;
+			
+			public const int konfirmasiPembelian_kurir = 2131720069;
+			
+			public const int konfirmasiPembelian_nama = 2131720070;
+			
+			public const int konfirmasiPembelian_noHp = 2131720071;
+			
+			public const int konfirmasiPembelian_nota = 2131720072;
+			
+			public const int konfirmasiPembelian_ongkoskirim = 2131720073;
+			
+			public const int konfirmasiPembelian_provinsi = 2131720074;
+			
+			public const int konfirmasiPembelian_totalharga = 2131720075;
+			
+			public const int konfirmasiPembelian_totalharga0 = 2131720076;
+			
+			public const int konfirmasiPembelian_totalharga1 = 2131720077;
+			
+			public const int konfirmasiPembelian_voucher = 2131720078;
+			
+			public const int list_konfirmasiPembelian_akun = 2131720079;
+			
+			public const int pembelianDus_hargaBayar = 2131720080;
+			
+			public const int pembelianDus_hargaDiskon1 = 2131720081;
+			
+			public const int pembelianDus_hargaDiskon2 = 2131720082;
+			
+			public const int pembelianDus_hargaTotal = 2131720083;
+			
+			public const int pembelianDus_jumlah = 2131720084;
+			
+			public const int pembelianDus_nama = 2131720085;
+			
+			public const int pembelianDus_ukuran = 2131720086;
+			
+			public const int pembelianDus_warna = 2131720087;
+			
+			public const int recyclerView = 2131720088;
+			
+			public const int teks_hak_akses2 = 2131720089;
+			
+			public const int tvAlamatFoto2 = 2131720090;
+			
+			public const int txtAssortment = 2131720091;
+			
+			public const int wwww = 2131720092;
+			
+			public const int grid_txt = 2131701001;
+			
+			public const int grid_image = 2131701002;
+			
+			public const int btnLogoutYakin = 2131701003;
+			
+			public const int btnLogoutTidak = 2131701004;
+			
+			public const int btn_exit = 2131701005;
+			
+			public const int btnSetujuBid = 2131701006;
+			
+			public const int btnBatalBid = 2131701007;
+			
+			public const int rdoGroupPaketBid = 2131701008;
+			
+			public const int cbxBarangSediaNew = 2131701009;
+			
+			public const int cbxSetuju = 2131701010;
+			
+			public const int txtNotifTransaksi = 2131701011;
+			
+			public const int btnTutup = 2131701012;
+			
+			public const int btnBuka = 2131701013;
+			
+			public const int txtjudul = 2131701014;
+			
+			public const int txtsubjudul = 2131701015;
+			
+			public const int txtinfo1 = 2131701016;
+			
+			public const int txtinfo2 = 2131701017;
+			
+			public const int txtinfo3 = 2131701018;
+			
+			public const int txtinfo4 = 2131701019;
+			
+			public const int txtinfo5 = 2131701020;
+			
+			public const int btn_batal = 2131701021;
+			
+			public const int tamagoWeb = 2131701022;
+			
+			public const int home_name = 2131701023;
+			
+			public const int home_image = 2131701024;
+			
+			public const int etSesuatu = 2131701025;
+			
+			public const int btnCari = 2131701026;
+			
+			public const int crewmembers_recycler_view = 2131701027;
+			
+			public const int action_keranjang = 2131701028;
+			
+			public const int action_Bantuan = 2131701029;
+			
+			public const int txtJudulHalaman = 2131701030;
+			
+			public const int btnNotifTransaksi = 2131701031;
+			
+			public const int btnMainBidbalang = 2131701032;
+			
+			public const int btnInputSN = 2131701033;
+			
+			public const int btnScannerVR = 2131701034;
+			
+			public const int btnBeliTimer = 2131701035;
+			
+			public const int btnLogout = 2131701036;
+			
+			public const int btnNotifBidbalang = 2131701037;
+			
+			public const int frameTab = 2131701038;
+			
+			public const int btnToko = 2131701039;
+			
+			public const int btnKeranjang = 2131701040;
+			
+			public const int btnSecond = 2131701041;
+			
+			public const int FotoPendukung = 2131730001;
+			
+			public const int StatusPembelian_CrewMemberRecyclerView = 2131730002;
+			
+			public const int StatusPembelian_alamat = 2131730003;
+			
+			public const int StatusPembelian_hp = 2131730004;
+			
+			public const int StatusPembelian_jenis_pengiriman = 2131730005;
+			
+			public const int StatusPembelian_jumlahSepatu = 2131730006;
+			
+			public const int StatusPembelian_kodePos = 2131730007;
+			
+			public const int StatusPembelian_kodepos = 2131730008;
+			
+			public const int StatusPembelian_kota = 2131730009;
+			
+			public const int StatusPembelian_kurir = 2131730010;
+			
+			public const int StatusPembelian_nama = 2131730011;
+			
+			public const int StatusPembelian_noTelepon = 2131730012;
+			
+			public const int StatusPembelian_no_nota = 2131730013;
+			
+			public const int StatusPembelian_nomornota = 2131730014;
+			
+			public const int StatusPembelian_ongkir = 2131730015;
+			
+			public const int StatusPembelian_ongkos_kirim = 2131730016;
+			
+			public const int StatusPembelian_paket = 2131730017;
+			
+			public const int StatusPembelian_provinsi = 2131730018;
+			
+			public const int StatusPembelian_tampilTotalHArga = 2131730019;
+			
+			public const int StatusPembelian_totalHarga = 2131730020;
+			
+			public const int StatusPembelian_total_harga = 2131730021;
+			
+			public const int StatusPembelian_total_pembayaran = 2131730022;
+			
+			public const int StatusPembelian_total_pembayaran2 = 2131730023;
+			
+			public const int StatusPembelian_voucher = 2131730024;
+			
+			public const int TransaksiPembelianDiscount_discount = 2131730025;
+			
+			public const int TransaksiPembelianDiscount_hargaAwal = 2131730026;
+			
+			public const int TransaksiPembelianDiscount_layout_hargaAwal = 2131730027;
+			
+			public const int TransaksiPembelianDiscount_layout_image_discount = 2131730028;
+			
+			public const int TransaksiPembelian_harga = 2131730029;
+			
+			public const int TransaksiPembelian_nomor_resi = 2131730030;
+			
+			public const int TransaksiPembelian_ongkir = 2131730031;
+			
+			public const int TransaksiPembelian_ongkir2 = 2131730032;
+			
+			public const int TransaksiPembelian_recyclerView1 = 2131730033;
+			
+			public const int TransaksiPembelian_tempat_bukti_transfer = 2131730034;
+			
+			public const int TransaksiPembelian_total1 = 2131730035;
+			
+			public const int TransaksiPembelian_total2 = 2131730036;
+			
+			public const int TransaksiPembelian_total_harga = 2131730037;
+			
+			public const int TransaksiPembelian_total_pembayaran1 = 2131730038;
+			
+			public const int TransaksiPembelian_total_pembayaran2 = 2131730039;
+			
+			public const int TransaksiPembelian_upload_teks = 2131730040;
+			
+			public const int TransaksiPembelian_userProfile_nota = 2131730041;
+			
+			public const int TransaksiPembelian_voucher = 2131730042;
+			
+			public const int TransaksiPembelianimageView2 = 2131730043;
+			
+			public const int alamat = 2131730044;
+			
+			public const int btnHistoriKonfirmasi = 2131730045;
+			
+			public const int btnHistoriStatus = 2131730046;
+			
+			public const int btnHistoriTransaksi = 2131730047;
+			
+			public const int btnHistori_Cari = 2131730048;
+			
+			public const int btnKonfirmasiPesanan = 2131730049;
+			
+			public const int buttonAmbilFoto = 2131730050;
+			
+			public const int buttonBrowse = 2131730051;
+			
+			public const int cara_pembayaran = 2131730052;
+			
+			public const int common_total_list = 2131730053;
+			
+			public const int display_image = 2131730054;
+			
+			public const int hargaAwal = 2131730055;
+			
+			public const int imageBank = 2131730056;
+			
+			public const int jenis_kurir = 2131730057;
+			
+			public const int jumlahSepatu = 2131730058;
+			
+			public const int kodepos = 2131730059;
+			
+			public const int kota = 2131730060;
+			
+			public const int kurir = 2131730061;
+			
+			public const int layout_discount = 2131730062;
+			
+			public const int layout_discount2 = 2131730063;
+			
+			public const int layout_hargaAwal = 2131730064;
+			
+			public const int lblAlamatFotoPendukung = 2131730065;
+			
+			public const int list_notabg = 2131730066;
+			
+			public const int nama = 2131730067;
+			
+			public const int no_hp = 2131730068;
+			
+			public const int nomornota = 2131730069;
+			
+			public const int notaItem_foto = 2131730070;
+			
+			public const int notaItem_hargaSatuan = 2131730071;
+			
+			public const int notaItem_jumlah = 2131730072;
+			
+			public const int notaItem_namaSepatu = 2131730073;
+			
+			public const int notaItem_status = 2131730074;
+			
+			public const int notaItem_ukuran = 2131730075;
+			
+			public const int notaItem_warna = 2131730076;
+			
+			public const int ongkos_kirim = 2131730077;
+			
+			public const int provinsi = 2131730078;
+			
+			public const int rbtnTidak = 2131730079;
+			
+			public const int rdoYa = 2131730080;
+			
+			public const int recyclerView_Histori = 2131730081;
+			
+			public const int riwayat_discount = 2131730082;
+			
+			public const int riwayat_foto = 2131730083;
+			
+			public const int riwayat_keterangan = 2131730084;
+			
+			public const int riwayat_konfirmasi = 2131730085;
+			
+			public const int riwayat_kotakAtas = 2131730086;
+			
+			public const int riwayat_kotakBawah = 2131730087;
+			
+			public const int riwayat_kurir = 2131730088;
+			
+			public const int riwayat_noResi = 2131730089;
+			
+			public const int riwayat_nomor_nota = 2131730090;
+			
+			public const int riwayat_photo_diskon = 2131730091;
+			
+			public const int riwayat_statusBarang = 2131730092;
+			
+			public const int riwayat_status_pesanan = 2131730093;
+			
+			public const int riwayat_tanggal = 2131730094;
+			
+			public const int riwayat_totalBayar = 2131730095;
+			
+			public const int spnHistori_Urutan = 2131730096;
+			
+			public const int status_PembelianDiscount_LayoutBiru = 2131730097;
+			
+			public const int tPemb_fotoPendukung = 2131730098;
+			
+			public const int tPemb_stuffsView = 2131730099;
+			
+			public const int tPemb_total_pembayaran2 = 2131730100;
+			
+			public const int tPemb_userProfile_alamat = 2131730101;
+			
+			public const int tPemb_userProfile_jenis_pengiriman = 2131730102;
+			
+			public const int tPemb_userProfile_kodepos = 2131730103;
+			
+			public const int tPemb_userProfile_kota = 2131730104;
+			
+			public const int tPemb_userProfile_kurir = 2131730105;
+			
+			public const int tPemb_userProfile_nama = 2131730106;
+			
+			public const int tPemb_userProfile_noResi = 2131730107;
+			
+			public const int tPemb_userProfile_noTelepon = 2131730108;
+			
+			public const int tPemb_userProfile_provinsi = 2131730109;
+			
+			public const int tPemb_voucher_userProfile_bukti = 2131730110;
+			
+			public const int tempat_bukti_transfer = 2131730111;
+			
+			public const int totalHarga = 2131730112;
+			
+			public const int total_pembayaran1 = 2131730113;
+			
+			public const int txtHistori_Cari = 2131730114;
+			
+			public const int txtIsiKomplain = 2131730115;
+			
+			public const int txtKode = 2131730116;
+			
+			public const int txtSubjekKomplain = 2131730117;
+			
+			public const int txtkodea = 2131730118;
+			
+			public const int upload_teks = 2131730119;
+			
+			public const int btnDialogKeluar = 2131751001;
+			
+			public const int btnPoke = 2131751002;
+			
+			public const int btnSelanjutnya = 2131751003;
+			
+			public const int button1 = 2131751004;
+			
+			public const int button2 = 2131751005;
+			
+			public const int button3 = 2131751006;
+			
+			public const int closedialog = 2131751007;
+			
+			public const int imageView5 = 2131751008;
+			
+			public const int imageView6 = 2131751009;
+			
+			public const int imageView7 = 2131751010;
+			
+			public const int imageView8 = 2131751011;
+			
+			public const int imageView9 = 2131751012;
+			
+			public const int imageView10 = 2131751013;
+			
+			public const int imageView11 = 2131751014;
+			
+			public const int imageView12 = 2131751015;
+			
+			public const int imageView13 = 2131751016;
+			
+			public const int imageView14 = 2131751017;
+			
+			public const int imageView15 = 2131751018;
+			
+			public const int imageView16 = 2131751019;
+			
+			public const int imageView17 = 2131751020;
+			
+			public const int imageView18 = 2131751021;
+			
+			public const int paymentLayout = 2131751022;
+			
+			public const int textView9 = 2131751023;
+			
+			public const int textView11 = 2131751024;
+			
+			public const int textView14 = 2131751025;
+			
+			public const int textView16 = 2131751026;
+			
+			public const int textView19 = 2131751027;
+			
+			public const int textView21 = 2131751028;
+			
+			public const int textView24 = 2131751029;
+			
+			public const int textView26 = 2131751030;
+			
+			public const int textView29 = 2131751031;
+			
+			public const int textView31 = 2131751032;
+			
+			public const int textView34 = 2131751033;
+			
+			public const int textView36 = 2131751034;
+			
+			public const int textView39 = 2131751035;
+			
+			public const int textView41 = 2131751036;
+			
+			public const int textView44 = 2131751037;
+			
+			public const int textView46 = 2131751038;
+			
+			public const int textView49 = 2131751039;
+			
+			public const int textView51 = 2131751040;
+			
+			public const int textView54 = 2131751041;
+			
+			public const int textView56 = 2131751042;
+			
+			public const int textView59 = 2131751043;
+			
+			public const int textView61 = 2131751044;
+			
+			public const int textView64 = 2131751045;
+			
+			public const int textView66 = 2131751046;
+			
+			public const int textView69 = 2131751047;
+			
+			public const int textView71 = 2131751048;
+			
+			public const int textView74 = 2131751049;
+			
+			public const int textView76 = 2131751050;
+			
+			public const int textView79 = 2131751051;
+			
+			public const int textView81 = 2131751052;
+			
+			public const int textView84 = 2131751053;
+			
+			public const int textView86 = 2131751054;
+			
+			public const int textView89 = 2131751055;
+			
+			public const int textView91 = 2131751056;
+			
+			public const int textView94 = 2131751057;
+			
+			public const int textView96 = 2131751058;
+			
+			public const int txtInputaaaaaan = 2131751059;
+			
+			public const int txtInputaaaaaan2 = 2131751060;
+			
+			public const int txtJudulIklan = 2131751061;
+			
+			public const int txtJudulTIm = 2131751062;
+			
+			public const int txtJudulTim = 2131751063;
+			
+			public const int txtKeteranganIklan = 2131751064;
+			
+			public const int txtNamaMedal = 2131751065;
+			
+			public const int txtNilaiTrx = 2131751066;
+			
+			public const int txtSaldoTingkat = 2131751067;
+			
+			public const int webView1 = 2131751068;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1908,7 +2732,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Integer
+		public class Integer
 		{
 			
 			public const int google_play_services_version = 2131099648;
@@ -1923,7 +2747,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Layout
+		public class Layout
 		{
 			
 			public const int animation_fade = 2130903040;
@@ -2138,6 +2962,156 @@ namespace RalriRa
 			
 			public const int webpage = 2130903145;
 			
+			public const int Bidbalang = 2131740001;
+			
+			public const int bid_soal = 2131740002;
+			
+			public const int InternetPopup = 2131740003;
+			
+			public const int bidbalangtunggu = 2131740004;
+			
+			public const int lyt__bidbalang_tutup = 2131740005;
+			
+			public const int lyt__bidbalang_total_lebih = 2131740006;
+			
+			public const int BeliRecycleView = 2131710001;
+			
+			public const int CrewMemberItemView = 2131710002;
+			
+			public const int CrewMemberPage = 2131710003;
+			
+			public const int Detail2x = 2131710004;
+			
+			public const int dialog_pesanBeli = 2131710005;
+			
+			public const int DialogNointernet = 2131710006;
+			
+			public const int FotoViewKeranjangDus = 2131710007;
+			
+			public const int KeranjangMemberListItem = 2131710008;
+			
+			public const int PilihJenisPembelian = 2131710009;
+			
+			public const int DialogPembeliDus = 2131720001;
+			
+			public const int KonfirmasiPembelian_CrewMemberProfil_Date = 2131720002;
+			
+			public const int KonfirmasiPembelian_CrewMemberProfile = 2131720003;
+			
+			public const int KonfirmasiPembelian_CrewMemberlay_dus = 2131720004;
+			
+			public const int Pembelian_dus = 2131720005;
+			
+			public const int RecyclerView_KonfirmasiPembelian_CrewMemberItem = 2131720006;
+			
+			public const int item_konfirmasipembelian_dus = 2131720007;
+			
+			public const int item_nota_dus = 2131720008;
+			
+			public const int pembelian_dus = 2131720009;
+			
+			public const int layoutDrawer = 2131700001;
+			
+			public const int gridview = 2131700002;
+			
+			public const int CustomPopupBantuan = 2131700003;
+			
+			public const int CustomPopupLogout = 2131700004;
+			
+			public const int CustomKoneksiPutus = 2131700005;
+			
+			public const int CustomPopupOpsi = 2131700006;
+			
+			public const int CustomKonfirmasiTimer = 2131700007;
+			
+			public const int CustomKonfirmasiBid = 2131700008;
+			
+			public const int CustomKonfirmasiBid2 = 2131700009;
+			
+			public const int CustomCekNotifTransaksi = 2131700010;
+			
+			public const int Loading = 2131700011;
+			
+			public const int InternetMatiLayout = 2131700012;
+			
+			public const int tamago = 2131700013;
+			
+			public const int second_main = 2131700014;
+			
+			public const int Sessions = 2131700015;
+			
+			public const int Speakers = 2131700016;
+			
+			public const int FragmentWhatsOn = 2131700017;
+			
+			public const int CrewList_frame_layout = 2131700018;
+			
+			public const int planet_beranda = 2131700019;
+			
+			public const int planet_bidbalang = 2131700020;
+			
+			public const int planet_snhokki = 2131700021;
+			
+			public const int planet_tim = 2131700022;
+			
+			public const int planet_transaksi = 2131700023;
+			
+			public const int planet_logout = 2131700024;
+			
+			public const int planet_redeem = 2131700025;
+			
+			public const int planet_tab = 2131700026;
+			
+			public const int CrewManifestItem3 = 2131739001;
+			
+			public const int LanronoListSepatuRiwayat = 2131739002;
+			
+			public const int Layout_Transaksi_Pembelian = 2131739003;
+			
+			public const int StatusPembelian_CrewMember2CellView = 2131739004;
+			
+			public const int StatusPembelian_CrewMemberCellView = 2131739005;
+			
+			public const int StatusPembelian_CrewMemberListItem = 2131739006;
+			
+			public const int StatusPembelian_CrewMemberProfile = 2131739007;
+			
+			public const int Statuspembelian_CrewMemberProfil = 2131739008;
+			
+			public const int TransaksiPembelian_UserProfile_dus = 2131739009;
+			
+			public const int dialogKonfirmasiDanKomplainPesanan = 2131739010;
+			
+			public const int form_komplain = 2131739011;
+			
+			public const int GameTimTunggu = 2131750001;
+			
+			public const int GameTimType1 = 2131750002;
+			
+			public const int GameTimType2 = 2131750003;
+			
+			public const int GameTimType3 = 2131750004;
+			
+			public const int GameTimType4 = 2131750005;
+			
+			public const int GameTimType5 = 2131750006;
+			
+			public const int GameTimType6 = 2131750007;
+			
+			public const int GameTimType7 = 2131750008;
+			
+			public const int GameTimType8 = 2131750009;
+			
+			public const int GameTimV2 = 2131750010;
+			
+			public const int PopUpGaleriTim = 2131750011;
+			
+			public const int layout21 = 2131750012;
+			
+			public const int layout23 = 2131750013;
+			
+			public const int layout25 = 2131750014;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2148,7 +3122,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Menu
+		public class Menu
 		{
 			
 			public const int infoBarCatatanPembelian = 2131492864;
@@ -2167,7 +3141,22 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Raw
+		public class Mipmap
+		{
+			
+			public const int Lanrono = 2131705001;
+			
+			static Mipmap()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap()
+			{
+			}
+		}
+		
+		public class Raw
 		{
 			
 			public const int gtm_analytics = 2130968576;
@@ -2182,7 +3171,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class String
+		public class String
 		{
 			
 			public const int ApplicationName = 2131034145;
@@ -2277,6 +3266,14 @@ namespace RalriRa
 			
 			public const int sliding_pane_layout_summary = 2131034156;
 			
+			public const int navigation_drawer_open = 2131703001;
+			
+			public const int navigation_drawer_close = 2131703002;
+			
+			public const int welcome_name = 2131703003;
+			
+			public const int welcome_name_white = 2131703004;
+			
 			static String()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2287,7 +3284,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Style
+		public class Style
 		{
 			
 			public const int MyCustomTheme = 2131427328;
@@ -2302,7 +3299,7 @@ namespace RalriRa
 			}
 		}
 		
-		public partial class Styleable
+		public class Styleable
 		{
 			
 			// aapt resource value: { 0x7f010000, 0x7f010001, 0x7f010002 }

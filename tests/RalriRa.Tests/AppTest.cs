@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using Android.Runtime;
 using Newtonsoft.Json.Linq;
@@ -42,5 +43,13 @@ namespace RalriRa.Tests
         }
 
         protected string Screen => Host.Screen();
+
+        // The texts of the views with this id inside a list, top to bottom.
+        protected string[] Column(string list, string id)
+        {
+            var view = Host.Find(list);
+            var want = Android.Content.Res.Resources.IdValue(id);
+            return Device.Run(() => Host.Tree(view).Where(v => v.Id == want).Select(v => ((Android.Widget.TextView)v).Text).ToArray());
+        }
     }
 }

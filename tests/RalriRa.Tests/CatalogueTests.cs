@@ -258,21 +258,5 @@ namespace RalriRa.Tests
 
         static string[] Owned(string user) =>
             Stored("sn").Where(s => (string)s["owner"] == user).Select(s => (string)s["sn"]).ToArray();
-
-        // The texts of the views with this id inside a list, top to bottom.
-        string[] Column(string list, string id)
-        {
-            var view = Host.Find(list);
-            var want = Res.IdValue(id);
-            return Device.Run(() => Tree(view).Where(v => v.Id == want).Select(v => ((TextView)v).Text).ToArray());
-        }
-
-        static IEnumerable<View> Tree(View v)
-        {
-            yield return v;
-            if (v is ViewGroup g)
-                for (int i = 0; i < g.ChildCount; i++)
-                    foreach (var c in Tree(g.GetChildAt(i))) yield return c;
-        }
     }
 }

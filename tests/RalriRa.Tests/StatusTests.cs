@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
-using System.Diagnostics;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
@@ -21,43 +18,20 @@ namespace RalriRa.Tests
     {
         static readonly int Blue = Color.Rgb(52, 152, 219).ToArgb(), Green = Color.Rgb(0, 170, 56).ToArgb(), Purple = Color.Rgb(102, 0, 102).ToArgb();
 
-        // Host.Idle stops counting the app's async work 3 s after it last started some (for screens that poll); on a busy
-        // machine a request can take longer. So each step also waits until no more work is in flight than before the test.
-        readonly int busyBefore = Busy();
-
-        static int Busy()
-        {
-            var looper = Android.OS.Looper.MainLooper;
-            var ui = looper.GetType().GetProperty("Context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(looper);
-            return (int)ui.GetType().GetField("operations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui);
-        }
-
-        void Settle()
-        {
-            var clock = Stopwatch.StartNew();
-            while (Busy() > busyBefore && clock.Elapsed < Example.Host.Limit) Thread.Sleep(20);
-            Host.Idle();
-        }
-
-        void Tap(string target) { Host.Tap(target); Settle(); }
-        void Back() { Host.Back(); Settle(); }
-        void Answer(string file) { Host.Answer(file); Settle(); }
-        void Start() { LogIn(); Settle(); }
-
         void OpenHistory()
         {
-            Start();
-            Tap("left_drawer#4");
-            Tap("btnTransaksi");
+            LogIn();
+            Host.Tap("left_drawer#4");
+            Host.Tap("btnTransaksi");
         }
 
         // Opens a row of a history page ("Konfirmasi", "Status", "Transaksi") of a kind ("Retail", "Dus").
         void OpenOrder(string page, string kind, int row)
         {
             OpenHistory();
-            Tap("btnHistoriKategori" + kind);
-            Tap("btnHistori" + page);
-            Tap("recyclerView_Histori#" + row);
+            Host.Tap("btnHistoriKategori" + kind);
+            Host.Tap("btnHistori" + page);
+            Host.Tap("recyclerView_Histori#" + row);
         }
 
         // The order numbers the history's rows show, top to bottom.
@@ -102,19 +76,19 @@ namespace RalriRa.Tests
             OpenHistory();
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal(new[] { "PB1001", "PB1002", "PB1003" }, Notas());
-            Tap("recyclerView_Histori#0");
+            Host.Tap("recyclerView_Histori#0");
             Assert.IsType<KonfirmasiPembelian_CrewMemberProfileActivity>(Host.Top);
-            Back();
+            Host.Back();
 
-            Tap("btnHistoriStatus");
+            Host.Tap("btnHistoriStatus");
             Assert.Equal(new[] { "PB1002", "PB1003" }, Notas());
-            Tap("btnHistoriTransaksi");
+            Host.Tap("btnHistoriTransaksi");
             Assert.Equal(new[] { "PB1004", "PB1005", "PB1006", "PB1007", "PB1008" }, Notas());
-            Tap("btnHistoriKategoriDus");
+            Host.Tap("btnHistoriKategoriDus");
             Assert.Equal(new[] { "PD2005", "PD2006", "PD2007", "PD2008" }, Notas());
-            Tap("btnHistoriKonfirmasi");
+            Host.Tap("btnHistoriKonfirmasi");
             Assert.Equal(new[] { "PD2001", "PD2002", "PD2003", "PD2004" }, Notas());
-            Tap("recyclerView_Histori#1");
+            Host.Tap("recyclerView_Histori#1");
             Assert.IsType<KonfirmasiPembelian_CrewMemberProfileActivity_dus>(Host.Top);
         }
 
@@ -122,33 +96,33 @@ namespace RalriRa.Tests
         public void HistorySortsOldestFirstAndSearchesByNumberOrItem()
         {
             OpenHistory();
-            Tap("btnHistoriTransaksi");
-            Tap("spnHistori_Urutan#1");
+            Host.Tap("btnHistoriTransaksi");
+            Host.Tap("spnHistori_Urutan#1");
             Assert.Equal(new[] { "PB1008", "PB1007", "PB1006", "PB1005", "PB1004" }, Notas());
 
             Host.Type("txtHistori_Cari", "pb1005");
-            Tap("btnHistori_Cari");
+            Host.Tap("btnHistori_Cari");
             Assert.Equal(new[] { "PB1005" }, Notas());
             Host.Type("txtHistori_Cari", "Bella");
-            Tap("btnHistori_Cari");
+            Host.Tap("btnHistori_Cari");
             Assert.Equal(new[] { "PB1006" }, Notas());
-            Tap("recyclerView_Histori#0");
+            Host.Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PB1006", Host.Text("nomornota"));
-            Back();
+            Host.Back();
 
             Host.Type("txtHistori_Cari", "tidak ada");
-            Tap("btnHistori_Cari");
+            Host.Tap("btnHistori_Cari");
             Assert.Empty(Notas());
         }
 
         [Fact]
         public void WithTheNetworkOffTheHistoryShowsTheLoadersFailedRow()
         {
-            Start();
-            Tap("left_drawer#4");
+            LogIn();
+            Host.Tap("left_drawer#4");
             Host.Network(false);
-            Tap("btnTransaksi");
-            Tap("btnHistoriTransaksi");
+            Host.Tap("btnTransaksi");
+            Host.Tap("btnHistoriTransaksi");
             Assert.Equal(new[] { "Gagal" }, Notas());
             Assert.Equal("Barang gagal dikirim", RowText(0, "riwayat_status_pesanan"));
             Assert.Empty(Device.Errors);
@@ -172,17 +146,17 @@ namespace RalriRa.Tests
             OpenOrder("Status", "Retail", 1);
             Assert.Equal("Nota : PB1003", Host.Text("StatusPembelian_no_nota"));
             Assert.Equal(Green, Colour("StatusPembelian_list_notabg"));
-            Back();
+            Host.Back();
 
-            Tap("btnHistoriKategoriDus");
-            Tap("recyclerView_Histori#0");
+            Host.Tap("btnHistoriKategoriDus");
+            Host.Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PD2003", Host.Text("StatusPembelian_nomornota"));
             Assert.True(Shown("TransaksiPembelianDiscount_layout_hargaAwal"));
             Assert.Equal("Rp102.600", Host.Text("TransaksiPembelianDiscount_discount"));
             Assert.Equal("Rp3.407.400", Host.Text("TransaksiPembelian_total_pembayaran1"));
-            Back();
+            Host.Back();
 
-            Tap("recyclerView_Histori#1");
+            Host.Tap("recyclerView_Histori#1");
             Assert.Equal("Nota : PD2004", Host.Text("StatusPembelian_nomornota"));
             Assert.False(Shown("TransaksiPembelianDiscount_layout_hargaAwal"));
             Assert.Equal("Rp2.632.000", Host.Text("TransaksiPembelian_total_pembayaran1"));
@@ -207,7 +181,7 @@ namespace RalriRa.Tests
         public void EachTransactionStateHasItsTextColourAndConfirmButtonOnlyWhenShipped()
         {
             OpenHistory();
-            Tap("btnHistoriTransaksi");
+            Host.Tap("btnHistoriTransaksi");
             var states = new[]
             {
                 (row: 1, text: "Sebagian pesanan", colour: Blue, button: true),
@@ -217,24 +191,24 @@ namespace RalriRa.Tests
             };
             foreach (var s in states)
             {
-                Tap("recyclerView_Histori#" + s.row);
+                Host.Tap("recyclerView_Histori#" + s.row);
                 Assert.StartsWith(s.text, Host.Text("TransaksiPembelian_Status"));
                 Assert.Equal(s.colour, Colour("tempat_status_nota"));
                 Assert.Equal(s.button, Shown("layout_btnKonfirmasiPesanan"));
-                Back();
+                Host.Back();
             }
-            Tap("recyclerView_Histori#4");
+            Host.Tap("recyclerView_Histori#4");
             Assert.EndsWith("/pesan_transaksi/komplain_pb1008.jpg", Host.Find<ImageView>("FotoPendukung").LoadedUrl);
-            Back();
+            Host.Back();
 
-            Tap("btnHistoriKategoriDus");
-            Tap("recyclerView_Histori#0");
+            Host.Tap("btnHistoriKategoriDus");
+            Host.Tap("recyclerView_Histori#0");
             Assert.Equal("Nota : PD2005", Host.Text("TransaksiPembelian_userProfile_nota"));
             Assert.Equal("Rp70.200", Host.Text("textView6"));
             Assert.Equal("Rp2.359.800", Host.Text("total_pembayaran1"));
             Assert.True(Shown("btn_konfirmasiPesanan"));
-            Back();
-            Tap("recyclerView_Histori#2");
+            Host.Back();
+            Host.Tap("recyclerView_Histori#2");
             Assert.StartsWith("Anda melakukan komplain", Host.Text("TransaksiPembelian_Status"));
             Assert.Equal(Purple, Colour("tempat_status_nota"));
             Assert.False(Shown("layout_btnKonfirmasiPesanan"));
@@ -244,17 +218,17 @@ namespace RalriRa.Tests
         public void ConfirmingReceiptIsRecordedAndTheHistoryShowsIt()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Tap("btnKonfirmasiPesanan");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("btnKonfirmasiPesanan");
+            Host.Tap("buttonSetujuKomplain");
             Assert.Equal("Terima kasih, pesanan nota PB1004 telah dikonfirmasi diterima", Device.LastToast);
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal("3", (string)Order("PB1004")["keterangan"]);
             Assert.Equal("Barang telah anda terima", RowText(0, "riwayat_status_pesanan"));
 
-            Tap("btnHistoriKategoriDus");
-            Tap("recyclerView_Histori#0");
-            Tap("btn_konfirmasiPesanan");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("btnHistoriKategoriDus");
+            Host.Tap("recyclerView_Histori#0");
+            Host.Tap("btn_konfirmasiPesanan");
+            Host.Tap("buttonSetujuKomplain");
             Assert.Equal("Terima kasih, pesanan nota PD2005 telah dikonfirmasi diterima", Device.LastToast);
             Assert.Equal("3", (string)Order("PD2005")["keterangan"]);
             Assert.Equal("Barang telah anda terima", RowText(0, "riwayat_status_pesanan"));
@@ -264,12 +238,12 @@ namespace RalriRa.Tests
         public void AComplaintWithoutPhotoIsStored()
         {
             OpenOrder("Transaksi", "Retail", 1);
-            Tap("btnKonfirmasiPesanan");
-            Tap("rdoTidak");
+            Host.Tap("btnKonfirmasiPesanan");
+            Host.Tap("rdoTidak");
             Assert.True(Host.Find<CheckBox>("cbxAjukanKomplain").Checked);
             Assert.Equal("Pesanan tidak sesuai", Host.Text("txtSubjekKomplain"));
             Host.Type("txtIsiKomplain", "Sol sepatu lepas");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1005 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -284,11 +258,11 @@ namespace RalriRa.Tests
         public void ABoxComplaintKeepsSlashesAndQuestionMarks()
         {
             OpenOrder("Transaksi", "Dus", 1);
-            Tap("btn_konfirmasiPesanan");
-            Tap("cbxAjukanKomplain");
+            Host.Tap("btn_konfirmasiPesanan");
+            Host.Tap("cbxAjukanKomplain");
             Host.Type("txtSubjek", "Ukuran 40/41 tertukar?");
             Host.Type("txtKomplain", "Isi dus #2 salah");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PD2006 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -302,17 +276,17 @@ namespace RalriRa.Tests
         public void TheComplaintFormRefusesEmptyFieldsAndAPhotoOverTheLimit()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Tap("btnKonfirmasiPesanan");
-            Tap("cbxAjukanKomplain");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("btnKonfirmasiPesanan");
+            Host.Tap("cbxAjukanKomplain");
+            Host.Tap("buttonSetujuKomplain");
             Assert.Equal("Silahkan isi subjek komplain anda.", Device.LastToast);
             Host.Type("txtSubjekKomplain", "Warna beda");
-            Tap("buttonSetujuKomplain");
+            Host.Tap("buttonSetujuKomplain");
             Assert.Equal("Silahkan isi detil komplain anda.", Device.LastToast);
 
             Host.Type("txtIsiKomplain", "Merah jadi oranye");
-            Tap("btnBrowse");
-            Answer(Photo(1300000));
+            Host.Tap("btnBrowse");
+            Host.Answer(Photo(1300000));
             Assert.Equal("Foto yang anda pilih lebih dari 1Mb.", Device.LastToast);
             Assert.Equal("tidak ada gambar yang dipilih", Host.Text("lblAlamatFotoPendukung"));
 
@@ -324,15 +298,15 @@ namespace RalriRa.Tests
         public void AComplaintWithAPhotoFromTheGalleryIsUploaded()
         {
             OpenOrder("Transaksi", "Retail", 0);
-            Tap("btnKonfirmasiPesanan");
-            Tap("cbxAjukanKomplain");
+            Host.Tap("btnKonfirmasiPesanan");
+            Host.Tap("cbxAjukanKomplain");
             Host.Type("txtSubjekKomplain", "Warna beda");
             Host.Type("txtIsiKomplain", "Merah jadi oranye");
-            Tap("btnBrowse");
+            Host.Tap("btnBrowse");
             var photo = Photo(2000);
-            Answer(photo);
+            Host.Answer(photo);
             Assert.Equal(photo, Host.Text("lblAlamatFotoPendukung"));
-            Tap("buttonSetujuKomplain");
+            Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1004 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -340,7 +314,7 @@ namespace RalriRa.Tests
             Assert.NotNull((string)komplain["lampiran"]);
             Assert.Equal("4", (string)Order("PB1004")["keterangan"]);
 
-            Tap("recyclerView_Histori#0");
+            Host.Tap("recyclerView_Histori#0");
             Assert.EndsWith("/pesan_transaksi/" + komplain["lampiran"], Host.Find<ImageView>("FotoPendukung").LoadedUrl);
         }
 
@@ -348,14 +322,14 @@ namespace RalriRa.Tests
         public void ABoxComplaintWithAPhotoFromTheCameraIsUploaded()
         {
             OpenOrder("Transaksi", "Dus", 0);
-            Tap("btn_konfirmasiPesanan");
-            Tap("cbxAjukanKomplain");
+            Host.Tap("btn_konfirmasiPesanan");
+            Host.Tap("cbxAjukanKomplain");
             Host.Type("txtSubjek", "Dus penyok");
             Host.Type("txtKomplain", "Satu dus rusak");
-            Tap("buttonAmbilFoto");
-            Answer(Photo(3000));
+            Host.Tap("buttonAmbilFoto");
+            Host.Answer(Photo(3000));
             Assert.EndsWith(".jpg", Host.Text("alamatFotoPendukung"));
-            Tap("buttonSetujuKomplain");
+            Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PD2005 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
@@ -368,10 +342,10 @@ namespace RalriRa.Tests
         [Fact]
         public void TheTransactionNoticeOpensTheHistory()
         {
-            Start();
-            Tap("btnNotifTransaksi");
+            LogIn();
+            Host.Tap("btnNotifTransaksi");
             Assert.Contains("PB1004", Host.Text("txtNotifTransaksi"));
-            Tap("btnBuka");
+            Host.Tap("btnBuka");
 
             Assert.IsType<Histori_pembelian_main>(Host.Top);
             Assert.Equal(new[] { "PB1001", "PB1002", "PB1003" }, Notas());
@@ -381,14 +355,14 @@ namespace RalriRa.Tests
         [Fact]
         public void ClosingTheNoticeMarksItReadAndThenThereIsNone()
         {
-            Start();
-            Tap("btnNotifTransaksi");
-            Tap("btnTutup");
+            LogIn();
+            Host.Tap("btnNotifTransaksi");
+            Host.Tap("btnTutup");
             Assert.Empty(Device.Dialogs);
             Assert.IsType<MenuUtama>(Host.Top);
             Assert.Equal("1", (string)Stored("notif_transaksi")[0]["dibaca"]);
 
-            Tap("btnNotifTransaksi");
+            Host.Tap("btnNotifTransaksi");
             Assert.Empty(Device.Dialogs);
             Assert.Equal("Tidak ada notifikasi transaksi baru", Device.LastToast);
         }
