@@ -98,7 +98,7 @@ namespace RalriRa
 				// StopSelf ends the service after the first thread fires, even if later start
 				// requests are still sleeping.
 				StopSelf(); // lalu akan memanggil OnDestroy
-			})) { IsBackground = true }.Start();
+			})).Start();
 
 			// Sticky asks the system to recreate the service after it is killed, which restarts
 			// the ten-minute wait from zero.

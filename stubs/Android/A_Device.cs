@@ -37,8 +37,8 @@ namespace Android.Runtime
         public static List<Intent> StartedIntents { get; } = new List<Intent>();
         /// <summary>A camera/gallery/chooser intent started for a result, waiting for AnswerPending.</summary>
         public static Intent PendingForResult { get; private set; }
-        // With the network off, the app's web requests fail as they would on a device: no server is trusted, and requests
-        // go through a proxy that is not there (so no kept-alive connection is reused).
+        // With the network off, the app's web requests and HTTP clients fail as they would on a device: they go through
+        // a proxy that is not there.
         static bool networkConnected = true;
         public static bool NetworkConnected
         {
@@ -46,8 +46,8 @@ namespace Android.Runtime
             set
             {
                 networkConnected = value;
-                System.Net.ServicePointManager.ServerCertificateValidationCallback = value ? null : (System.Net.Security.RemoteCertificateValidationCallback)((a, b, c, d) => false);
                 System.Net.WebRequest.DefaultWebProxy = value ? null : new System.Net.WebProxy("http://127.0.0.1:9");
+                System.Environment.SetEnvironmentVariable("https_proxy", value ? null : "http://127.0.0.1:9");
             }
         }
         public static List<Service> Services { get; } = new List<Service>();
