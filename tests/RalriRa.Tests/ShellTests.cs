@@ -41,6 +41,24 @@ namespace RalriRa.Tests
         }
 
         [Fact]
+        public void HelpShowsItsDialogAndBackAsksBeforeLeaving()
+        {
+            LogIn();
+            Host.Tap("action_Bantuan");
+            Assert.Contains("Bantuan", Screen);
+            Host.Back();
+            Assert.Empty(Device.Dialogs);
+
+            Host.Back();
+            Host.Tap("btnBatalBid");
+            Assert.Empty(Device.Dialogs);
+            Assert.IsType<MenuUtama>(Host.Top);
+            Host.Back();
+            Host.Tap("btnSetujuBid");
+            Assert.Null(Host.Top);
+        }
+
+        [Fact]
         public void LogoutReturnsToTheLoginForm()
         {
             LogIn();
