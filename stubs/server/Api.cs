@@ -1,5 +1,6 @@
 // Stand-in for the shop's backend: routes the app's api.php calls, its POSTed form API and other paths to the parts.
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Http;
 
 public interface IPart { void Register(Api api); }
@@ -73,5 +74,27 @@ public sealed class Api
         }
         ctx.Response.ContentType = "application/json; charset=utf-8";
         return ctx.Response.WriteAsync(JsonSerializer.Serialize(result, Json));
+    }
+}
+
+// The reply shapes and the login checks that the backend's parts share.
+public static class Reply
+{
+    public static JsonObject Keterangan(string status, string keterangan) => new JsonObject { ["status"] = status, ["keterangan"] = keterangan };
+
+    public static JsonObject Ixvovia(string code, string keterangan, JsonArray hasil) => new JsonObject
+    {
+        ["ixvovia"] = new JsonObject { ["status"] = new JsonObject { ["code"] = code, ["keterangan"] = keterangan }, ["hasil"] = hasil }
+    };
+
+    // The member's password hash, as the app computes it.
+    public static string HashP(JsonObject m) => (string)m["hashP"] ?? Store.Md5((string)m["password"] ?? "");
+
+    // The POSTed form API's hashLogin = md5(md5(username) + loginCode) of the member's current login.
+    public static bool HashLoginOk(Req r)
+    {
+        var m = Store.Member(r.Form("username") ?? "");
+        var code = m == null ? "" : (string)m["loginCode"] ?? "";
+        return m != null && code != "" && Store.Md5(Store.Md5((string)m["username"]) + code) == r.Form("hashLogin");
     }
 }

@@ -22,7 +22,6 @@ foreach (var type in typeof(Api).Assembly.GetTypes().Where(t => typeof(IPart).Is
 
 var placeholder = Convert.FromBase64String(
     "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFklEQVR4nGP8z0AaYCJR/aiGUQ1DSAMAQC4BH2kfuYQAAAAASUVORK5CYII=");
-var timers = new Dictionary<string, (DateTime start, int seconds)>();
 
 app.Run(async ctx =>
 {
@@ -37,30 +36,29 @@ app.Run(async ctx =>
     {
         var parts = path.Trim('/').Split('/');
         object reply;
-        lock (timers)
+        var now = Clock.Now;
+        if (parts.Length > 1 && int.TryParse(parts[1], out var seconds))
+            Timers.Set(parts[0], seconds);
+        var timer = Timers.Get(parts[0]);
+        if (timer == null)
         {
-            var now = Clock.Now;
-            if (parts.Length > 1 && int.TryParse(parts[1], out var seconds))
-                timers[parts[0]] = (now, seconds);
-            if (!timers.TryGetValue(parts[0], out var t))
+            ctx.Response.StatusCode = 404;
+            reply = new { errorMessage = "timer not found", timer = parts[0] };
+        }
+        else
+        {
+            var (start, length) = timer.Value;
+            var elapsed = (int)(now - start).TotalSeconds;
+            var remaining = length - elapsed;
+            var unix = (int)new DateTimeOffset(now).ToUnixTimeSeconds();
+            if (remaining <= 0 && parts.Length < 2) ctx.Response.StatusCode = 504;
+            reply = new
             {
-                ctx.Response.StatusCode = 404;
-                reply = new { errorMessage = "timer not found", timer = parts[0] };
-            }
-            else
-            {
-                var elapsed = (int)(now - t.start).TotalSeconds;
-                var remaining = t.seconds - elapsed;
-                var unix = (int)new DateTimeOffset(now).ToUnixTimeSeconds();
-                if (remaining <= 0 && parts.Length < 2) ctx.Response.StatusCode = 504;
-                reply = new
-                {
-                    timer = parts[0], request_id = Guid.NewGuid().ToString("N"), status = remaining > 0 ? "ok" : "expired",
-                    now = unix, start_time = unix - elapsed, start_seconds = t.seconds, seconds_elapsed = elapsed,
-                    seconds_remaining = Math.Max(remaining, 0), message = remaining > 0 ? "Timer still running" : "Timer has expired",
-                    errorMessage = remaining > 0 ? null : "timer expired"
-                };
-            }
+                timer = parts[0], request_id = Guid.NewGuid().ToString("N"), status = remaining > 0 ? "ok" : "expired",
+                now = unix, start_time = unix - elapsed, start_seconds = length, seconds_elapsed = elapsed,
+                seconds_remaining = Math.Max(remaining, 0), message = remaining > 0 ? "Timer still running" : "Timer has expired",
+                errorMessage = remaining > 0 ? null : "timer expired"
+            };
         }
         await Api.Reply(ctx, reply);
         return;
@@ -73,7 +71,7 @@ app.Run(async ctx =>
             {
                 Store.Reset();
                 Clock.Offset = TimeSpan.Zero;
-                lock (timers) timers.Clear();
+                Timers.Clear();
             }
             else if (path == "/_stub/clock")
                 Clock.Offset = DateTime.Parse(ctx.Request.Query["at"]) - DateTime.Now;

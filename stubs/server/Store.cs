@@ -46,3 +46,21 @@ public static class Clock
     public static TimeSpan Offset = TimeSpan.Zero;
     public static DateTime Now => DateTime.Now + Offset;
 }
+
+// timercheck.io's timers, by name: the app sets and reads them over HTTPS, the backend's parts directly.
+public static class Timers
+{
+    static readonly Dictionary<string, (DateTime start, int seconds)> timers = new Dictionary<string, (DateTime, int)>();
+
+    public static void Set(string name, int seconds) { lock (timers) timers[name] = (Clock.Now, seconds); }
+
+    public static (DateTime start, int seconds)? Get(string name)
+    {
+        lock (timers) return timers.TryGetValue(name, out var t) ? t : null;
+    }
+
+    // Running: set, and not all its seconds have passed (timercheck.io answers 200).
+    public static bool Running(string name) => Get(name) is (DateTime, int) t && t.seconds - (int)(Clock.Now - t.start).TotalSeconds > 0;
+
+    public static void Clear() { lock (timers) timers.Clear(); }
+}

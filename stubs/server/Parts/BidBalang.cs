@@ -1,5 +1,6 @@
 // Stand-in for the shop's backend: the BidBalang game (advert, ranking, entry checks, captcha, tokens, points and cooldown).
 using System.Text.Json.Nodes;
+using static Reply;
 
 public sealed class BidBalangPart : IPart
 {
@@ -129,7 +130,7 @@ public sealed class BidBalangPart : IPart
             b["tanggal_tekan"] = now.ToString("yyyy-MM-dd");
             b["waktu_tekan"] = now.ToString("yyyy-MM-dd HH:mm:ss");
             b["booster"] = r.Arg(2);
-            SetTimer(Text(m, "namaTimer", user + "timer") + "bid", jeda);
+            Timers.Set(Text(m, "namaTimer", user + "timer") + "bid", jeda);
             var data = new JsonObject { ["username"] = user, ["keterangan"] = "", ["randomKu"] = poin.ToString(), ["poinku"] = (string)b["poin"] };
             for (int i = 1; i <= 4; i++) data["random" + i] = Rnd.Next(1, 101).ToString();
             return data;
@@ -182,7 +183,7 @@ public sealed class BidBalangPart : IPart
     static JsonObject IssueToken(Req r, string field)
     {
         var m = Store.Member(r.Arg(0));
-        string hashP = m == null ? null : (string)m["hashP"] ?? Store.Md5((string)m["password"] ?? "");
+        string hashP = m == null ? null : HashP(m);
         if (m == null || Store.Md5(hashP + Salt) != r.Arg(1))
             return new JsonObject { ["status"] = "0", ["token"] = "", ["keterangan"] = "Token tidak valid" };
         var t = TokenRow(m);
@@ -192,22 +193,6 @@ public sealed class BidBalangPart : IPart
 
     static string Token() => Guid.NewGuid().ToString("N");
 
-    // The backend starts the cooldown on timercheck.io: GET /{name}/{seconds}.
-    static void SetTimer(string name, int seconds)
-    {
-        var port = Environment.GetEnvironmentVariable("RALRIRA_PORT") ?? "443";
-        try
-        {
-            using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
-                client.GetAsync("https://timercheck.io:" + port + "/" + Uri.EscapeDataString(name) + "/" + seconds).Result.Dispose();
-        }
-        catch (Exception e)
-        {
-            Console.Error.WriteLine("[server] timercheck.io: " + e.Message);
-        }
-    }
-
     static int Int(JsonObject o, string field) => int.TryParse(o[field]?.ToString(), out var v) ? v : 0;
     static string Text(JsonObject m, string field, string def) => (string)m[field] ?? def;
-    static JsonObject Keterangan(string status, string keterangan) => new JsonObject { ["status"] = status, ["keterangan"] = keterangan };
 }

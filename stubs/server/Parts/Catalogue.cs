@@ -1,6 +1,7 @@
 // Stand-in for the shop's backend: shoe catalogue, product views/ratings/colour photos, the retail cart, serial numbers and sign-up.
 using System.Globalization;
 using System.Text.Json.Nodes;
+using static Reply;
 using System.Text.RegularExpressions;
 
 public sealed class CataloguePart : IPart
@@ -46,12 +47,12 @@ public sealed class CataloguePart : IPart
             var user = r.Arg(0);
             var p = Store.Find("products", "nama", r.Arg(1));
             string warna = r.Arg(2), ukuran = r.Arg(3);
-            if (Store.Member(user) == null) return Status("0", "Silahkan login terlebih dahulu");
-            if (p == null) return Status("0", "Sepatu tidak ditemukan");
+            if (Store.Member(user) == null) return Keterangan("0", "Silahkan login terlebih dahulu");
+            if (p == null) return Keterangan("0", "Sepatu tidak ditemukan");
             var colour = Colours(p).FirstOrDefault(c => c.Key == warna);
-            if (colour.Key == null) return Status("0", "Warna " + warna + " tidak tersedia");
-            if (!Sizes(p).Contains(ukuran)) return Status("0", "Ukuran " + ukuran + " tidak tersedia");
-            if (!int.TryParse(r.Arg(5), out var jumlah) || jumlah < 1) return Status("0", "Jumlah sepatu minimal 1");
+            if (colour.Key == null) return Keterangan("0", "Warna " + warna + " tidak tersedia");
+            if (!Sizes(p).Contains(ukuran)) return Keterangan("0", "Ukuran " + ukuran + " tidak tersedia");
+            if (!int.TryParse(r.Arg(5), out var jumlah) || jumlah < 1) return Keterangan("0", "Jumlah sepatu minimal 1");
             var row = Store.All("carts").FirstOrDefault(c => (string)c["username"] == user && (string)c["namaitem"] == (string)p["nama"]
                 && (string)c["warna"] == warna && (string)c["ukuran"] == ukuran);
             if (row != null)
@@ -70,7 +71,7 @@ public sealed class CataloguePart : IPart
                 ["urlFoto"] = colour.Value,
                 ["tanggal"] = Clock.Now.ToString("yyyy-MM-dd HH:mm:ss"),
             });
-            return Status("1", jumlah + " pasang " + (string)p["nama"] + " ditambahkan ke keranjang");
+            return Keterangan("1", jumlah + " pasang " + (string)p["nama"] + " ditambahkan ke keranjang");
         });
 
         api.On("ambil_keranjang", r =>
@@ -173,7 +174,6 @@ public sealed class CataloguePart : IPart
         return o;
     }
 
-    static object Status(string status, string keterangan) => new { status, keterangan };
     static int Int(string s) => int.TryParse(s, out var i) ? i : 0;
     static decimal Price(JsonObject p) => decimal.Parse((string)p["harga"], CultureInfo.InvariantCulture);
 }

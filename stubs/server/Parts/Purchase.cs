@@ -1,5 +1,6 @@
 // Stand-in for the shop's backend: shoes sold by the box (assortments, prices, box cart) and the payment proof uploads.
 using System.Text.Json.Nodes;
+using static Reply;
 
 public sealed class PurchasePart : IPart
 {
@@ -42,11 +43,11 @@ public sealed class PurchasePart : IPart
             var shoe = Store.Find("sepatu_dus", "id_sepatu", r.Arg(1));
             var a = shoe == null ? null : Assortments(r.Arg(1)).FirstOrDefault(x => (string)x["urutan"] == r.Arg(2));
             var warna = r.Arg(4);
-            if (Store.Member(user) == null) return Ket("0", "User tidak ditemukan, silahkan login ulang");
-            if (a == null) return Ket("0", "Sepatu dengan assortment tersebut tidak ada, data gagal ditambahkan");
-            if (!int.TryParse(r.Arg(3), out var jumlah) || jumlah < 1) return Ket("0", "Jumlah dus minimal 1");
+            if (Store.Member(user) == null) return Keterangan("0", "User tidak ditemukan, silahkan login ulang");
+            if (a == null) return Keterangan("0", "Sepatu dengan assortment tersebut tidak ada, data gagal ditambahkan");
+            if (!int.TryParse(r.Arg(3), out var jumlah) || jumlah < 1) return Keterangan("0", "Jumlah dus minimal 1");
             if (warna == "" || !Enumerable.Range(1, 9).Any(i => (string)shoe["warna" + i] == warna))
-                return Ket("0", "Warna tidak tersedia untuk sepatu ini");
+                return Keterangan("0", "Warna tidak tersedia untuk sepatu ini");
             var carts = Store.Rows("carts_dus");
             var row = Store.All("carts_dus").FirstOrDefault(c => (string)c["username"] == user && (string)c["id_sepatu"] == (string)shoe["id_sepatu"]
                 && (string)c["urutan"] == (string)a["urutan"] && (string)c["warna"] == warna);
@@ -68,14 +69,12 @@ public sealed class PurchasePart : IPart
                     ["jumlah"] = jumlah.ToString(),
                     ["urlFoto"] = (string)shoe["fotou"],
                 });
-            return Ket("1", jumlah + " dus " + (string)shoe["nama"] + " (" + (string)a["nama"] + ") ditambahkan ke keranjang");
+            return Keterangan("1", jumlah + " dus " + (string)shoe["nama"] + " (" + (string)a["nama"] + ") ditambahkan ke keranjang");
         });
 
         api.Path("/post_image.php", ctx => Upload(ctx, "retail"));
         api.Path("/post_image_dus.php", ctx => Upload(ctx, "dus"));
     }
-
-    static object Ket(string status, string keterangan) => new { status, keterangan };
 
     static IEnumerable<JsonObject> Assortments(string idSepatu) =>
         Store.All("assortments").Where(a => (string)a["id_sepatu"] == idSepatu).OrderBy(a => int.Parse((string)a["urutan"]));

@@ -1,5 +1,6 @@
 // Stand-in for the shop's backend: login/logout, clock, gold and game tickets, admin notices and order-change notices (app shell).
 using System.Text.Json.Nodes;
+using static Reply;
 
 public sealed class ShellPart : IPart
 {
@@ -122,27 +123,13 @@ public sealed class ShellPart : IPart
         });
     }
 
-    static string HashP(JsonObject m) => (string)m["hashP"] ?? Store.Md5((string)m["password"] ?? "");
     static string Text(JsonObject m, string field, string def) => (string)m[field] ?? def;
     static int Gold(JsonObject m) => int.TryParse((string)m["gold"], out var g) ? g : 0;
 
     // hashLogin = md5(md5(username) + loginCode), loginCode from the last login
-    static bool HashLoginOk(Req r)
-    {
-        var m = Store.Member(r.Form("username") ?? "");
-        var code = m == null ? "" : (string)m["loginCode"] ?? "";
-        return m != null && code != "" && Store.Md5(Store.Md5((string)m["username"]) + code) == r.Form("hashLogin");
-    }
-
     static bool Shared(string user) => (string)Store.Find("share_event", "username", user)?["status"] == "1";
 
     // SNs the member entered (catalogue's cek_dan_tambah_sn sets their owner)
     static int SnCount(string user) => Store.All("sn").Count(s => (string)s["owner"] == user);
 
-    static JsonObject Keterangan(string status, string keterangan) => new JsonObject { ["status"] = status, ["keterangan"] = keterangan };
-
-    static JsonObject Ixvovia(string code, string keterangan, JsonArray hasil) => new JsonObject
-    {
-        ["ixvovia"] = new JsonObject { ["status"] = new JsonObject { ["code"] = code, ["keterangan"] = keterangan }, ["hasil"] = hasil }
-    };
 }

@@ -1,6 +1,7 @@
 // Stand-in for the shop's backend: purchase history (orders by stage), order lines, transaction notices, the upload token
 // handshake, receipt confirmation and complaints.
 using System.Text.Json.Nodes;
+using static Reply;
 
 public sealed class StatusPart : IPart
 {
@@ -35,13 +36,13 @@ public sealed class StatusPart : IPart
         api.On("ambil_notif_transaksi", r =>
         {
             var n = Unread(r.Arg(0)).FirstOrDefault();
-            return n == null ? Ket("0", "Tidak ada notifikasi transaksi baru") : Ket("1", (string)n["keterangan"]);
+            return n == null ? Keterangan("0", "Tidak ada notifikasi transaksi baru") : Keterangan("1", (string)n["keterangan"]);
         });
         api.On("baca_notif_transaksi", r =>
         {
             var unread = Unread(r.Arg(0)).ToList();
             foreach (var n in unread) n["dibaca"] = "1";
-            return unread.Count == 0 ? Ket("0", "Tidak ada notifikasi transaksi yang belum dibaca") : Ket("1", "Notifikasi telah dibaca");
+            return unread.Count == 0 ? Keterangan("0", "Tidak ada notifikasi transaksi yang belum dibaca") : Keterangan("1", "Notifikasi telah dibaca");
         });
 
         // {user}/{md5(hashP + app salt)}: a new single-use token for a member whose password hash checks with a screen's salt.
@@ -66,9 +67,9 @@ public sealed class StatusPart : IPart
                         {
                             m["tokenUpload"] = null;
                             m["uploadVerified"] = "1";
-                            return Ket("1", "Token valid");
+                            return Keterangan("1", "Token valid");
                         }
-            return Ket("0", "Verifikasi gagal, silahkan login ulang dan coba lagi");
+            return Keterangan("0", "Verifikasi gagal, silahkan login ulang dan coba lagi");
         });
 
         // {user}/{kodea}/0/: receipt of a shipped order; {user}/{kodea}/1/{subjek}/{isi}/{foto}: a complaint without photo.
@@ -78,8 +79,6 @@ public sealed class StatusPart : IPart
         api.Path("/post_image_komplain.php", ctx => UploadKomplain(ctx, "retail"));
         api.Path("/post_image_komplain_dus.php", ctx => UploadKomplain(ctx, "dus"));
     }
-
-    static object Ket(string status, string keterangan) => new { status, keterangan };
 
     static bool Has(string value, string text) => value != null && value.Contains(text, StringComparison.OrdinalIgnoreCase);
 
@@ -109,11 +108,11 @@ public sealed class StatusPart : IPart
     {
         var order = Shipped(r.Arg(0), r.Arg(1), kind);
         if (r.Arg(2) == "1") return Komplain(r.Arg(0), r.Arg(1), kind, r.Arg(3), r.Arg(4), null);
-        if (order == null) return Ket("0", "Nota " + r.Arg(1) + " tidak ditemukan");
+        if (order == null) return Keterangan("0", "Nota " + r.Arg(1) + " tidak ditemukan");
         if ((string)order["keterangan"] != "1" && (string)order["keterangan"] != "2")
-            return Ket("0", "Pesanan nota " + r.Arg(1) + " sudah dikonfirmasi atau dikomplain");
+            return Keterangan("0", "Pesanan nota " + r.Arg(1) + " sudah dikonfirmasi atau dikomplain");
         order["keterangan"] = "3";
-        return Ket("1", "Terima kasih, pesanan nota " + r.Arg(1) + " telah dikonfirmasi diterima");
+        return Keterangan("1", "Terima kasih, pesanan nota " + r.Arg(1) + " telah dikonfirmasi diterima");
     }
 
     // A complaint on an order shipped in full or in part ("1"/"2"), after a passed token check: stored in table komplain

@@ -1,5 +1,6 @@
 // Stand-in for the shop's backend: the two T.I.M games (the button rounds with their day record, tokens and ranking; the product quiz with its gallery and adverts).
 using System.Text.Json.Nodes;
+using static Reply;
 
 public sealed class TimPart : IPart
 {
@@ -79,7 +80,7 @@ public sealed class TimPart : IPart
             t["token_jawab"] = "";
             var soal = Soal(t);
             if (soal == null || (string)soal["soal"] != r.Arg(2)) return Keterangan("0", "Soal tidak sesuai");
-            bool benar = Int(t, "status_masuk_tim") == 0 && r.Arg(3) == Int(soal, "jawaban").ToString() && TimerStatus(r.Arg(4)) == 200;
+            bool benar = Int(t, "status_masuk_tim") == 0 && r.Arg(3) == Int(soal, "jawaban").ToString() && Timers.Running(r.Arg(4));
             if (benar) t["skor"] = Int(t, "skor") + Int(soal, "poin");
             t["nomor_soal"] = Math.Min(Int(t, "nomor_soal") + 1, NomorTerakhir);
             t["soal_no"] = 0;
@@ -144,11 +145,11 @@ public sealed class TimPart : IPart
                 t["soal_no"] = 0;
                 var ronde = Ronde();
                 ronde["tim_ke"] = Int(ronde, "tim_ke") + 1;
-                SetTimer(timer, LamaRonde);
+                Timers.Set(timer, LamaRonde);
                 Store.Find("tim_cek_hari", "username", r.Arg(0))["dipakai"] = "1";
                 return Keterangan("1", "Ronde baru dimulai");
             }
-            if (Int(t, "status_masuk_tim") == 0 && TimerStatus(timer) == 404) SetTimer(timer, LamaRonde);
+            if (Int(t, "status_masuk_tim") == 0 && Timers.Get(timer) == null) Timers.Set(timer, LamaRonde);
             return Keterangan("1", "Lanjutkan T.I.M");
         });
 
@@ -268,7 +269,7 @@ public sealed class TimPart : IPart
     static JsonObject IssueToken(Req r, string field)
     {
         var m = Store.Member(r.Arg(0));
-        string hashP = m == null ? null : (string)m["hashP"] ?? Store.Md5((string)m["password"] ?? "");
+        string hashP = m == null ? null : HashP(m);
         if (m == null || Store.Md5(hashP + Mobile) != r.Arg(1))
             return new JsonObject { ["status"] = "0", ["token"] = "", ["keterangan"] = "Token tidak valid" };
         var t = Tim(r.Arg(0));
@@ -278,27 +279,6 @@ public sealed class TimPart : IPart
 
     static bool TokenOk(JsonObject t, string field, string hashed) =>
         !string.IsNullOrEmpty((string)t[field]) && Store.Md5((string)t[field] + Mobile) == hashed;
-
-    // The backend reads and sets the round timers on timercheck.io, as the app does.
-    static int TimerStatus(string name) => TimerCheck(name);
-
-    static void SetTimer(string name, int seconds) => TimerCheck(name + "/" + seconds);
-
-    static int TimerCheck(string path)
-    {
-        var port = Environment.GetEnvironmentVariable("RALRIRA_PORT") ?? "443";
-        try
-        {
-            using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
-            using (var response = client.GetAsync("https://timercheck.io:" + port + "/" + path + "/").Result)
-                return (int)response.StatusCode;
-        }
-        catch (Exception e)
-        {
-            Console.Error.WriteLine("[server] timercheck.io: " + e.Message);
-            return 0;
-        }
-    }
 
     // ---- quiz state: table tim_kuis_main, one row per member ----
 
@@ -339,19 +319,6 @@ public sealed class TimPart : IPart
         ["nilaiTekan"] = nilai, ["rewardBertambah"] = medali, ["tiketBertambah"] = tiket, ["keterangan"] = keterangan
     });
 
-    static bool HashLoginOk(Req r)
-    {
-        var m = Store.Member(r.Form("username") ?? "");
-        var code = m == null ? "" : (string)m["loginCode"] ?? "";
-        return m != null && code != "" && Store.Md5(Store.Md5((string)m["username"]) + code) == r.Form("hashLogin");
-    }
-
-    static JsonObject Ixvovia(string code, string keterangan, JsonArray hasil) => new JsonObject
-    {
-        ["ixvovia"] = new JsonObject { ["status"] = new JsonObject { ["code"] = code, ["keterangan"] = keterangan }, ["hasil"] = hasil }
-    };
-
     static int Int(JsonObject o, string field) => o != null && int.TryParse(o[field]?.ToString(), out var v) ? v : 0;
     static string Text(JsonObject m, string field, string def) => (string)m[field] ?? def;
-    static JsonObject Keterangan(string status, string keterangan) => new JsonObject { ["status"] = status, ["keterangan"] = keterangan };
 }
