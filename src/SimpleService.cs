@@ -100,6 +100,8 @@ namespace RalriRa
                     };
 
 
+                    try
+                    {
                     var content = new FormUrlEncodedContent(values);
 
                     var client = new HttpClient();
@@ -134,6 +136,8 @@ namespace RalriRa
                     }
 
                     root = null;
+                    }
+                    catch { }
                     passLog = null;
                 }
 

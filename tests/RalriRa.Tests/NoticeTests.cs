@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -126,6 +127,31 @@ namespace RalriRa.Tests
             Until(() => Host.Top is MenuUtama);
             Assert.Equal("Beranda", Host.Text("txtJudulHalaman"));
             Assert.Single(Device.Stack);
+        }
+
+        // Offline, the finished menu starts the notice service, whose pass fails too: the app's process lives on the
+        // reconnect screen. Run as the start command runs it (this test host survives an exception on a worker thread).
+        [Fact]
+        public void GoingOfflineOnTheMenuLeavesTheAppOnTheReconnectScreen()
+        {
+            var shown = new System.Text.StringBuilder();
+            bool Reconnecting() { lock (shown) return shown.ToString().Contains("== InternetReconnect"); }
+            var start = new ProcessStartInfo("mono", typeof(Example.Host).Assembly.Location)
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            using (var app = Process.Start(start))
+            {
+                app.OutputDataReceived += (_, line) => { lock (shown) shown.AppendLine(line.Data); };
+                app.BeginOutputReadLine();
+                foreach (var command in new[] { "type username demo", "type password demo123", "tap buttonLogin", "network off", "tap btnNotifTransaksi" })
+                    app.StandardInput.WriteLine(command);
+                var until = DateTime.UtcNow + Example.Host.Limit;
+                while (!app.HasExited && !Reconnecting() && DateTime.UtcNow < until) Thread.Sleep(50);
+                Thread.Sleep(3000); // the service's pass
+                Assert.False(app.HasExited);
+                app.StandardInput.WriteLine("quit");
+                app.WaitForExit();
+            }
+            Assert.True(Reconnecting());
         }
 
         [Fact]
