@@ -198,6 +198,14 @@ namespace RalriRa.Tests
             Assert.Equal(0, (int)tim["nomor_soal"]);
             Assert.Equal(0, (int)tim["skor"]);
             Assert.Equal(0, (int)tim["status_masuk_tim"]);
+
+            // One round a day: when this round ends, the room waits for the day after.
+            TapAndWaitForTheRoom(Picture());
+            room = Host.Top;
+            MoveClock(TimeSpan.FromMinutes(11));
+            Host.Tap("btnSelanjutnya");
+            Until(() => Host.Top is TimTunggu && Host.Top != room);
+            Assert.StartsWith("Waktu anda habis, silahkan tunggu sampai T.I.M dibuka kembali.", Host.Text("txtJudulTIm"));
         }
 
         // ---- quiz ----
@@ -263,6 +271,7 @@ namespace RalriRa.Tests
             Host.Tap("btnTimNew");
             Assert.Equal("T.I.M bisa dimainkan lagi dalam 10 menit", Device.LastToast);
             Assert.IsType<TimTutup>(Host.Top);
+            Assert.Contains("T.I.M sedang ditutup, silahkan tunggu sampai T.I.M dibuka kembali.", Screen);
             Host.Back();
             MoveClock(TimeSpan.FromMinutes(10));
             Host.Tap("btnTimNew");

@@ -146,7 +146,9 @@ public sealed class TimPart : IPart
                 var ronde = Ronde();
                 ronde["tim_ke"] = Int(ronde, "tim_ke") + 1;
                 Timers.Set(timer, LamaRonde);
-                Store.Find("tim_cek_hari", "username", r.Arg(0))["dipakai"] = "1";
+                var hari = Store.Find("tim_cek_hari", "username", r.Arg(0));
+                hari["dipakai"] = "1";
+                hari["tanggal"] = Hari();
                 return Keterangan("1", "Ronde baru dimulai");
             }
             if (Int(t, "status_masuk_tim") == 0 && Timers.Get(timer) == null) Timers.Set(timer, LamaRonde);
