@@ -403,7 +403,7 @@ namespace RalriRa
                                             {
                                                 try
                                                 {
-                                                    url = "https://www.shoestore.example/store_2/api.php/konfirmasi_dan_komplain_pesanan/pesan_user_transaksi/" + ap.getNamaUser() + "/" + crewMember.kodea + "/1/" + txtSubjek.Text + "/" + txtKomplain.Text + "/"+alamatFotoPendukung.Text;
+                                                    url = "https://www.shoestore.example/store_2/api.php/konfirmasi_dan_komplain_pesanan/pesan_user_transaksi/" + ap.getNamaUser() + "/" + crewMember.kodea + "/1/" + System.Uri.EscapeDataString(txtSubjek.Text) + "/" + System.Uri.EscapeDataString(txtKomplain.Text) + "/"+alamatFotoPendukung.Text;
                                                     var polo = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
                                                     _TransaksiPembelian_list_notabg.SetBackgroundColor(Android.Graphics.Color.Rgb(52, 152, 219));_TransaksiPembelian_total_harga.SetBackgroundColor(Android.Graphics.Color.Rgb(52, 152, 219));
                                                     Toast.MakeText(this, polo.keterangan, ToastLength.Long).Show();

@@ -235,20 +235,20 @@ namespace RalriRa.Tests
         }
 
         [Fact]
-        public void AComplaintWithoutPhotoIsStored()
+        public void AComplaintWithoutPhotoIsStoredWithItsQuestionMarksAndSlashes()
         {
             OpenOrder("Transaksi", "Retail", 1);
             Host.Tap("btnKonfirmasiPesanan");
             Host.Tap("rdoTidak");
             Assert.True(Host.Find<CheckBox>("cbxAjukanKomplain").Checked);
             Assert.Equal("Pesanan tidak sesuai", Host.Text("txtSubjekKomplain"));
-            Host.Type("txtIsiKomplain", "Sol sepatu lepas");
+            Host.Type("txtIsiKomplain", "Kenapa ukurannya salah? Ukuran 40/41");
             Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1005 telah kami terima", Device.LastToast);
             var komplain = Assert.Single(Stored("komplain"));
             Assert.Equal("Pesanan tidak sesuai", (string)komplain["subjek"]);
-            Assert.Equal("Sol sepatu lepas", (string)komplain["isi"]);
+            Assert.Equal("Kenapa ukurannya salah? Ukuran 40/41", (string)komplain["isi"]);
             Assert.Null((string)komplain["lampiran"]);
             Assert.Equal("4", (string)Order("PB1005")["keterangan"]);
             Assert.Equal("Anda mengajukan komplain", RowText(1, "riwayat_status_pesanan"));
