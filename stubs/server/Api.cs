@@ -19,6 +19,8 @@ public sealed class Req
 public sealed class Api
 {
     public static readonly object Lock = new object();
+    // Functions or path parts that answer with a server error page (set by the tests through /_stub/fail).
+    public static readonly HashSet<string> Failing = new HashSet<string>();
     static readonly JsonSerializerOptions Json = new JsonSerializerOptions();
     readonly Dictionary<string, Func<Req, object>> functions = new Dictionary<string, Func<Req, object>>();
     readonly List<KeyValuePair<string, Func<HttpContext, Task>>> paths = new List<KeyValuePair<string, Func<HttpContext, Task>>>();
@@ -47,6 +49,12 @@ public sealed class Api
         else if (req.Form("function") != null && !paths.Any(p => raw.StartsWith(p.Key, StringComparison.Ordinal)))
             req.Function = req.Form("function");
         if (req.Function == null && ctx.Request.Query.ContainsKey("function")) req.Function = ctx.Request.Query["function"];
+        if (Failing.Any(f => f == req.Function || raw.Contains("/" + f)))
+        {
+            ctx.Response.StatusCode = 500;
+            await ctx.Response.WriteAsync("<html><body>500 Internal Server Error</body></html>");
+            return;
+        }
         if (req.Function == null)
         {
             foreach (var p in paths)

@@ -72,7 +72,10 @@ app.Run(async ctx =>
                 Store.Reset();
                 Clock.Offset = TimeSpan.Zero;
                 Timers.Clear();
+                Api.Failing.Clear();
             }
+            else if (path == "/_stub/fail")
+                Api.Failing.Add(ctx.Request.Query["function"]);
             else if (path == "/_stub/clock")
                 Clock.Offset = DateTime.Parse(ctx.Request.Query["at"]) - DateTime.Now;
         }
