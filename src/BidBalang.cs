@@ -28,7 +28,7 @@ namespace RalriRa
         Context mContext = global::Android.App.Application.Context;
         DisplayMetrics metrics = new DisplayMetrics();
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected async override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.Bidbalang);
@@ -42,7 +42,7 @@ namespace RalriRa
 
             try
             {
-                ambilTanggal(ap);
+                await ambilTanggal(ap);
                 cek_apakah_ada_bidder(ap, data1);
 
             }
@@ -52,10 +52,18 @@ namespace RalriRa
             }
         }
 
-        public void bidSekarang()
+        public async void bidSekarang()
         {
             AppPreferences ap = new AppPreferences(mContext);
-            ambilTanggal(ap);
+            try
+            {
+                await ambilTanggal(ap);
+            }
+            catch
+            {
+                internetRecon("BidBalang");
+                return;
+            }
 
             int hour = int.Parse(ap.getHour());
             int minute = int.Parse(ap.getMinute()) + 5;
@@ -120,8 +128,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("BidBalang");
-                return "{'a':'error'}";
+                throw;
             }
         }
         
@@ -145,6 +152,7 @@ namespace RalriRa
             catch (WebException webex)
             {
                 string status = (webex.Response as HttpWebResponse)?.StatusCode.ToString() ?? "";
+                webex.Response?.Close();
                 if (status == "GatewayTimeout")
                 {
                     return "{'errorMessage':'504: timer timed out'}";
@@ -155,13 +163,12 @@ namespace RalriRa
                 }
                 else
                 {
-                    internetRecon("BidBalang");
-                    return "{'errorMessage':'" + status + "'}";
+                    throw;
                 }
             }
         }
 
-        private async void ambilTanggal(AppPreferences ap)
+        private async Task ambilTanggal(AppPreferences ap)
         {
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black, null, null, true);
 
@@ -174,7 +181,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("BidBalang");
+                throw;
             }
             DateTime dateTimeStart = new DateTime(int.Parse(tanggalWaktu.year), int.Parse(tanggalWaktu.month), int.Parse(tanggalWaktu.day), int.Parse(tanggalWaktu.hour), int.Parse(tanggalWaktu.minute), int.Parse(tanggalWaktu.second));
             ap.saveWaktuBid(dateTimeStart, 0, 0, 0);
@@ -218,6 +225,7 @@ namespace RalriRa
             catch
             {
                 internetRecon("BidBalang");
+                return;
             }
             AndHUD.Shared.Dismiss();
 
@@ -371,6 +379,7 @@ namespace RalriRa
             catch
             {
                 internetRecon("BidBalang");
+                return;
             }
 
             tvRank1.Text = "1. " + data1.peringkat1;
@@ -436,6 +445,7 @@ namespace RalriRa
             catch
             {
                 internetRecon("BidBalang");
+                return;
             }
 
             AndHUD.Shared.Dismiss();
@@ -529,14 +539,32 @@ namespace RalriRa
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black, null, null, true);
             CekTimer cekTimer = new CekTimer();
             var urlTimer = "https://timercheck.io/" + ap.getNamaTimer() + "bid/";
-            var responseTimer = await CobaAsync(urlTimer);
+            string responseTimer;
+            try
+            {
+                responseTimer = await CobaAsync(urlTimer);
+            }
+            catch
+            {
+                internetRecon("BidBalang");
+                return;
+            }
 
             cekTimer = JsonConvert.DeserializeObject<CekTimer>(responseTimer);
 
             if (cekTimer.errorMessage == "504: timer timed out" || cekTimer.errorMessage == "404: timer has never been set")
             {
                 var url = "https://www.bidserver.example/lanrono_2/api.php/ambilWaktu_bid/tb_bid/" + ap.getNamaUser() + "/ini_mobile";
-                var response = await CobaAsync(url);
+                string response;
+                try
+                {
+                    response = await CobaAsync(url);
+                }
+                catch
+                {
+                    internetRecon("BidBalang");
+                    return;
+                }
 
                 AmbilKeterangan jawaban1 = JsonConvert.DeserializeObject<AmbilKeterangan>(response);
                 if (jawaban1.status == "1")
@@ -581,7 +609,16 @@ namespace RalriRa
                     string tokenTempUsername = a + b + c + userName + d + e;
 
                     urlCptch = "https://www.bidserver.example/lanrono_2/api.php/ambil_cptch/tb_token_cptch/" + tokenTempUsername + "/"+ tokenMd5Cptch + "/ini_mobile";
-                    var responseCptch1 = await FetchUserAsync(urlCptch);
+                    string responseCptch1;
+                    try
+                    {
+                        responseCptch1 = await FetchUserAsync(urlCptch);
+                    }
+                    catch
+                    {
+                        internetRecon("BidBalang");
+                        return;
+                    }
                     AmbilCptch idCaptcha1 = JsonConvert.DeserializeObject<AmbilCptch>(responseCptch1);
                     
 
@@ -593,6 +630,20 @@ namespace RalriRa
                     tokenFix2 += "VerificatION";
                     tokenFix2 = MD5Hash(tokenFix2);
 
+
+                    // A reply that holds no question (the server refused the token) shows its message and gives the
+                    // bid buttons back.
+                    if (idCaptcha1.tokenT != tokenFix && idCaptcha1.tokenT != tokenFix2)
+                    {
+                        AndHUD.Shared.Dismiss();
+                        btnBid1.Enabled = true;
+                        btnBid2.Enabled = true;
+                        btnBid3.Enabled = true;
+                        btnBid4.Enabled = true;
+                        btnBid5.Enabled = true;
+                        AndHUD.Shared.ShowErrorWithStatus(this, idCaptcha1.keterangan, MaskType.Clear, TimeSpan.FromSeconds(3));
+                        return;
+                    }
 
                     Dialog dialog = new Dialog(this);
                     dialog.SetCancelable(false);
@@ -664,7 +715,16 @@ namespace RalriRa
                                 AmbilKeterangan ambilKeterangan;
                                 
                                 urlCptch = "https://www.bidserver.example/lanrono_2/api.php/jawab_cptch/tb_token_cptch/" + tokenTempUsername + "/" + tokenJawabTemp + "/" + noS + "/" + tokenMd5Cptch +"/ini_mobile";
-                                var responseCptch2 = await FetchUserAsync(urlCptch);
+                                string responseCptch2;
+                                try
+                                {
+                                    responseCptch2 = await FetchUserAsync(urlCptch);
+                                }
+                                catch
+                                {
+                                    internetRecon("BidBalang");
+                                    return;
+                                }
                                 ambilKeterangan = JsonConvert.DeserializeObject<AmbilKeterangan>(responseCptch2);
 
                                 if (ambilKeterangan.status == "1")
@@ -716,7 +776,16 @@ namespace RalriRa
                                 string tokenJawabTemp = j + k + l + jawab + m + n;
 
                                 urlCptch = "https://www.bidserver.example/lanrono_2/api.php/jawab_cptch/tb_token_cptch/" + tokenTempUsername + "/" + tokenJawabTemp + "/" + noS + "/" + tokenMd5Cptch + "/ini_mobile";
-                                var responseCptch2 = await FetchUserAsync(urlCptch);
+                                string responseCptch2;
+                                try
+                                {
+                                    responseCptch2 = await FetchUserAsync(urlCptch);
+                                }
+                                catch
+                                {
+                                    internetRecon("BidBalang");
+                                    return;
+                                }
                                 AmbilKeterangan ambilKeterangan = JsonConvert.DeserializeObject<AmbilKeterangan>(responseCptch2);
                                 if (ambilKeterangan.status == "1")
                                 {
@@ -783,7 +852,16 @@ namespace RalriRa
                                 AmbilKeterangan ambilKeterangan;
 
                                 urlCptch = "https://www.bidserver.example/lanrono_2/api.php/jawab_cptch/tb_token_cptch/" + tokenTempUsername + "/" + tokenJawabTemp + "/" + noS + "/" + tokenMd5Cptch + "/ini_mobile";
-                                var responseCptch2 = await FetchUserAsync(urlCptch);
+                                string responseCptch2;
+                                try
+                                {
+                                    responseCptch2 = await FetchUserAsync(urlCptch);
+                                }
+                                catch
+                                {
+                                    internetRecon("BidBalang");
+                                    return;
+                                }
                                 ambilKeterangan = JsonConvert.DeserializeObject<AmbilKeterangan>(responseCptch2);
 
                                 if (ambilKeterangan.status == "1")
@@ -836,7 +914,16 @@ namespace RalriRa
                                 string tokenJawabTemp = j + k + l + jawab + m + n;
 
                                 urlCptch = "https://www.bidserver.example/lanrono_2/api.php/jawab_cptch/tb_token_cptch/" + tokenTempUsername + "/" + tokenJawabTemp + "/" + noS + "/" + tokenMd5Cptch + "/ini_mobile";
-                                var responseCptch2 = await FetchUserAsync(urlCptch);
+                                string responseCptch2;
+                                try
+                                {
+                                    responseCptch2 = await FetchUserAsync(urlCptch);
+                                }
+                                catch
+                                {
+                                    internetRecon("BidBalang");
+                                    return;
+                                }
                                 AmbilKeterangan ambilKeterangan = JsonConvert.DeserializeObject<AmbilKeterangan>(responseCptch2);
                                 if (ambilKeterangan.status == "1")
                                 {

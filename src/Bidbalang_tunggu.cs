@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -76,7 +77,7 @@ namespace RalriRa
 
                 // On Friday and Saturday the same data is shown, but the promise of chances for
                 // tomorrow is 72 instead of 36.
-                if (dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Friday" || dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Saturday")
+                if (dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday" || dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
                 {
                     // show ads heading
                     url = url + jsonObj.gambar;
@@ -203,9 +204,15 @@ namespace RalriRa
             
             CekTimer konvDann = new CekTimer();
             var uri5 = "https://timercheck.io/"+ap.getNamaTimer()+"bid/";
-            // If CobaAsync goes to the reconnect screen, this still receives its error JSON and
-            // carries on to the else branch.
-            konvDann = JsonConvert.DeserializeObject<CekTimer>(await CobaAsync(uri5));
+            try
+            {
+                konvDann = JsonConvert.DeserializeObject<CekTimer>(await CobaAsync(uri5));
+            }
+            catch
+            {
+                this.internetRecon("BidBalang");
+                return;
+            }
 
                 // The only way into the game is an expired or never-set cooldown timer. Any other
                 // timer reply shows the remaining seconds and stops.
@@ -213,10 +220,18 @@ namespace RalriRa
                 {
                 //BIDBALANG PROSES
                 var uri = "https://www.shop-api.example/toko_2/api.php/ambilWaktu_bid/tb_bid/" + ap.getNamaUser() + "/ini_mobile";
-                var jsonObj = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(uri));
+                AmbilKeterangan jsonObj;
+                try
+                {
+                    jsonObj = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(uri));
+                }
+                catch
+                {
+                    this.internetRecon("MainActivity");
+                    return;
+                }
                 // Status "1" lets the flow go on. "2" shows the server's message as a toast, and
-                // any other value shows it as an error. The fallback body from FetchUserAsync has
-                // status "0", so a network failure lands in the error branch.
+                // any other value shows it as an error.
                 if (jsonObj.status == "1")
                 {
                     try
@@ -252,34 +267,34 @@ namespace RalriRa
                             // branch in blokir 2 also records hariBuka, which that branch needs
                             // for the weekend rule. The day name comes from AmbilWaktu, not from
                             // the server time just saved.
-                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Monday")
+                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Monday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Tuesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Tuesday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Wednesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Wednesday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Thursday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Thursday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Friday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Saturday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
                             {
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
@@ -298,8 +313,8 @@ namespace RalriRa
                                 uri = "https://www.shop-api.example/toko_2/api.php/cek_status_masuk_bid/status_bayar/" + ap.getNamaUser();
                                 responseString = await FetchUserAsync(uri);
                                 CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString);
-                                // If keterangan is neither "bid" nor "bid2", nothing more happens
-                                // and the HUD stays on screen.
+                                // Any keterangan other than "bid2" goes to cek_bidder, which also
+                                // accepts "0" and refuses the rest with its error code.
                                 if (cekSB.keterangan == "bid")
                                 {
                                     cek_bidder(ap);
@@ -307,6 +322,10 @@ namespace RalriRa
                                 else if (cekSB.keterangan == "bid2")
                                 {
                                     cek_bidder2(ap);
+                                }
+                                else
+                                {
+                                    cek_bidder(ap);
                                 }
 
 
@@ -339,39 +358,39 @@ namespace RalriRa
                             string hariBuka = "";
                             DateTime waktuMulai;
                             DateTime waktuSelesai;
-                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Monday")
+                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Monday")
                             {
                                 hariBuka = "senin";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Tuesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Tuesday")
                             {
                                 hariBuka = "selasa";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Wednesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Wednesday")
                             {
                                 hariBuka = "rabu";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Thursday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Thursday")
                             {
                                 hariBuka = "kamis";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Friday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday")
                             {
                                 hariBuka = "jumat";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
                                 waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd").ToString() == "Saturday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
                             {
                                 hariBuka = "sabtu";
                                 waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
@@ -401,6 +420,10 @@ namespace RalriRa
                                     {
                                         cek_bidder2(ap);
                                     }
+                                    else
+                                    {
+                                        cek_bidder(ap);
+                                    }
 
                                 }
                                 else
@@ -409,7 +432,7 @@ namespace RalriRa
                                     uri = "https://www.shop-api.example/toko_2/api.php/cek_status_masuk_bid/status_bayar/" + ap.getNamaUser();
                                     responseString = await FetchUserAsync(uri);
                                     CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString);
-                                    if (cekSB.keterangan == "bid")
+                                    if (cekSB.keterangan != "bid2")
                                     {
                                         AndHUD.Shared.Dismiss();
                                         Toast.MakeText(this, "Maaf anda bisa memainkan bidbalang di periode selanjutnya, dengan batas waktu tunggu paling sedikit 3 bulan", ToastLength.Long).Show();
@@ -507,7 +530,16 @@ namespace RalriRa
         private async void cek_bidder(AppPreferences ap)
         {
             var uri = "https://www.shop-api.example/toko_2/api.php/cek_status_masuk_bid/status_bayar/" + ap.getNamaUser();
-            var responseString1 = await FetchUserAsync(uri);
+            string responseString1;
+            try
+            {
+                responseString1 = await FetchUserAsync(uri);
+            }
+            catch
+            {
+                this.internetRecon("MainActivity");
+                return;
+            }
             CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString1);
             // Status is fetched again here rather than passed in, and "0" is accepted as well as
             // "bid". The "bid2" case cannot be reached from the "bid" path of the play handler.
@@ -553,7 +585,16 @@ namespace RalriRa
         private async void cek_bidder2(AppPreferences ap)
         {
             var uri = "https://www.shop-api.example/toko_2/api.php/cek_status_masuk_bid/status_bayar/" + ap.getNamaUser();
-            var responseString1 = await FetchUserAsync(uri);
+            string responseString1;
+            try
+            {
+                responseString1 = await FetchUserAsync(uri);
+            }
+            catch
+            {
+                this.internetRecon("MainActivity");
+                return;
+            }
             CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString1);
             // This mirrors cek_bidder for "bid2". Because the first test already accepts "bid2",
             // the "bid2" branch below can never run.
@@ -875,6 +916,7 @@ namespace RalriRa
             {
                 HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
                 mengurlYagAda = errorResponse != null ? errorResponse.StatusCode.ToString() : ex.Status.ToString();
+                errorResponse?.Close();
                 if (mengurlYagAda == "GatewayTimeout")
                 {
                     // Turns a 504 from the timer service into JSON, so the play handler reads it
@@ -893,12 +935,8 @@ namespace RalriRa
                 }
                 else
                 {
-                    // Any other failure leaves this screen for the reconnect screen, yet still
-                    // returns JSON. The caller then reads an errorMessage that matches neither
-                    // expected value and takes its "wait N seconds" branch, with seconds_remaining
-                    // unset.
-                    this.internetRecon("BidBalang");
-                    return "{'errorMessage':'" + mengurlYagAda + "'}";
+                    // Any other failure reaches the caller, which goes to the reconnect screen.
+                    throw;
                 }
 
             }
@@ -940,14 +978,7 @@ namespace RalriRa
             }
             catch
             {
-                // On any failure this finishes the activity, but the awaiting caller keeps running
-                // on the returned JSON. Later steps can therefore still fire toasts or start
-                // activities after this one has finished.
-                this.internetRecon("MainActivity");
-                // After handing off to the reconnect screen, this still returns a status "0" body.
-                // Callers that expect a different shape, such as the ranking, blocking or time
-                // objects, deserialize it into mostly null or default fields.
-                return "{'status':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Android.Content;
 using Android.Runtime;
 using Newtonsoft.Json.Linq;
@@ -12,6 +13,7 @@ namespace RalriRa.Tests
     public class BidBalangTests : AppTest
     {
         const string Bought = "Pembelian Berhasil, Anda Diperbolehkan Mengikuti BidBalang";
+        const string Reconnect = "Koneksi server terputus, menghubungkan ke server...";
         static readonly DateTime Wednesday = new DateTime(2025, 6, 11, 10, 0, 0);
 
         public BidBalangTests() => Clock(Wednesday);
@@ -280,6 +282,81 @@ namespace RalriRa.Tests
             Clock(Wednesday.AddDays(1));
             Host.Tap("buttonMainLagi");
             Assert.IsType<BidBalang>(Host.Top);
+        }
+
+        // A server date or bidder check that fails as the game opens goes to the reconnect screen, not on to the game.
+        [Fact]
+        public void AFailedDateOrBidderCheckOnOpeningTheGameGoesToTheReconnectScreen()
+        {
+            LogIn();
+            foreach (var function in new[] { "ambil_waktu", "cek_apakah_ada_bidder" })
+            {
+                Call("POST", "/_stub/reset");
+                Call("POST", "/_stub/fail?function=" + function);
+                Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "bidbalang|0"));
+                Assert.Contains(Reconnect, Device.Huds);
+                Assert.DoesNotContain(Device.Stack, a => a is BidBalang);
+            }
+            Assert.Empty(Device.Errors);
+        }
+
+        // A points save that fails opens no lobby and no reminder; a captcha token the server refuses shows its
+        // message and gives the bid buttons back.
+        [Fact]
+        public void AFailedSaveOrARefusedCaptchaTokenScoresNothing()
+        {
+            OpenPage();
+            Buy(1);
+            Play();
+            Call("POST", "/_stub/fail?function=acakSimpanPoin");
+            Host.Tap("tv_bid1");
+            Answer(true);
+            Assert.DoesNotContain(Device.Stack, a => a is Bidbalang_tunggu);
+            Assert.DoesNotContain(Device.Services, s => s is BidbalangService);
+
+            Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "bidbalang|0"));
+            Call("POST", "/_stub/fail?function=request_token_cptch");
+            Host.Tap("tv_bid1");
+            Assert.Equal("Token tidak valid", Device.LastHud);
+            Assert.Empty(Device.Dialogs);
+            Assert.True(BidButtonsEnabled());
+            Assert.Equal("0", (string)Row("tb_bid")["tekan"]);
+        }
+
+        // A request of the lobby's play flow that fails opens the reconnect screen once, and no game.
+        [Fact]
+        public void AFailedRequestOfThePlayFlowOpensTheReconnectScreenOnce()
+        {
+            OpenPage();
+            Buy(1);
+            Host.Tap("btnMainBidbalang");
+            Call("POST", "/_stub/fail?function=ambil_waktu");
+            Host.Tap("buttonMainLagi");
+            lock (Device.Huds) Assert.Single(Device.Huds, h => h == Reconnect);
+            Assert.DoesNotContain(Device.Stack, a => a is BidBalang);
+            Assert.Empty(Device.Errors);
+        }
+
+        // A member kept from "bid" at the weekend (blokir 2) plays on a weekday of the device in its own language.
+        [Fact]
+        public void AWeekdayMemberPlaysOnAnIndonesianDevice()
+        {
+            OpenPage("blokir", "blokir123");
+            Buy(1);
+            var culture = Device.Run(() => Thread.CurrentThread.CurrentCulture);
+            try
+            {
+                Device.Run(() => Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("id-ID"));
+                Play();
+                if (DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
+                    Assert.StartsWith("Maaf anda bisa memainkan bidbalang", Device.LastToast);
+                else
+                    Assert.IsType<BidBalang>(Host.Top);
+            }
+            finally
+            {
+                Device.Run(() => Thread.CurrentThread.CurrentCulture = culture);
+            }
         }
     }
 }
