@@ -221,31 +221,39 @@ namespace RalriRa
 					// Waits for one round trip to the public IP service before the form is built.
 					// If that lookup throws, the exception surfaces here and no gallery request is
 					// sent.
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					// The form is sent url-encoded. The "function" field names the operation:
-					// ambilGaleriTim for the gallery, jawabSoalTim for answers.
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						// The form is sent url-encoded. The "function" field names the operation:
+						// ambilGaleriTim for the gallery, jawabSoalTim for answers.
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					// A new HttpClient is created per request. The header pair from defaultData is
-					// added to its defaults, so it travels with this one post.
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						// A new HttpClient is created per request. The header pair from defaultData is
+						// added to its defaults, so it travels with this one post.
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					// PostAsync completes normally for HTTP error statuses too; only transport
-					// failures throw. The body is read and parsed whatever the status code.
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						// PostAsync completes normally for HTTP error statuses too; only transport
+						// failures throw. The body is read and parsed whatever the status code.
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					// The code relies on ixvovia.hasil holding product entries with namaProduk,
-					// hargaProduk and link_gambar.
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						// The code relies on ixvovia.hasil holding product entries with namaProduk,
+						// hargaProduk and link_gambar.
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// There are 18 fixed slots, and index 17 is read unconditionally. hasil must
 					// hold at least 18 entries; with fewer, the handler throws partway, after some
@@ -332,7 +340,7 @@ namespace RalriRa
 					}
 
 					// Blocking HUD with a spinner over a black mask. It stays up through the
-					// answer post and the advert request, and only tampilkanTunggu dismisses it.
+					// answer post and the advert request; tampilkanTunggu, or a failed post, dismisses it.
 					AndHUD.Shared.Show (this, "Sedang menjawab...", -1, MaskType.Black, null, null, true, null);
 					// The button is disabled before the first await, so a second tap cannot send
 					// the answer twice while the request is in flight.
@@ -348,29 +356,39 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					// Type 1 sends two answers, jawabanNamaProduk and jawabanHargaProduk. Every
-					// other type sends one value under "jawaban". ToUpper follows the device
-					// culture.
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawabanNamaProduk", inputNama.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("jawabanHargaProduk", inputHarga.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						// Type 1 sends two answers, jawabanNamaProduk and jawabanHargaProduk. Every
+						// other type sends one value under "jawaban". ToUpper follows the device
+						// culture.
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawabanNamaProduk", inputNama.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawabanHargaProduk", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
 
-					var response = await stream.Content.ReadAsStringAsync();
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					// tampilkanTunggu is async void and is not awaited. This handler ends here,
 					// and the result screen fills in when the advert response arrives.
@@ -551,24 +569,32 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					// As in type 1, the body is parsed whatever the HTTP status.
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						// As in type 1, the body is parsed whatever the HTTP status.
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries, as in type 1.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -671,26 +697,39 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					// The chosen price is upper-cased, which leaves digits unchanged.
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", jawaban),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						// The chosen price is upper-cased, which leaves digits unchanged.
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", jawaban),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
 
-					var response = await stream.Content.ReadAsStringAsync();
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						rdoA.Enabled = true;
+						rdoB.Enabled = true;
+						rdoC.Enabled = true;
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					// Result screen, not awaited, as in type 1.
 					tampilkanTunggu (item);
@@ -817,23 +856,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -918,24 +965,34 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-					var response = await stream.Content.ReadAsStringAsync();
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -1059,23 +1116,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -1159,25 +1224,35 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
 
-					var response = await stream.Content.ReadAsStringAsync();
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -1331,23 +1406,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -1447,24 +1530,37 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", jawaban),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", jawaban),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-					var response = await stream.Content.ReadAsStringAsync();
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						rdoA.Enabled = true;
+						rdoB.Enabled = true;
+						rdoC.Enabled = true;
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -1602,23 +1698,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -1701,24 +1805,34 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-					var response = await stream.Content.ReadAsStringAsync();
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -1845,23 +1959,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -1944,24 +2066,34 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", inputNama.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", inputNama.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-					var response = await stream.Content.ReadAsStringAsync();
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -2090,23 +2222,31 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlGaleriTim = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "ambilGaleriTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
 
-					var response = await stream.Content.ReadAsStringAsync();
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var response = await stream.Content.ReadAsStringAsync();
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The gallery could not be fetched: the popup is closed and the question stays as it is.
+						dialog.Dismiss ();
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						return;
+					}
 
 					// Requires at least 18 entries in hasil.
 					textNamaProduk1.Text = item.ixvovia.hasil[0].namaProduk;
@@ -2189,24 +2329,34 @@ namespace RalriRa
 					hash = hash + ap.getLoginCode();
 					hash = MD5Hash (hash).ToLower();
 
-					await CallingMethod (defaultData.ipAddress);
+					IxvoviaClass item;
+					try {
+						await CallingMethod (defaultData.ipAddress);
 
-					var urlJawabSoal = new FormUrlEncodedContent(new[] {
-						new KeyValuePair<string, string>("function", "jawabSoalTim"),
-						new KeyValuePair<string, string>("username", ap.getNamaUser()),
-						new KeyValuePair<string, string>("hashLogin", hash),
-						new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
-						new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
-						new KeyValuePair<string, string>("browser", defaultData.application)
-					});
+						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+							new KeyValuePair<string, string>("function", "jawabSoalTim"),
+							new KeyValuePair<string, string>("username", ap.getNamaUser()),
+							new KeyValuePair<string, string>("hashLogin", hash),
+							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
+							new KeyValuePair<string, string>("browser", defaultData.application)
+						});
 
-					var http = new System.Net.Http.HttpClient();
-					http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+						var http = new System.Net.Http.HttpClient();
+						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-					var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-					var response = await stream.Content.ReadAsStringAsync();
+						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var response = await stream.Content.ReadAsStringAsync();
 
-					var item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+					} catch (Exception) {
+						// The answer did not reach the server: the question is open again for another try.
+						AndHUD.Shared.Dismiss (this);
+						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						btnJawabPertanyaan.Enabled = true;
+						aTimer.Start ();
+						return;
+					}
 
 					tampilkanTunggu (item);
 				};
@@ -2244,25 +2394,33 @@ namespace RalriRa
 
 			// The advert request is a GET with the function in the query string. Unlike the form
 			// posts, it carries no user name or hash.
-			var http = new System.Net.Http.HttpClient();
-			http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
+			// A failed advert request leaves the result without an advert.
+			IxvoviaClass iklanItem = null;
+			try {
+				var http = new System.Net.Http.HttpClient();
+				http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-			var stream = await http.GetStringAsync(defaultData.linkWebsite + defaultData.linkApi+ "?function=iklan");
-			var iklanItem = JsonConvert.DeserializeObject<IxvoviaClass>(stream);
+				var stream = await http.GetStringAsync(defaultData.linkWebsite + defaultData.linkApi+ "?function=iklan");
+				iklanItem = JsonConvert.DeserializeObject<IxvoviaClass>(stream);
+			} catch (Exception) {
+			}
 
 			// The HUD is dismissed only after the advert response, so the spinner covers the
-			// result figures until then. If the advert request throws, this line is not reached.
+			// result figures until then.
 			AndHUD.Shared.Dismiss (this);
 			ImageView fotoIklan = FindViewById<ImageView> (Resource.Id.imageView2);
-			// Advert pictures live under images/, one level above the gallery folder.
-			string urlGambar = "https://www.shop.example/images/"+iklanItem.ixvovia.hasil[0].foto;
 			Button btnTutupGaleriTim = FindViewById<Button> (Resource.Id.closedialog);
 
-			// Only the first advert entry is shown, so the response must hold at least one.
-			txtJudulIklan.Text = iklanItem.ixvovia.hasil [0].judul;
-			txtKeteranganIklan.Text = iklanItem.ixvovia.hasil [0].keterangan;
+			// Only the first advert entry is shown; with none, the advert views stay as they are.
+			if (iklanItem?.ixvovia?.hasil?.Count > 0) {
+				// Advert pictures live under images/, one level above the gallery folder.
+				string urlGambar = "https://www.shop.example/images/"+iklanItem.ixvovia.hasil[0].foto;
 
-			Picasso.With(mContext).Load(urlGambar).Transform(new CropSquareTransformation()).Into(fotoIklan);
+				txtJudulIklan.Text = iklanItem.ixvovia.hasil [0].judul;
+				txtKeteranganIklan.Text = iklanItem.ixvovia.hasil [0].keterangan;
+
+				Picasso.With(mContext).Load(urlGambar).Transform(new CropSquareTransformation()).Into(fotoIklan);
+			}
 
 			// Closing the result screen finishes the activity. The timer was already stopped by
 			// the submit handler.
@@ -2309,7 +2467,7 @@ namespace RalriRa
 
 		public async Task CallingMethod(string temp)
 		{
-			temp = await GetExternalIP ();
+			defaultData.ipAddress = await GetExternalIP ();
 		}
 
 		/// <summary>

@@ -87,16 +87,17 @@ namespace RalriRa
                 string status = errorResponse != null ? errorResponse.StatusCode.ToString() : e.Status.ToString();
                 if (status == "GatewayTimeout")
                 {
+                    errorResponse.Close();
                     return "{'errorMessage':'504: timer timed out'}";
                 }
                 else if (status == "NotFound")
                 {
+                    errorResponse.Close();
                     return "{'errorMessage':'404: timer has never been set'}";
                 }
                 else
                 {
-                    internetRecon("TimTunggu");
-                    return "{'errorMessage':'" + status + "'}";
+                    throw;
                 }
             }
         }
@@ -116,8 +117,7 @@ namespace RalriRa
             }
             catch (Exception)
             {
-                internetRecon("TimTunggu");
-                return "{'cek_daftar':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 
@@ -132,6 +132,7 @@ namespace RalriRa
             catch (WebException e)
             {
                 internetRecon("TimTunggu");
+                return;
             }
             DateTime date = new DateTime(Int32.Parse(tanggalWaktu.year), Int32.Parse(tanggalWaktu.month), Int32.Parse(tanggalWaktu.day),
                                                 Int32.Parse(tanggalWaktu.hour), Int32.Parse(tanggalWaktu.minute), Int32.Parse(tanggalWaktu.second));
@@ -159,6 +160,7 @@ namespace RalriRa
             catch (WebException e)
             {
                 internetRecon("TimTunggu");
+                return;
             }
             txtPeringkat1.Text = "1. " + dataTimKu.username_prop_1 + " | " + dataTimKu.prop_rank_1;
             txtPeringkat2.Text = "2. " + dataTimKu.username_prop_2 + " | " + dataTimKu.prop_rank_2;
@@ -181,6 +183,7 @@ namespace RalriRa
                 catch (WebException e)
                 {
                     internetRecon("TimTunggu");
+                    return;
                 }
                 if (timerKu.errorMessage == "504: timer timed out" || timerKu.errorMessage == "404: timer has never been set")
                 {
@@ -193,6 +196,7 @@ namespace RalriRa
                     catch (WebException e)
                     {
                         internetRecon("TimTunggu");
+                        return;
                     }
                     Intent a = new Intent(this, typeof(TimTunggu));
                     this.StartActivity(a);
@@ -231,6 +235,7 @@ namespace RalriRa
             catch (WebException e)
             {
                 internetRecon("TimTunggu");
+                return;
             }
 
             btn1.Click += async (object sender, EventArgs e) => {
@@ -264,7 +269,8 @@ namespace RalriRa
                 }
                 catch (Exception e1)
                 {
-
+                    internetRecon("TimTunggu");
+                    return;
                 }
 
 
@@ -294,6 +300,7 @@ namespace RalriRa
                 {
                     checkMini = false;
                     internetRecon("TimTunggu");
+                    return;
                 }
                 Intent cti = new Intent(this, typeof(TimTunggu));
                 this.StartActivity(cti);
@@ -329,7 +336,8 @@ namespace RalriRa
                 }
                 catch (Exception e1)
                 {
-
+                    internetRecon("TimTunggu");
+                    return;
                 }
 
                 String cto = ap.getNamaUser();
@@ -358,6 +366,7 @@ namespace RalriRa
                 {
                     checkMini = false;
                     internetRecon("TimTunggu");
+                    return;
                 }
                 Intent ctw = new Intent(this, typeof(TimTunggu));
                 this.StartActivity(ctw);
@@ -395,7 +404,8 @@ namespace RalriRa
                 }
                 catch (Exception e1)
                 {
-
+                    internetRecon("TimTunggu");
+                    return;
                 }
 
 
@@ -425,6 +435,7 @@ namespace RalriRa
                 {
                     checkMini = false;
                     internetRecon("TimTunggu");
+                    return;
                 }
                 Intent cuk = new Intent(this, typeof(TimTunggu));
                 this.StartActivity(cuk);
@@ -446,6 +457,7 @@ namespace RalriRa
                 catch (WebException)
                 {
                     internetDropDialog();
+                    return;
                 }
                 if (x == 0)
                 {
@@ -467,7 +479,8 @@ namespace RalriRa
                     }
                     catch (Exception e1)
                     {
-
+                        internetRecon("TimTunggu");
+                        return;
                     }
                     String arr = ap.getNamaUser();
                     arr = MD5Hash(arr);
@@ -494,6 +507,7 @@ namespace RalriRa
                     catch (WebException)
                     {
                         internetDropDialog();
+                        return;
                     }
 
                     StartActivity(typeof(TimTunggu));
@@ -529,7 +543,8 @@ namespace RalriRa
                 }
                 catch (Exception e1)
                 {
-
+                    internetRecon("TimTunggu");
+                    return;
                 }
                 String arr = ap.getNamaUser();
                 arr = MD5Hash(arr);
@@ -554,6 +569,7 @@ namespace RalriRa
                 catch (Exception e)
                 {
                     internetRecon("TimTunggu");
+                    return;
                 }
                 txtSoal.Text = soalTim.soal;
                 ap.hapusSoalTim();
@@ -576,7 +592,8 @@ namespace RalriRa
                 }
                 catch (Exception e1)
                 {
-
+                    internetRecon("TimTunggu");
+                    return;
                 }
                 String arr = ap.getNamaUser();
                 arr = MD5Hash(arr);
@@ -593,7 +610,15 @@ namespace RalriRa
                 String ctf = randomKey(8, true);
                 String ctg = asd + bar + cek + arr + cte + ctf;
                 String cth = "https://www.server.example/app_2/api.php/ambil_soal/tb_soal/" + ctg + "/" + tokenMd5 + "/ini_mobile";
-                soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(cth));
+                try
+                {
+                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(cth));
+                }
+                catch (Exception e)
+                {
+                    internetRecon("TimTunggu");
+                    return;
+                }
                 txtSoal.Text = soalTim.soal;
                 ap.hapusSoalTim();
                 ap.saveSoalTim(soalTim.soal);
@@ -609,7 +634,15 @@ namespace RalriRa
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
                 string urlCekUser = "https://www.server.example/app_2/api.php/ambil_soal_dari_soal/tb_soal/" + ap.getNamaUser()
                                     + "/" + ap.getSoalTim() + "/ini_mobile";
-                soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlCekUser));
+                try
+                {
+                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlCekUser));
+                }
+                catch (Exception e)
+                {
+                    internetRecon("TimTunggu");
+                    return;
+                }
                 txtSoal.Text = soalTim.soal;
                 AndHUD.Shared.Dismiss(this);
             }

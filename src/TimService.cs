@@ -76,6 +76,8 @@ namespace RalriRa
 		int temp;
 
 		Timer _timer;
+		// Set in OnDestroy, so a wait thread that wakes after it posts nothing.
+		volatile bool dihentikan;
 
 		public override global::Android.OS.IBinder OnBind(Intent intent)
 		{
@@ -90,13 +92,14 @@ namespace RalriRa
 			// thread that delivers service callbacks.
 			new System.Threading.Thread(new ThreadStart(() =>
 			{
-				// 600000 ms is ten minutes; every start request spawns its own thread, so two
-				// starts post two notifications.
+				// 600000 ms is ten minutes; every start request spawns its own thread, and the
+				// first to wake stops the service, so later threads post nothing.
 				System.Threading.Thread.Sleep(600000);
+				if (dihentikan) return;
 
 				Buat_notif("Saldo tabungan menunggu kamu", "Kamu sudah bisa bermain TIM, ayo tunggu apa lagi", "tim", "0");
-				// StopSelf ends the service after the first thread fires, even if later start
-				// requests are still sleeping.
+				// StopSelf ends the service after the first thread fires; threads of later start
+				// requests that are still sleeping then find it destroyed.
 				StopSelf(); // lalu akan memanggil OnDestroy
 			})).Start();
 
@@ -155,6 +158,7 @@ namespace RalriRa
 		public override void OnDestroy()
 		{
 			base.OnDestroy();
+			dihentikan = true;
 			// _timer is only ever assigned null here, so the dispose branch guards against a timer
 			// that is never created.
 			if (_timer != null)

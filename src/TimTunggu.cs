@@ -57,7 +57,7 @@ namespace RalriRa
             AndroidHUD.AndHUD.Shared.Dismiss(context);
 
             // The HUD stays up until the leaderboard is filled at the end. A path that leaves
-            // through internetRecon finishes the activity instead of dismissing it here.
+            // through internetRecon or internetDropDialog stops instead of dismissing it here.
             AndroidHUD.AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black, null);
 
             // With no active network none of the requests are tried, and only the exit dialog is
@@ -85,24 +85,24 @@ namespace RalriRa
                     await FetchUserAsync(url_timer);
                 } catch (WebException ex){
                     // Error handling for any connection exception
-                    var response = ((HttpWebResponse) ex.Response).StatusCode;
+                    var response = (ex.Response as HttpWebResponse)?.StatusCode;
                     var htmlContent = "{'errorMessage':'" + response + "'}";
                     internetDropDialog();
+                    return;
                 }
 
 
                 SoalTIM soalku = new SoalTIM();
                 var url = "https://www.quizserver.example/lanrono_2/api.php/ambil_nomor_soal/tb_tim/" + ap.getNamaUser ();
                 try { //mulai cek apakah terkoneksi server
-					// If FetchUserAsync fails, it returns a body with no nomor_soal. The int then
-					// stays 0, so the screen shows question 1.
 					var json = await FetchUserAsync(url);
                     soalku = JsonConvert.DeserializeObject<SoalTIM>(json);
                 } catch (WebException ex){
                     // Error handling for any connection exception
-                    var response = ((HttpWebResponse) ex.Response).StatusCode;
+                    var response = (ex.Response as HttpWebResponse)?.StatusCode;
                     var htmlContent = "{'errorMessage':'" + response + "'}";
                     internetRecon("TimTunggu");
+                    return;
                 }
 
                 // The server value is the last question answered, so the next one is one higher.
@@ -112,7 +112,7 @@ namespace RalriRa
 
 
                 // The object is replaced so the entry status is not read from the earlier
-                // response. A failed call therefore leaves status_masuk_tim at 0.
+                // response.
                 soalku = new SoalTIM();
                 url = "https://www.quizserver.example/lanrono_2/api.php/ambil_status_masuk_tim/status_bayar/" + ap.getNamaUser ();
                 try { //mulai cek apakah terkoneksi server
@@ -120,9 +120,10 @@ namespace RalriRa
                     soalku = JsonConvert.DeserializeObject<SoalTIM> (json);
                 } catch (WebException ex){
                     // Error handling for any connection exception
-                    var response = ((HttpWebResponse) ex.Response).StatusCode;
+                    var response = (ex.Response as HttpWebResponse)?.StatusCode;
                     var htmlContent = "{'errorMessage':'" + response + "'}";
                     internetRecon("TimTunggu");
+                    return;
 
                 }
 
@@ -137,14 +138,15 @@ namespace RalriRa
                     ambilTime = JsonConvert.DeserializeObject<CekTimer>(json);
                 } catch (WebException ex){
                     // Error handling for any connection exception
-                    var response = ((HttpWebResponse) ex.Response).StatusCode;
+                    var response = (ex.Response as HttpWebResponse)?.StatusCode;
                     var htmlContent = "{'errorMessage':'" + response + "'}";
                     internetDropDialog();
+                    return;
                 }
 
                 // Past the last question the player can only leave. The number shown is capped to
                 // 20 whatever the server returned.
-                if (nomorSoal > 21){
+                if (nomorSoal > 20){
                     txtJudulTIm.Text = "Anda sudah selesai menjawab semua soal yang disediakan, silahkan tunggu sampai T.I.M dibuka kembali. Anda berakhir pada soal nomor :";
                     nomorSoal = 20;
 
@@ -152,7 +154,7 @@ namespace RalriRa
                     {
                         Finish();
                     };
-                } else if (ambilTime.errorMessage == "504: timer timed out" || ambilTime.errorMessage == "404: timer has never been set" && statusMasuk == 1){
+                } else if ((ambilTime.errorMessage == "504: timer timed out" || ambilTime.errorMessage == "404: timer has never been set") && statusMasuk == 1){
 
                     url = "https://www.quizserver.example/lanrono_2/api.php/tim_cek_ganti_hari_ambil_timer/tim_cek_hari/" + ap.getNamaUser ();
                     try { //mulai cek apakah terkoneksi server
@@ -191,9 +193,10 @@ namespace RalriRa
 									await FetchUserAsync(url);
                                 } catch (WebException ex){
                                     // Error handling for any connection exception
-                                    var response = ((HttpWebResponse) ex.Response).StatusCode;
+                                    var response = (ex.Response as HttpWebResponse)?.StatusCode;
                                     var htmlContent = "{'errorMessage':'" + response + "'}";
                                     internetDropDialog();
+                                    return;
                                 }
 
                                 // The stored question number and question set are cleared and
@@ -215,9 +218,10 @@ namespace RalriRa
                         }
                     }catch (WebException ex){
                         // Error handling for any connection exception
-                        var response = ((HttpWebResponse) ex.Response).StatusCode;
+                        var response = (ex.Response as HttpWebResponse)?.StatusCode;
                         var htmlContent = "{'errorMessage':'" + response + "'}";
                         internetRecon("TimTunggu");
+                        return;
                     }
                 }else if (statusMasuk == 1){
                     nomorSoal -= 1;
@@ -243,10 +247,11 @@ namespace RalriRa
 							var json = await FetchUserAsync(url);
                         } catch (WebException ex){
                             // Error handling for any connection exception
-                            var response = ((HttpWebResponse) ex.Response)
+                            var response = (ex.Response as HttpWebResponse)?
                                             .StatusCode;
                             var htmlContent = "{'errorMessage':'" + response + "'}";
                             internetRecon("TimTunggu");
+                            return;
                         }
 
                         // Same storage order as the restart branch: delete, then save the new
@@ -282,14 +287,14 @@ namespace RalriRa
                 catch (WebException ex)
                 {
                     // Error handling for any connection exception
-                    var response = ((HttpWebResponse)ex.Response)
+                    var response = (ex.Response as HttpWebResponse)?
                                     .StatusCode;
                     var htmlContent = "{'errorMessage':'" + response + "'}";
                     internetRecon("TimTunggu");
+                    return;
                 }
 
-                // Unfilled string fields are null and concatenate as empty text, so a failed
-                // request shows labels with no values.
+                // Unfilled string fields are null and concatenate as empty text.
                 txtPoinKu.Text = "Skor Anda = " + dataTimKu.poinku_tim;
                 txtPeringkat1.Text = "1. " + dataTimKu.username_prop_1 + " | " + dataTimKu.prop_rank_1;
                 txtPeringkat2.Text = "2. " + dataTimKu.username_prop_2 + " | " + dataTimKu.prop_rank_2;
@@ -331,9 +336,7 @@ namespace RalriRa
 		}
 
         /// <summary>
-        /// Every exception is caught here. The reconnect screen is started, this activity is
-        /// finished, and a fallback body is returned whose keys do not match the callers' models,
-        /// so their numeric fields stay 0.
+        /// Any failure is passed on to the caller, whose catch leaves the screen.
         /// </summary>
         private async Task<string> FetchUserAsync(string url)
         {
@@ -353,8 +356,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("TimTunggu");
-                return "{'cek_daftar':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 
@@ -380,13 +382,12 @@ namespace RalriRa
             }
             catch (WebException ex)
             {
-                // A WebException with no HTTP response, such as a DNS or connect failure, has only
-                // a transport status to report.
+                // A WebException with no HTTP response, such as a DNS or connect failure, goes to
+                // the caller.
                 var httpResponse = ex.Response as HttpWebResponse;
                 if (httpResponse == null)
                 {
-                    internetRecon("TimTunggu");
-                    return "{'errorMessage':'" + ex.Status + "'}";
+                    throw;
                 }
 
                 var status = httpResponse.StatusCode;
@@ -394,18 +395,19 @@ namespace RalriRa
                 // The 504 text must stay identical to the string compared in OnCreate.
                 if (status == HttpStatusCode.GatewayTimeout)
                 {
+                    httpResponse.Close();
                     return "{'errorMessage':'504: timer timed out'}";
                 }
                 else if (status == HttpStatusCode.NotFound)
                 {
                     // The 404 text must stay identical to the string compared in OnCreate.
+                    httpResponse.Close();
                     return "{'errorMessage':'404: timer has never been set'}";
                 }
                 else
                 {
-                    // Any other HTTP status is handled like a lost connection.
-                    internetRecon("TimTunggu");
-                    return "{'errorMessage':'" + status + "'}";
+                    // Any other HTTP status goes to the caller, like a lost connection.
+                    throw;
                 }
             }
         }

@@ -180,6 +180,12 @@ namespace RalriRa.Tests
             Assert.Same(room, Host.Top);
             Assert.Single(Device.Stack.OfType<TimTunggu>());
 
+            // Opened again, the room still offers the rest of this round, not a restart that resets the score.
+            Host.Back();
+            Host.Tap("btnTim");
+            Assert.Equal("Tekan Selanjutnya Untuk Melanjutkan ke Soal Nomor", Host.Text("txtJudulTIm"));
+            room = Host.Top;
+
             // The next round sees the end, closes T.I.M for today and goes back to the room.
             Host.Tap("btnSelanjutnya");
             Until(() => Host.Top is TimTunggu && Host.Top != room);
@@ -206,6 +212,66 @@ namespace RalriRa.Tests
             Host.Tap("btnSelanjutnya");
             Until(() => Host.Top is TimTunggu && Host.Top != room);
             Assert.StartsWith("Waktu anda habis, silahkan tunggu sampai T.I.M dibuka kembali.", Host.Text("txtJudulTIm"));
+
+            // A restart whose reset request fails starts no round: the room stays, with its exit dialog.
+            Host.Tap("btnSelanjutnya");
+            MoveClock(TimeSpan.FromDays(1));
+            Host.Tap("btnTim");
+            Call("POST", "/_stub/fail?function=tim_cek_ganti_hari");
+            Host.Tap("btnSelanjutnya");
+            Assert.IsType<TimTunggu>(Host.Top);
+            Assert.NotEmpty(Device.Dialogs);
+            Assert.DoesNotContain(Device.Stack, a => a is TIM);
+        }
+
+        // After the 20th question the room says every question is answered and offers no 21st.
+        [Fact]
+        public void AfterTheLastQuestionTheRoomOffersNoMore()
+        {
+            OpenTimPage();
+            BuyEntry();
+            Host.Tap("btnTim");
+            Host.Tap("btnTim");
+            for (int i = 0; i < 20; i++)
+            {
+                StartRound();
+                TapAndWaitForTheRoom(Picture());
+            }
+            Assert.StartsWith("Anda sudah selesai menjawab semua soal yang disediakan", Host.Text("txtJudulTIm"));
+            Assert.Equal("20", Host.Text("txtNomorSoal"));
+        }
+
+        // Requests of the room that fail leave for one reconnect screen, and the room goes no further.
+        [Fact]
+        public void FailedRequestsOfTheRoomLeaveForOneReconnectScreen()
+        {
+            OpenTimPage();
+            BuyEntry();
+            Host.Tap("btnTim");
+            Call("POST", "/_stub/fail?function=ambil_nomor_soal");
+            Call("POST", "/_stub/fail?function=ambil_peringkat_tim");
+            Host.Tap("btnTim");
+            // The one reconnect screen has gone on to the menu, now right above the hub.
+            Assert.Equal(new[] { "MenuUtama", "GameTimV2", "MenuUtama" }, Device.Stack.Select(a => a.GetType().Name));
+        }
+
+        // A failed request of the round leaves it without ending the app: the server's date on a server error, the
+        // timers offline.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AFailedRequestLeavesTheRoundWithoutACrash(bool offline)
+        {
+            OpenTimPage();
+            BuyEntry();
+            Host.Tap("btnTim");
+            Host.Tap("btnTim");
+            if (!offline) Call("POST", "/_stub/fail?function=ambil_waktu");
+            Host.Tap("btnSelanjutnya");
+            if (offline) Host.Network(false);
+            Until(() => !Device.Stack.OfType<TIM>().Any());
+            Assert.Empty(Device.Errors);
+            Assert.DoesNotContain(Device.Stack, a => a is TIM);
         }
 
         // ---- quiz ----
@@ -215,7 +281,7 @@ namespace RalriRa.Tests
         static JObject Product(JObject q) => (JObject)Stored("tim_galeri").SingleOrDefault(p => (string)p["idProduk"] == (string)q["idProduk"]);
 
         // Answers the question on the screen as a player who knows the answer (or misses it).
-        void Answer(JObject q, bool right = true)
+        void Answer(JObject q, bool right = true, bool tap = true)
         {
             var p = Product(q);
             string type = (string)q["id_kategori_soal"], name = (string)p?["namaProduk"], price = ((string)p?["hargaProduk"])?.Replace(".00", "");
@@ -227,7 +293,7 @@ namespace RalriRa.Tests
                 if (type == "1") Host.Type("txtInputaaaaaan", name);
                 Host.Type(type == "1" || type == "3" || type == "8" ? "txtInputaaaaaan2" : "txtInputaaaaaan", right ? answer : "1");
             }
-            Host.Tap("button1");
+            if (tap) Host.Tap("button1");
         }
 
         bool ReminderStarted => Device.Run(() => Device.Services.OfType<TimService>().Any());
@@ -314,6 +380,34 @@ namespace RalriRa.Tests
             Assert.Equal(NoPrize, Host.Text("txtNilaiTrx"));
             Assert.False(ReminderStarted);
             Assert.Null(Row("members")["saldo"]);
+        }
+
+        // Offline, a gallery tap or an answer leaves the question open for another try; with the adverts failing, the
+        // answer still shows its result and the screen closes.
+        [Fact]
+        public void AFailedAnswerKeepsTheQuestionOpenAndAFailedAdvertStillShowsTheResult()
+        {
+            OpenTimPage();
+            Host.Tap("btnTim");
+            Host.Tap("btnTimNew");
+            var q = Question();
+            Answer(q, tap: false);
+            Host.Network(false);
+            Host.Tap("button2");
+            Assert.Empty(Device.Dialogs);
+            Host.Tap("button1");
+            Assert.Equal("Gagal menghubungkan ke server, coba lagi...", Device.LastToast);
+            Assert.True(Device.Run(() => Host.Find("button1").Enabled));
+            Assert.False(Device.HudShowing);
+
+            Host.Network(true);
+            Call("POST", "/_stub/fail?function=iklan");
+            Host.Tap("button1");
+            Assert.Equal($"Rp{q["saldoTingkat"]} | {q["medali"]} medali | {q["tiket"]} tiket", Host.Text("txtNilaiTrx"));
+            Assert.False(Device.HudShowing);
+            Host.Tap("closedialog");
+            Assert.IsType<GameTimV2>(Host.Top);
+            Assert.Empty(Device.Errors);
         }
 
         // ---- links ----

@@ -7,7 +7,7 @@ public sealed class TimPart : IPart
     const string Mobile = "MOBILE_SALT_PLACEHOLDER";
     const int HargaTim = 10;        // gold of an entry (MenuUtama.ambilPoinTimmer)
     const int LamaRonde = 600;      // seconds of a round, on timercheck.io as {namaTimer}tim
-    const int NomorTerakhir = 21;   // questions of a round
+    const int NomorTerakhir = 20;   // questions of a round
     const int JedaKuis = 600;       // seconds the quiz stays closed after a win (TimService reminds after 10 minutes)
     const string JudulTim = "TOMBOL INDONESIA MAKMUR";
     static readonly Random Rnd = new Random();
