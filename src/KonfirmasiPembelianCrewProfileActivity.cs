@@ -126,19 +126,19 @@ namespace RalriRa
             _jenis_pengiriman.Text = crewMember.jenisPengiriman;
             _jumlahSepatu.Text = "Ongkos Kirim (" + crewMember.banyakSepatu + " Pasang)";
             CultureInfo cultureInfo = new CultureInfo("id-ID");
-            decimal harga = decimal.Parse(crewMember.harga);
+            decimal harga = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
             string ang = harga.ToString("C", cultureInfo);
             _totalHarga.Text = ang;
-            decimal ongkir = decimal.Parse(crewMember.ongkir);
+            decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
             ang = ongkir.ToString("C", cultureInfo);
             _ongkos_kirim.Text = ang;
-            decimal vocer = decimal.Parse(crewMember.vocer);
+            decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             ang = vocer.ToString("C", cultureInfo);
             _voucher.Text = ang;
 
-            decimal total = decimal.Parse(crewMember.harga);
-            ongkir = decimal.Parse(crewMember.ongkir);
-            vocer = decimal.Parse(crewMember.vocer);
+            decimal total = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+            ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+            vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             ang = (ongkir + total - vocer).ToString("C", cultureInfo);
             string temp = ang;
             _total_pembayaran1.Text = temp;
@@ -200,7 +200,10 @@ namespace RalriRa
                 if ((resultCode == Result.Ok) && (data != null))
                 {
                     Android.Net.Uri uri = data.Data;
-                    uriFotoAndr = uri;
+                    // the gallery gives a content uri, whose path is no file: the picture is copied into the app's cache
+                    var salinan = new Java.IO.File(CacheDir, "bukti_transfer." + ContentResolver.GetType(uri).Split('/')[1]);
+                    using (var input = ContentResolver.OpenInputStream(uri)) using (var output = System.IO.File.Create(salinan.Path)) input.CopyTo(output);
+                    uriFotoAndr = Android.Net.Uri.FromFile(salinan);
                     String targetFile = uriFotoAndr.Path + "_resized.png";
                     ResizeImage(uriFotoAndr.Path, targetFile, 300, 450, this);
                 }
@@ -335,6 +338,7 @@ namespace RalriRa
                     idsdfBarangs = JsonConvert.DeserializeObject<AmbilKeterangan>(json);
                     if (idsdfBarangs.status == "1")
                     {
+                        IRestResponse response = null;
                         try
                         {
                             var client = new RestClient("https://www.shoestore.example/post_image.php");
@@ -344,7 +348,7 @@ namespace RalriRa
                             request.AddParameter("kargo", kargo);
                             request.AddFile("file", uriFotoAndr.Path, "image/pjpeg");
 
-                            var response = await client.ExecuteTaskAsync(request);
+                            response = await client.ExecuteTaskAsync(request);
                             responNYA = response.Content;
                             uploadProcess = 100;
                         }
@@ -371,6 +375,13 @@ namespace RalriRa
                                 _btnAmbilFoto.Enabled = true;
                                 _alamatFoto.Text = responNYA;
                                 AndHUD.Shared.Dismiss(this);
+                            }
+                            else if (response == null || !response.IsSuccessful || responNYA == "")
+                            {
+                                _btnBrowse.Enabled = true;
+                                _btnUpload.Enabled = true;
+                                _btnAmbilFoto.Enabled = true;
+                                responNYA = "Koneksi terputus saat upload, silahkan coba lagi";
                             }
                             else {
                                 _KonfirmasiPembelian_list_notabg.SetBackgroundColor(Color.Rgb(52, 152, 219));
@@ -430,17 +441,18 @@ namespace RalriRa
         {
             while (true)
             {
+                int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
                     Random r = new Random();
                     int jj = r.Next(0, 10);
-                    if (uploadProcess + jj >= 100)
+                    if (lama + jj >= 100)
                     {
-                        uploadProcess = 100;
+                        Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     }
                     else
                     {
-                        uploadProcess = uploadProcess + jj;
+                        Interlocked.CompareExchange(ref uploadProcess, lama + jj, lama);
                     }
                     AndHUD.Shared.Show(this, "Uploading..." + uploadProcess + "%", uploadProcess, MaskType.Black);
                     System.Threading.Thread.Sleep(2000);
@@ -449,7 +461,7 @@ namespace RalriRa
                 {
                     if (uploadProcess >= 100)
                     {
-                        uploadProcess = 100;
+                        Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                         AndHUD.Shared.Show(this, "Uploading..." + uploadProcess + "%", uploadProcess, MaskType.Black);
                         System.Threading.Thread.Sleep(2000);
                     }
@@ -502,8 +514,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MainActivity");
-                return "{'status':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
         public static string randomKey(int size, bool lowerCase)

@@ -297,7 +297,10 @@ namespace RalriRa
             if (requestCode == PickImageId && resultCode == Result.Ok && data != null)
             {
                 Android.Net.Uri uri = data.Data;
-                uriFotoAndr = data.Data;
+                // the gallery gives a content uri, whose path is no file: the picture is copied into the app's cache
+                var salinan = new Java.IO.File(CacheDir, "bukti_transfer." + ContentResolver.GetType(uri).Split('/')[1]);
+                using (var input = ContentResolver.OpenInputStream(uri)) using (var output = System.IO.File.Create(salinan.Path)) input.CopyTo(output);
+                uriFotoAndr = Uri.FromFile(salinan);
                 string destinationFilepath = uriFotoAndr.Path + "_resized.png";
                 ResizeImage(uriFotoAndr.Path, destinationFilepath, 300, 450, this);
             }
@@ -439,6 +442,7 @@ namespace RalriRa
                         if (keteranganVerifikasi.status == "1")
                         {
                             //upload
+                            IRestResponse response = null;
                             try
                             {
                                 RestClient _client = new RestClient("https://www.shoestore.example/post_image_dus.php");
@@ -451,7 +455,7 @@ namespace RalriRa
                                 _request.AddParameter("kodeA", kodeA);
                                 _request.AddParameter("kargo", kargo);
                                 _request.AddFile("file", uriFotoAndr.Path, "image/pjpeg");
-                                var response = await _client.ExecuteTaskAsync(_request);
+                                response = await _client.ExecuteTaskAsync(_request);
                                 responNYA = response.Content;
                                 uploadProcess = 100;
                             }
@@ -478,6 +482,13 @@ namespace RalriRa
                                     _btnAmbilFoto.Enabled = true;
                                     _alamatFoto.Text = responNYA;
                                     AndroidHUD.AndHUD.Shared.Dismiss(this);
+                                }
+                                else if (response == null || !response.IsSuccessful || responNYA == "")
+                                {
+                                    _btnBrowse.Enabled = true;
+                                    _btnUpload.Enabled = true;
+                                    _btnAmbilFoto.Enabled = true;
+                                    responNYA = "Koneksi terputus saat upload, silahkan coba lagi";
                                 }
                                 else
                                 {
@@ -539,17 +550,18 @@ namespace RalriRa
         {
             while ( true)
             {
+                int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
                     System.Random x = new System.Random();
                     int y = x.Next(0, 10);
-                    if (uploadProcess +y >= 100)
+                    if (lama + y >= 100)
                         {
-                            uploadProcess = 100;
+                            Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                         }
                     else
                     {
-                        uploadProcess = uploadProcess + y;
+                        Interlocked.CompareExchange(ref uploadProcess, lama + y, lama);
                     }
                     
                     AndroidHUD.AndHUD.Shared.Show(this, 
@@ -562,7 +574,7 @@ namespace RalriRa
                 }
                 else if (uploadProcess >= 100)
                 {
-                    uploadProcess = 100;
+                    Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     AndroidHUD.AndHUD.Shared.Show(this,
                             "Uploading..." + uploadProcess + "%",
                             uploadProcess,
@@ -613,8 +625,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MainActivity");
-                return @"{'status':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 

@@ -62,9 +62,9 @@ namespace RalriRa
             viewHolder.batasTrans.Text = formatTgl;
 
 
-            decimal hargaDecimal = decimal.Parse(crewMember.harga);
-            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
-            decimal vocerDecimal = decimal.Parse(crewMember.vocer);
+            decimal hargaDecimal = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
+            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture);
+            decimal vocerDecimal = decimal.Parse(crewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
             // Same total as the receipt: shipping plus price minus voucher, shown in rupiah.
             decimal totalHargaDecimal = (ongkirDecimal + hargaDecimal) - vocerDecimal;
             var indonesia = new System.Globalization.CultureInfo("id-ID");

@@ -71,8 +71,8 @@ namespace RalriRa
             // The price is shown as Indonesian rupiah, using id-ID currency symbol and digit
             // grouping.
             CultureInfo cur = new CultureInfo("id-ID");
-            // The price arrives as text and is parsed with the device culture before formatting.
-            decimal hrga = Decimal.Parse(worker.harga);
+            // The price arrives as text with a decimal point and is parsed with the invariant culture before formatting.
+            decimal hrga = Decimal.Parse(worker.harga, CultureInfo.InvariantCulture);
             string tampilHarga = hrga.ToString("C", cur);
             view.hargaSatuan.Text = "Harga : " + tampilHarga;
             view.jumlah.Text = "Jumlah : " + worker.jumlah;

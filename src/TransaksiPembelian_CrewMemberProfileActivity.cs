@@ -199,21 +199,21 @@ namespace RalriRa
             }
 
             CultureInfo culture = new CultureInfo("id-ID");
-            decimal decCurr1 = decimal.Parse(crewMember.harga);
+            decimal decCurr1 = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
             string strCurr1 = decCurr1.ToString("C", culture);
             _totalHarga.Text = strCurr1;
 
-            decimal decCurr2 = decimal.Parse(crewMember.ongkir);
+            decimal decCurr2 = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
             strCurr1 = decCurr2.ToString("C", culture);
             _ongkos_kirim.Text = strCurr1;
 
-            decimal decCurr3 = decimal.Parse(crewMember.vocer);
+            decimal decCurr3 = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             strCurr1 = decCurr3.ToString("C", culture);
             _voucher.Text = strCurr1;
 
-            decimal decCurr5 = decimal.Parse(crewMember.harga);
-            decCurr2 = decimal.Parse(crewMember.ongkir);
-            decCurr3 = decimal.Parse(crewMember.vocer);
+            decimal decCurr5 = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+            decCurr2 = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+            decCurr3 = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             decimal totalPembayaran = (decCurr2 + decCurr5) - decCurr3;
             strCurr1 = totalPembayaran.ToString("C", culture);
 
@@ -552,7 +552,9 @@ namespace RalriRa
                     else
                     {
                         url = "https://www.shoestore.example/store_2/api.php/konfirmasi_dan_komplain_pesanan/pesan_user_transaksi/" + ap.getNamaUser() + "/" + crewMember.kodea + "/0/";
-                        var polo = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
+                        AmbilKeterangan polo;
+                        try { polo = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url)); }
+                        catch { dialog.Dismiss(); internetRecon("MainActivity"); return; }
                         Toast.MakeText(this, polo.keterangan, ToastLength.Long).Show();
                         _progressDialog.Dismiss();
                         dialog.Dismiss();
@@ -616,7 +618,10 @@ namespace RalriRa
             if ((requestCode == PickImageId) && (resultCode == Result.Ok) && (data != null))
             {
                 Android.Net.Uri uri = data.Data;
-                uriFotoAndr = data.Data;
+                // the gallery gives a content uri, whose path is no file: the picture is copied into the app's cache
+                var salinan = new Java.IO.File(CacheDir, "foto_pendukung." + ContentResolver.GetType(uri).Split('/')[1]);
+                using (var input = ContentResolver.OpenInputStream(uri)) using (var output = System.IO.File.Create(salinan.Path)) input.CopyTo(output);
+                uriFotoAndr = Android.Net.Uri.FromFile(salinan);
                 var targetPath = uriFotoAndr.Path + "_resized.png";
                 ResizeImage(uriFotoAndr.Path, targetPath, 300, 450, this);
             }
@@ -690,17 +695,18 @@ namespace RalriRa
         {
             while (true)
             {
+                int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
                     Random random = new Random();
                     int RandomNumber = random.Next(0, 10);
-                    if (uploadProcess + RandomNumber >= 100)
+                    if (lama + RandomNumber >= 100)
                     {
-                        uploadProcess = 100;
+                        Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     }
                     else
                     {
-                        uploadProcess = uploadProcess + RandomNumber;
+                        Interlocked.CompareExchange(ref uploadProcess, lama + RandomNumber, lama);
                     }
 
                     AndroidHUD.AndHUD.Shared.Show(this, "Uploading..." + uploadProcess + "%", uploadProcess, AndroidHUD.MaskType.Black);
@@ -708,7 +714,7 @@ namespace RalriRa
                 }
                 else if (uploadProcess >= 100)
                 {
-                    uploadProcess = 100;
+                    Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     AndroidHUD.AndHUD.Shared.Show(this, "Uploading..." + uploadProcess + "%", uploadProcess, AndroidHUD.MaskType.Black);
                     Thread.Sleep(2000);
                 }
@@ -754,8 +760,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MainActivity");
-                return "{'status':'0','keterangan':'Koneksi anda terganggu, silahkan coba lagi'}";
+                throw;
             }
         }
 
@@ -776,8 +781,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MainActivity");
-                return "{'status':'0','keterangan':'Koneksi anda terganggu, silahkan coba lagi'}";
+                throw;
             }
 
         }

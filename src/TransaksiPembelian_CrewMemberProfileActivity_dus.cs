@@ -611,7 +611,9 @@ namespace RalriRa
                         url1 = "https://www.shop.example/api_2/api.php/konfirmasi_dan_komplain_pesanan_dus/pesan_user_transaksi/"
                                 + ap.getNamaUser() + "/" + crewMember.kodea + "/" +
                                 "0" + "/";
-                            AmbilKeterangan crew1 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url1));
+                            AmbilKeterangan crew1;
+                            try { crew1 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url1)); }
+                            catch { dialog.Dismiss(); internetRecon("MainActivity"); return; }
                             Toast.MakeText(this, crew1.keterangan, ToastLength.Long).Show();
 
                             _progressDialog.Dismiss();
@@ -690,7 +692,10 @@ namespace RalriRa
 
             if (requestCode == TransaksiPembelian_CrewMemberProfileActivity_dus.PickImageId && resultCode == Result.Ok && data != null)
             {
-                uriFotoAndr = data.Data;
+                // the gallery gives a content uri, whose path is no file: the picture is copied into the app's cache
+                var salinan = new Java.IO.File(CacheDir, "foto_pendukung." + ContentResolver.GetType(data.Data).Split('/')[1]);
+                using (var input = ContentResolver.OpenInputStream(data.Data)) using (var output = System.IO.File.Create(salinan.Path)) input.CopyTo(output);
+                uriFotoAndr = Android.Net.Uri.FromFile(salinan);
 
                 string targetFile = uriFotoAndr.Path + "_resized.png";
 
@@ -795,17 +800,18 @@ namespace RalriRa
         {
             for (;;)
             {
+                int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
                     Random rnd = new Random();
                     int a = rnd.Next(0, 10);
-                    if (uploadProcess + a >= 100)
+                    if (lama + a >= 100)
                     {
-                        uploadProcess = 100;
+                        Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     }
                     else
                     {
-                        uploadProcess += a;
+                        Interlocked.CompareExchange(ref uploadProcess, lama + a, lama);
                     }
 
                     AndHUD.Shared.Show(this, "Uploading..." + uploadProcess +
@@ -814,7 +820,7 @@ namespace RalriRa
                 }
                 else if (uploadProcess >= 100)
                 {
-                    uploadProcess = 100;
+                    Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     AndHUD.Shared.Show(this, "Uploading..." + uploadProcess +
                     "%", uploadProcess, MaskType.Black);
                     Thread.Sleep(2000);
@@ -838,10 +844,9 @@ namespace RalriRa
                     }
                 }
             }
-            catch 
+            catch
             {
-                internetRecon("MainActivity");
-                return "{'status':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 
@@ -862,8 +867,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MainActivity");
-                return "{'status':'0','keterangan':'Koneksi anda terganggu, silahkan coba lagi'}";
+                throw;
             }
         }
 

@@ -38,9 +38,37 @@ namespace Android.Content
                 default: return null;
             }
         }
+
+        public virtual ContentResolver ContentResolver => ContentResolver.Instance;
+        /// <summary>The app's cache folder (one per process here).</summary>
+        public virtual Java.IO.File CacheDir => new Java.IO.File(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(
+            System.IO.Path.GetTempPath(), PackageName + "-cache-" + System.Diagnostics.Process.GetCurrentProcess().Id)).FullName);
     }
 
     public class ContextWrapper : Context { }
+
+    /// <summary>Opens content: uris as a device does; the gallery hands out such uris (their Path is no file), file: uris open their file.</summary>
+    public class ContentResolver : Java.Lang.Object
+    {
+        internal static readonly ContentResolver Instance = new ContentResolver();
+        static readonly Dictionary<string, string> files = new Dictionary<string, string>();
+
+        /// <summary>A new content: uri for a picked file, as a gallery gives.</summary>
+        internal static Android.Net.Uri Publish(string path)
+        {
+            lock (files) { var uri = "content://media/external/images/media/" + (files.Count + 1); files[uri] = path; return Android.Net.Uri.Parse(uri); }
+        }
+
+        string FileOf(Android.Net.Uri uri) { lock (files) return uri.Scheme == "content" ? files[uri.ToString()] : uri.Path; }
+        public System.IO.Stream OpenInputStream(Android.Net.Uri uri) => System.IO.File.OpenRead(FileOf(uri));
+        /// <summary>The MIME type of a content: uri (from its file's extension here); null for other uris, as on a device.</summary>
+        public string GetType(Android.Net.Uri uri)
+        {
+            if (uri.Scheme != "content") return null;
+            var ext = System.IO.Path.GetExtension(FileOf(uri)).ToLowerInvariant().TrimStart('.');
+            return ext == "jpg" || ext == "jpeg" ? "image/jpeg" : ext == "" ? "application/octet-stream" : "image/" + ext;
+        }
+    }
 
     [Flags]
     public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x04000000, ClearTask = 0x00008000 }

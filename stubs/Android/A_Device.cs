@@ -118,7 +118,7 @@ namespace Android.Runtime
             n.ContentIntent?.Send();
         }
 
-        /// <summary>Answers the pending camera/gallery intent with a file: gallery → data.Data = file, camera → file copied to ExtraOutput.</summary>
+        /// <summary>Answers the pending camera/gallery intent with a file: gallery → data.Data = a content: uri of the file (as on a device), camera → file copied to ExtraOutput.</summary>
         public static void AnswerPending(string path) => Run(() =>
         {
             var intent = PendingForResult ?? throw new InvalidOperationException("no pending intent");
@@ -133,7 +133,7 @@ namespace Android.Runtime
                     System.IO.File.Copy(path, output.Path, true);
                 }
             }
-            else data = new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(path)));
+            else data = new Intent().SetData(ContentResolver.Publish(path));
             starter?.PerformResult(pendingRequestCode, Result.Ok, data);
         });
 

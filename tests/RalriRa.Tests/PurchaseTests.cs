@@ -137,7 +137,7 @@ namespace RalriRa.Tests
             Host.Tap("btnBrowse");
             var proof = Image("bukti.png", 100);
             Host.Answer(proof);
-            Assert.Equal(proof, Host.Text("tvAlamatFoto2"));
+            Assert.Equal(File.ReadAllBytes(proof), File.ReadAllBytes(Host.Text("tvAlamatFoto2"))); // the gallery's content uri, read into a file
             Host.Tap("btnUpload2");
 
             Assert.Equal(Waiting, Host.Text("teks_hak_akses2"));
@@ -165,6 +165,10 @@ namespace RalriRa.Tests
             Assert.Equal("Rp111.960", Host.Text("KonfirmasiPembelian_text_discount"));        // 3%
             Assert.Equal("Rp3.695.040", Host.Text("KonfirmasiPembelian_total_pembayaran1"));  // + 75.000 shipping
 
+            // A picture from the gallery (a content uri) is checked for its size.
+            Host.Tap("KonfirmasiPembelian_btnBrowse");
+            Host.Answer(Image("besar.png", 1200001));
+            Assert.Equal("Foto yang anda pilih lebih dari 1Mb.", Device.LastToast);
             Host.Tap("KonfirmasiPembelian_btnAmbilFoto");
             Host.Answer(Image("foto.jpg", 100));
             Host.Tap("TampilanSpecial_btn_upload");
@@ -201,6 +205,31 @@ namespace RalriRa.Tests
             Assert.Contains("kurang dari sama dengan 2Mb", Host.Text("tvAlamatFoto2"));
             Assert.True(Enabled("btnUpload2"));
             Assert.Equal("Belum Dibayar", (string)Order("PB1001")["statusPembayaran"]);
+        }
+
+        // An upload the server answers with an error page is not shown as sent, retail and box.
+        [Fact]
+        public void AFailedUploadIsNotShownAsSentAndTheButtonsStayOn()
+        {
+            Call("POST", "/_stub/fail?function=post_image.php");
+            OpenHistory();
+            Host.Tap("recyclerView_Histori#0");
+            Host.Tap("btnAmbilFoto");
+            Host.Answer(Image("foto.jpg", 100));
+            Host.Tap("btnUpload2");
+            Assert.NotEqual(Waiting, Host.Text("teks_hak_akses2"));
+            Assert.True(Enabled("btnUpload2"));
+            Assert.Equal("Koneksi terputus saat upload, silahkan coba lagi", Device.LastToast);
+            Host.Back();
+
+            Host.Tap("btnHistoriKategoriDus");
+            Host.Tap("recyclerView_Histori#0");
+            Host.Tap("KonfirmasiPembelian_btnAmbilFoto");
+            Host.Answer(Image("foto2.jpg", 100));
+            Host.Tap("TampilanSpecial_btn_upload");
+            Assert.NotEqual(Waiting, Host.Text("KonfirmasiPembelian_upload_teks"));
+            Assert.True(Enabled("TampilanSpecial_btn_upload"));
+            Assert.Equal("Belum Dibayar", (string)Order("PD2001")["statusPembayaran"]);
         }
 
         [Fact]

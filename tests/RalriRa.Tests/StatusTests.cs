@@ -305,7 +305,7 @@ namespace RalriRa.Tests
             Host.Tap("btnBrowse");
             var photo = Photo(2000);
             Host.Answer(photo);
-            Assert.Equal(photo, Host.Text("lblAlamatFotoPendukung"));
+            Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(Host.Text("lblAlamatFotoPendukung"))); // the gallery's content uri, read into a file
             Host.Tap("buttonSetujuKomplain");
 
             Assert.StartsWith("Komplain nota PB1004 telah kami terima", Device.LastToast);
@@ -326,6 +326,9 @@ namespace RalriRa.Tests
             Host.Tap("cbxAjukanKomplain");
             Host.Type("txtSubjek", "Dus penyok");
             Host.Type("txtKomplain", "Satu dus rusak");
+            Host.Tap("buttonBrowse"); // a picture from the gallery comes as a content uri
+            Host.Answer(Photo(1300000));
+            Assert.Equal("Foto yang anda pilih lebih dari 1Mb.", Device.LastToast);
             Host.Tap("buttonAmbilFoto");
             Host.Answer(Photo(3000));
             Assert.EndsWith(".jpg", Host.Text("alamatFotoPendukung"));
