@@ -43,16 +43,13 @@ namespace RalriRa
 
         /// <summary>
         /// The username is appended to the path without encoding, so characters like '/', '?' or
-        /// spaces change the request path. On any fetch failure the result is the one-item
-        /// placeholder list, not an exception.
+        /// spaces change the request path. Any fetch failure reaches the caller.
         /// </summary>
         public static async Task<List<KeranjangDus_isi_list_member>> Ambil_Data_Keranjang(string username)
         {
             string url = "https://www.tokosepatu.example/toko_2/api.php/ambil_keranjang_dus/tb_dus/" + username;
             var response = await FetchUserAsync(url);
-            // The placeholder JSON uses single quotes, which Json.NET accepts. A body that is not
-            // a JSON array (an error page, say) throws here, because only the request itself is
-            // inside the try.
+            // A body that is not a JSON array throws here.
             List<KeranjangDus_isi_list_member> crewManifest = JsonConvert.DeserializeObject<List<KeranjangDus_isi_list_member>>(response);
             return crewManifest;
         }
@@ -60,7 +57,7 @@ namespace RalriRa
 
         /// <summary>
         /// Every exception, from DNS failure to a non-2xx status (GetResponseAsync throws
-        /// WebException for those), ends in the catch and returns the placeholder cart.
+        /// WebException for those), reaches the caller.
         /// </summary>
         private static async Task<string> FetchUserAsync(string url)
         {
@@ -83,19 +80,7 @@ namespace RalriRa
             catch
             {
                 // Exception di get response misal ga konek ke server
-
-                string crewManifest = "[{'id_pesan':'17'," +
-            "'racikan':'Koneksi server gagal'," +
-            "'sepatu':'Dijon Man'," +
-            "'warna':'Grey'," +
-            "'ukuran':'Koneksi server gagal'," +
-            "'assort':'Ulangi kembali'," +
-            "'harga':'Koneksi server gagal'," +
-            "'jumlah':'0'," +
-            "'urlFoto':'202 - u.jpg'}] ";
-                // jumlah is "0" so the item's quantity shows 0; harga is not numeric, so the
-                // adapter shows it as text rather than as currency.
-                return crewManifest;
+                throw;
             }
         }
     }

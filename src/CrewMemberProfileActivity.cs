@@ -80,7 +80,7 @@ namespace RalriRa
             int imageResId = Intent.GetIntExtra("imageResourceId", -1);
             CrewMember crewMember = SharedData.CrewManifest[index];
 
-            var url = "https://www.shoestore.example/store_2/api.php/lihat_sepatu/tb_dilihat/" + crewMember.nama;
+            var url = "https://www.shoestore.example/store_2/api.php/lihat_sepatu/tb_dilihat/" + System.Uri.EscapeDataString(crewMember.nama);
             //Load dilihat
             ambilDilihat ambD;
             try
@@ -95,9 +95,10 @@ namespace RalriRa
                 _dilihat.Text = ambD.dilihat;
 
                 internetRecon("Galeri");
+                return;
             }
 
-            url = "https://www.shoestore.example/store_2/api.php/ambil_bintang/vote1/" + crewMember.nama;
+            url = "https://www.shoestore.example/store_2/api.php/ambil_bintang/vote1/" + System.Uri.EscapeDataString(crewMember.nama);
             //Load Bintang
             ambilBintang ambTest;
             try
@@ -109,6 +110,7 @@ namespace RalriRa
                 ambTest.bintang = "0";
 
                 internetRecon("Galeri");
+                return;
             }
 
             if (ambTest.bintang == "0")
@@ -172,6 +174,7 @@ namespace RalriRa
                 ambilWarna = new CrewMemberWarna();
 
                 internetRecon("Galeri");
+                return;
             }
            
             _macaw.SliderSelectedIcon = BitmapFactory.DecodeResource(this.Resources, Resource.Drawable.slider_selected);
@@ -191,7 +194,7 @@ namespace RalriRa
             _species.Text = "Poin sepatu : " + crewMember.poin;
 
             System.Globalization.CultureInfo cc = new System.Globalization.CultureInfo("id-ID");
-            string formattedText = decimal.Parse(crewMember.harga).ToString("C", cc);
+            string formattedText = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C", cc);
 
             int tempBanyakWarna = 0;
             _harga.Text = formattedText;
@@ -415,9 +418,9 @@ namespace RalriRa
                         try
                         {
                             CekPoke testBeli = new CekPoke();
-                            int intHarga = (int)double.Parse(crewMember.harga);
+                            int intHarga = (int)double.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
                             url = "https://www.shoestore.example/store_2/api.php/tambah_keranjang/tb_pesantmpbr/"
-                                    + ap.getNamaUser() + "/" + crewMember.nama + "/" + spnWarna.SelectedItem.ToString() + "/" + spnUkuran.SelectedItem.ToString() + "/"
+                                    + System.Uri.EscapeDataString(ap.getNamaUser()) + "/" + System.Uri.EscapeDataString(crewMember.nama) + "/" + System.Uri.EscapeDataString(spnWarna.SelectedItem.ToString()) + "/" + spnUkuran.SelectedItem.ToString() + "/"
                                     + intHarga + "/" + txtJumlah.Text.ToString() + "/ini_mobile/";
 
                             testBeli = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
@@ -442,7 +445,7 @@ namespace RalriRa
                         {
                             AndHUD.Shared.Dismiss(this);
 
-                            int intHarga = (int)double.Parse(crewMember.harga);
+                            int intHarga = (int)double.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
                             url = "https://www.shoestore.example/store_2/api.php/tambah_keranjang/tb_pesantmpbr/"
                                     + ap.getNamaUser() + "/" + crewMember.nama + "/" + spnWarna.SelectedItem.ToString() + "/" + spnUkuran.SelectedItem.ToString() + "/"
                                     + intHarga + "/" + txtJumlah.Text.ToString() + "/";
@@ -542,9 +545,7 @@ namespace RalriRa
             }
             catch
             {
-                Intent newIntent = new Intent(mContext, typeof(InternetReconnect));
-                mContext.StartActivity(newIntent);
-                return "{'status':'0','keterangan':'internet terputus'}";
+                throw;
             }
         }
 

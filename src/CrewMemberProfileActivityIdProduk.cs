@@ -70,7 +70,7 @@ namespace RalriRa
                 return;
             var imageResourceId = Intent.GetIntExtra("imageResourceId", -1);
             CrewMember crewMember = SharedDataNotif.CrewManifestNotif[0];
-             url = "https://www.shoeshop.example/lanrono_2/api.php/lihat_sepatu/tb_dilihat/" + crewMember.nama;
+             url = "https://www.shoeshop.example/lanrono_2/api.php/lihat_sepatu/tb_dilihat/" + System.Uri.EscapeDataString(crewMember.nama);
             ambilDilihat _dil;
             try
             {
@@ -84,8 +84,9 @@ namespace RalriRa
                 _dil.dilihat = "0";
                 _dilihat.Text = _dil.dilihat;
                 internetRecon("Galeri");
+                return;
             }
-            url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_bintang/vote1/" + crewMember.nama;
+            url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_bintang/vote1/" + System.Uri.EscapeDataString(crewMember.nama);
             ambilBintang _sp;
             try
             {
@@ -97,6 +98,7 @@ namespace RalriRa
                 _sp = new ambilBintang();
                 _sp.bintang = "0";
                 internetRecon("Galeri");
+                return;
             }
             if (_sp.bintang == "0")
             {
@@ -158,6 +160,7 @@ namespace RalriRa
             {
                 _warna = new CrewMemberWarna();
                 internetRecon("Galeri");
+                return;
             }
 
 
@@ -183,7 +186,7 @@ namespace RalriRa
             _posting.Text = "Bahan sepatu : " + crewMember.bahan;
             _species.Text = "Poin sepatu : " + crewMember.poin;
             CultureInfo culture = new CultureInfo("id-ID");
-            String formattedPrice = decimal.Parse(crewMember.harga).ToString("C", culture);
+            String formattedPrice = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture).ToString("C", culture);
             var tempBanyakWarna = 0;
             _harga.Text = formattedPrice;
             var biography1 = "Warna : " + crewMember.wrn;
@@ -405,8 +408,8 @@ namespace RalriRa
                         try
                         {
                             CekPoke _nm = new CekPoke();
-                        int intVal = (int)double.Parse(crewMember.harga);
-                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/" + ap.getNamaUser() + "/" + crewMember.nama + "/" + spnWarna.SelectedItem.ToString() + "/" + spnUkuran.SelectedItem.ToString() + "/" + intVal.ToString() + "/" + txtJumlah.Text.ToString() + "/ini_mobile/";
+                        int intVal = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/" + System.Uri.EscapeDataString(ap.getNamaUser()) + "/" + System.Uri.EscapeDataString(crewMember.nama) + "/" + System.Uri.EscapeDataString(spnWarna.SelectedItem.ToString()) + "/" + spnUkuran.SelectedItem.ToString() + "/" + intVal.ToString() + "/" + txtJumlah.Text.ToString() + "/ini_mobile/";
                             _nm = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
                             if (_nm.status == "0")
                             {
@@ -427,7 +430,7 @@ namespace RalriRa
                         catch
                         {
                             AndHUD.Shared.Dismiss(this);
-                            int intVal = (int)double.Parse(crewMember.harga);
+                            int intVal = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
                             url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/"+ap.getNamaUser()+"/"+crewMember.nama+"/"+spnWarna.SelectedItem.ToString() + "/"+spnUkuran.SelectedItem.ToString()+"/"+intVal.ToString()+"/"+txtJumlah.Text.ToString()+"/";
                             Toast.MakeText(this, "Internet terputus, mohon ulangi kembali", ToastLength.Short).Show();
                         }
@@ -501,10 +504,8 @@ namespace RalriRa
             }
             catch
             {
-                Intent todo = new Intent(mContext, typeof(InternetReconnect));
-                mContext.StartActivity(todo);
                 System.Diagnostics.Debug.Write("internet terputus");
-                return "{'status':'0','keterangan':'internet terputus'}";
+                throw;
             }
 
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
@@ -27,7 +28,18 @@ namespace RalriRa
 			_recyclerView.SetLayoutManager(new LinearLayoutManager(this, (int)Android.Widget.Orientation.Vertical, false));
 
 			AppPreferences ap = new AppPreferences(this);
-			BagiDataKeranjang.Keranjang_isi_list = await Keranjang_isi_list.Ambil_Data_Keranjang(ap.getNamaUser()) ?? new List<Keranjang_isi_list_member>();
+			try
+			{
+				BagiDataKeranjang.Keranjang_isi_list = await Keranjang_isi_list.Ambil_Data_Keranjang(ap.getNamaUser()) ?? new List<Keranjang_isi_list_member>();
+			}
+			catch
+			{
+				var intent = new Intent(this, typeof(InternetReconnect));
+				intent.PutExtra("activity", "Keranjang");
+				StartActivity(intent);
+				Finish();
+				return;
+			}
 			_adapter = new KeranjangMemberRecyclerViewAdapter(BagiDataKeranjang.Keranjang_isi_list, Resources);
 			_recyclerView.SetAdapter(_adapter);
 		}

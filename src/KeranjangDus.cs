@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
@@ -27,7 +28,18 @@ namespace RalriRa
 			_recyclerView.SetLayoutManager(new LinearLayoutManager(this, (int)Android.Widget.Orientation.Vertical, false));
 
 			AppPreferences ap = new AppPreferences(this);
-			BagiDataKeranjangDUS.KeranjangDus_isi_list = await KeranjangDus_isi_list.Ambil_Data_Keranjang(ap.getNamaUser()) ?? new List<KeranjangDus_isi_list_member>();
+			try
+			{
+				BagiDataKeranjangDUS.KeranjangDus_isi_list = await KeranjangDus_isi_list.Ambil_Data_Keranjang(ap.getNamaUser()) ?? new List<KeranjangDus_isi_list_member>();
+			}
+			catch
+			{
+				var intent = new Intent(this, typeof(InternetReconnect));
+				intent.PutExtra("activity", "KeranjangDus");
+				StartActivity(intent);
+				Finish();
+				return;
+			}
 			_adapter = new KeranjangDusMemberRecyclerViewAdapter(BagiDataKeranjangDUS.KeranjangDus_isi_list, Resources);
 			_recyclerView.SetAdapter(_adapter);
 		}

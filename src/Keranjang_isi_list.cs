@@ -24,16 +24,14 @@ namespace RalriRa
             // The username is appended raw as the last path segment and is not escaped. A value
             // containing '/' or '?' changes the path the server sees.
             string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_keranjang/tb_pesantmpbr/" + username);
-            // Newtonsoft accepts the single-quoted fallback JSON. An empty response body
-            // deserializes to null rather than an empty list, so callers must allow for null.
+            // An empty response body deserializes to null rather than an empty list, so callers
+            // must allow for null.
             return JsonConvert.DeserializeObject<List<Keranjang_isi_list_member>>(dummy);
         }
 
         /// <summary>
         /// Any failure, including DNS errors, timeouts or a non-success HTTP status (which makes
-        /// GetResponseAsync throw a WebException), is swallowed here. Instead this returns one
-        /// fixed placeholder cart item, so callers never get an exception and can only tell the
-        /// fallback apart by its content.
+        /// GetResponseAsync throw a WebException), reaches the caller.
         /// </summary>
         private static async Task<string> FetchUserAsync(string url)
         {
@@ -65,7 +63,7 @@ namespace RalriRa
                     }
                 }
             }
-            catch { return "[{'id_pesan':'17','namaitem':'Dijon Man','warna':'Grey','ukuran':'42','harga':'135800.00','jumlah':'0','urlFoto':'202 - u.jpg'}]"; }
+            catch { throw; }
         }
 
     }

@@ -87,7 +87,9 @@ namespace RalriRa
             }
             catch
             {
+                _progressDialog.Dismiss();
                 internetRecon("PembelianDus");
+                return;
             }
 
             int jum = dataSepatu.Count;
@@ -108,6 +110,11 @@ namespace RalriRa
             spnPilihSepatu.Adapter = adapter;
 
             int urutan = spnPilihSepatu.SelectedItemPosition;
+            if (urutan < 0)
+            {
+                _progressDialog.Dismiss();
+                return;
+            }
 
             string alamatFoto = "https://www.shoeshop.example/images/galeri/" + arrKUmpulanFotou[urutan];
 
@@ -126,7 +133,16 @@ namespace RalriRa
 
             id_sepatu = int.Parse(arrKUmpulanIdSepatu[urutan]);
 
-            BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+            try
+            {
+                BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+            }
+            catch
+            {
+                _progressDialog.Dismiss();
+                internetRecon("PembelianDus");
+                return;
+            }
 
             try
             {
@@ -148,7 +164,15 @@ namespace RalriRa
 
                 Square.Picasso.Picasso.With(Android.App.Application.Context).Load(alamatFoto).Resize(250, 250).CenterCrop().Into(fotoProduk);
 
-                BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+                try
+                {
+                    BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+                }
+                catch
+                {
+                    internetRecon("PembelianDus");
+                    return;
+                }
                 string sss = BagiDataDus.ManifestData[0].nama.ToString();
                 _adapter = new Pembelian_dus_RecyclerViewAdapter(BagiDataDus.ManifestData, this.Resources);
                 _adapter.ItemClick += OnItemClick;
@@ -208,10 +232,10 @@ namespace RalriRa
                 catch (WebException e)
                 {
                     HttpWebResponse response = ((HttpWebResponse)e.Response);
-                    string cde = response.StatusCode.ToString();
+                    string cde = response?.StatusCode.ToString();
 
                     internetRecon("dus");
-
+                    return;
                 }
 
             //--------------------------------------------
@@ -333,12 +357,12 @@ namespace RalriRa
                     string errorJSON;
 
                     HttpWebResponse response = ((HttpWebResponse)e.Response);
-                    string cde = response.StatusCode.ToString();
+                    string cde = response?.StatusCode.ToString();
 
                     errorJSON = "{\'errorMessage\':\'" + cde + "\'}";
 
                     internetRecon("dus");
-
+                    return;
                 }
 
 
@@ -455,10 +479,9 @@ namespace RalriRa
                     }
                 }
             }
-            catch (Exception e)
+            catch
             {
-                string outputApa = "[{\'id_sepatu\':\'0\',\'nama\':\'Dijon Man\',\'fotou\':\'210-u.jpg\'}]";
-                return outputApa;
+                throw;
             }
         }
 
@@ -478,10 +501,9 @@ namespace RalriRa
                     }
                 }
             }
-            catch (Exception e)
+            catch
             {
-                string outputApa = "{\'status\':\'0\',\'keterangan\':\'Sepatu dengan assortment tersebut tidak ada, data gagal ditambahkan\'}";
-                return outputApa;
+                throw;
             }
         }
 
@@ -501,10 +523,9 @@ namespace RalriRa
                     }
                 }
             }
-            catch (Exception e)
+            catch
             {
-                string outputApa = "{\'warna1\':\'Gagal ambil data, coba lagi\',\'warna2\':\'Gagal ambil data, coba lagi\',\'warna3\':\'Gagal ambil data, coba lagi\'}";
-                return outputApa;
+                throw;
             }
         }
     }

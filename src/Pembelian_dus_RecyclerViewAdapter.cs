@@ -128,9 +128,7 @@ namespace RalriRa
                 string hargaDiskon1x = decimal.Parse(crewMember.hargaSetelahDiskonPertama).ToString("C", cultureA);
                 vh.hargaSetelahDiskonPertama.Text = hargaDiskon1x;
 
-                decimal.Parse(crewMember.hargaSetelahDiskonKedua).ToString("C", cultureA);
-                // The second discount line is always cleared, both here and in the else branch.
-                vh.hargaSetelahDiskonKedua.Text = "";
+                vh.hargaSetelahDiskonKedua.Text = decimal.Parse(crewMember.hargaSetelahDiskonKedua).ToString("C", cultureA);
             }
             else
             {

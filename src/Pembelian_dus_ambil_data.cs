@@ -19,8 +19,8 @@ namespace RalriRa
 
         private static async Task<string> FetchUserAsync(string url)
         {
-            // Any failure, whether a network error, an HTTP error status or a read error, is
-            // caught here and never reaches the caller.
+            // Any failure, whether a network error, an HTTP error status or a read error,
+            // reaches the caller.
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -37,9 +37,7 @@ namespace RalriRa
             }
             catch
             {
-                // On failure this returns a one-item array whose prices are all zero. Because
-                // warna6 is null, the colour list in the adapter stops after five entries.
-                return "[{'id':'0','nama':'ASSORTMENT A','macam_ukuran':'0','ukuran':'0, 0, 0, 0, 0, 0','jumlah':'0, 0, 0, 0, 0, 0','hargaTotalSepatu':0,'diskonPertama':0,'hargaSetelahDiskonPertama':0,'diskonKedua':0,'hargaSetelahDiskonKedua':0,'hargaHarusBayar':0,'warna1':'Koneksi Terputus','warna2':'Koneksi Terputus','warna3':'Koneksi Terputus','warna4':'Koneksi Terputus','warna5':'Koneksi Terputus','warna6':null}]";
+                throw;
             }
         }
     }

@@ -69,7 +69,16 @@ namespace RalriRa
             ActionBar.SetIcon(Resource.Mipmap.Lanrono);
 
             // Menunggu hingga mendapatkan semua informasi keranjangnya sebelum menuju ke aktivitas beriot
-            BagiDataKeranjang.Keranjang_isi_list = await Models.Keranjang_isi_list.Ambil_Data_Keranjang(prefs.getNamaUser());
+            try
+            {
+                BagiDataKeranjang.Keranjang_isi_list = await Models.Keranjang_isi_list.Ambil_Data_Keranjang(prefs.getNamaUser());
+            }
+            catch
+            {
+                _progressDialog.Dismiss();
+                internetRecon("MainActivity");
+                return;
+            }
             _progressDialog.Dismiss();
 
             try

@@ -124,7 +124,9 @@ namespace RalriRa.Tests
             Assert.Empty(Column("keranjang_recyclerView", "KeranjangItem_name"));
             Host.Back();
 
-            Host.Tap("btnPembelianDus");
+            Open("btnPembelianDus");
+            // Each assortment shows its price after the second discount.
+            Assert.Equal(new[] { "Rp1.231.200", "Rp1.026.000" }, Column("recyclerView", "pembelianDus_hargaDiskon2"));
             Open("recyclerView#0");
             Host.Tap("wwww#1");
             Host.Tap("btnTambah");
@@ -135,6 +137,66 @@ namespace RalriRa.Tests
             Assert.IsType<KeranjangDus>(Host.Top);
             Assert.Equal(new[] { "Dijon Man" }, Column("keranjang_recyclerView", "KeranjangItem_name"));
             Assert.Equal(new[] { "(ASSORTMENT A)" }, Column("keranjang_recyclerView", "KeranjangAssort_name"));
+        }
+
+        // A cart the server fails to send shows no made-up line: the reconnect screen opens instead.
+        [Fact]
+        public void ACartThatFailsToLoadOpensTheReconnectScreen()
+        {
+            LogIn();
+            Call("POST", "/_stub/fail?function=ambil_keranjang");
+            foreach (var button in new[] { "btnKeranjangSatuan", "btnKeranjangGrosir" })
+            {
+                Host.Tap("action_keranjang");
+                Host.Tap(button);
+                Reconnected();
+            }
+            Host.Tap("btnKeranjang");
+            Reconnected();
+        }
+
+        // The box screen likewise, whether the shoe list or the colours fail, or the network drops: no made-up shoe or
+        // colour is offered, and nothing crashes.
+        [Fact]
+        public void ABoxScreenThatFailsToLoadOpensTheReconnectScreen()
+        {
+            LogIn();
+            Call("POST", "/_stub/fail?function=ambil_nama_sepatu_assortment");
+            Host.Tap("btnPembelianDus");
+            Reconnected();
+            Call("POST", "/_stub/reset");
+            Call("POST", "/_stub/fail?function=ambil_warna_sepatu_dus");
+            Open("btnPembelianDus");
+            Host.Tap("recyclerView#0");
+            Reconnected();
+
+            Open("btnPembelianDus");
+            Host.Network(false);
+            Host.Tap("recyclerView#0");
+            Assert.IsType<InternetReconnect>(Host.Top);
+            Assert.Empty(Device.Errors);
+        }
+
+        // A price sent with a decimal point reads the same on a device set to Indonesian, on both product screens.
+        [Fact]
+        public void PricesReadTheSameOnAnIndonesianDevice()
+        {
+            LogIn();
+            Open("btnManShoes");
+            var culture = Device.Run(() => Thread.CurrentThread.CurrentCulture);
+            try
+            {
+                Device.Run(() => Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("id-ID"));
+                Open("recyclerView#0");
+                Assert.Equal("Rp135.800", Host.Text("textViewCrewMemberHarga"));
+                Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "produk|202"));
+                Loaded();
+                Assert.Equal("Rp189.500", Host.Text("CrewMemberDetailIdProduk"));
+            }
+            finally
+            {
+                Device.Run(() => Thread.CurrentThread.CurrentCulture = culture);
+            }
         }
 
         [Fact]
@@ -227,6 +289,15 @@ namespace RalriRa.Tests
 
             Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "snhokki|"));
             Assert.Equal("SN Hokki", Host.Text("txtJudulHalaman"));
+        }
+
+        // The reconnect screen took over from the screen that failed to load (and then went back to the menu).
+        void Reconnected()
+        {
+            Assert.Equal("Koneksi server terputus, menghubungkan ke server...", Device.LastHud);
+            Assert.DoesNotContain(Device.Stack, a => a is Keranjang || a is KeranjangDus || a is SlidingPaneLayoutActivity || a is Pembelian_dus);
+            Assert.Empty(Device.Errors);
+            Until(() => Host.Top is MenuUtama);
         }
 
         // Taps, and waits until the screen has loaded.
