@@ -88,15 +88,14 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("DaftarInputSN");
-                return "{'cek_sn_terdaftar':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 
         private async void cek_sn_terdaftar(string sn, UserData data1)
         {
             AndroidHUD.AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, AndroidHUD.MaskType.Black, null);
-            string url = "https://www.shoeshop.example/shop_2/api.php/cek_sn_terdaftar/snkirim/" + sn;
+            string url = "https://www.shoeshop.example/shop_2/api.php/cek_sn_terdaftar/snkirim/" + Uri.EscapeDataString(sn);
             try
             {
                 data1 = JsonConvert.DeserializeObject<UserData>(await FetchUserAsync(url));

@@ -81,8 +81,7 @@ namespace RalriRa
             }
             catch
             {
-                internetDropDialog();
-                return "{'cek_sn_terdaftar':'0','keterangan':'Internet Putus'}";
+                throw;
             }
         }
 
@@ -91,10 +90,19 @@ namespace RalriRa
             InputSN d = new InputSN();
             AppPreferences ap = new AppPreferences(Application.Context);
             AndroidHUD.AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, AndroidHUD.MaskType.Black, null);
-            string url = "https://www.shoeshop.example/shop_2/api.php/cek_dan_tambah_sn/snkirim/" + username + "/" + sn + "/" + "ini_mobile";
-            var content = await FetchUserAsync(url);
+            string url = "https://www.shoeshop.example/shop_2/api.php/cek_dan_tambah_sn/snkirim/" + Uri.EscapeDataString(username) + "/" + Uri.EscapeDataString(sn) + "/" + "ini_mobile";
+            try
+            {
+                var content = await FetchUserAsync(url);
 
-            d = JsonConvert.DeserializeObject<InputSN>(content);
+                d = JsonConvert.DeserializeObject<InputSN>(content);
+            }
+            catch
+            {
+                AndroidHUD.AndHUD.Shared.Dismiss(this);
+                internetDropDialog();
+                return;
+            }
 
             AndroidHUD.AndHUD.Shared.Dismiss(this);
             Toast.MakeText(this, d.keterangan, ToastLength.Long).Show();

@@ -19,7 +19,7 @@ namespace RalriRa
 	[Android.App.Activity(Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.Portrait)]
 	public class InfoServer : Activity
 	{
-		protected override void OnCreate(Bundle savedInstanceState)
+		protected override async void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
 			SetContentView(Resource.Layout.Loading);
@@ -96,8 +96,17 @@ namespace RalriRa
 				imageUri += foto;
 
 				AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black, null, null, true, null);
-				// The download completes before the method continues.
-				Bitmap loadbitmap = GetImageBitmapFromUrl (imageUri);
+				// The download runs off the UI thread; the method continues once it completes. A failed
+				// download, or bytes that are no image, leave the screen without the photo.
+				Bitmap loadbitmap = null;
+				try {
+					loadbitmap = await System.Threading.Tasks.Task.Run (() => GetImageBitmapFromUrl (imageUri));
+				} catch {
+				}
+				if (loadbitmap == null) {
+					AndHUD.Shared.Dismiss(null);
+					return;
+				}
 
 				BitmapFactory.Options options = new BitmapFactory.Options();
 				options.InBitmap = (Bitmap)loadbitmap;

@@ -32,6 +32,7 @@ namespace RalriRa
 			await Task.Delay (3000);
 			
 			if (isOnline () == true) {
+				AndHUD.Shared.Dismiss (this);
 				StartActivity (typeof(MainActivity));
 				Finish ();
 			} else {

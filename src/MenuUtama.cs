@@ -340,6 +340,7 @@ namespace RalriRa
             catch
             {
                 internetRecon("MenuUtama");
+                return;
             }
             if (tanggalWaktu.year == null) return;
             DateTime dt = new DateTime(int.Parse(tanggalWaktu.year), int.Parse(tanggalWaktu.month), int.Parse(tanggalWaktu.day), int.Parse(tanggalWaktu.hour), int.Parse(tanggalWaktu.minute), int.Parse(tanggalWaktu.second));
@@ -358,6 +359,7 @@ namespace RalriRa
             }
             catch {
                 internetRecon("MenuUtama");
+                return;
             }
             AndHUD.Shared.Dismiss (this);
             if (data1.gold == null) return;
@@ -426,11 +428,29 @@ namespace RalriRa
                 else if (game == "bid2")
                 {
                     url = "https://www.tokosepatu.example/lanrono_2/api.php/status_share_event/status_bayar/" + ap.getNamaUser();
-                    AmbilKeterangan dataInfo = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                    AmbilKeterangan dataInfo;
+                    try
+                    {
+                        dataInfo = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                    }
+                    catch
+                    {
+                        internetRecon("MenuUtama");
+                        return;
+                    }
                     if (dataInfo.status == "1")
                     {
                         url = "https://www.tokosepatu.example/lanrono_2/api.php/banyak_input_sn/dtl_memregall/" + ap.getNamaUser();
-                        AmbilKeterangan dataInfo2 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                        AmbilKeterangan dataInfo2;
+                        try
+                        {
+                            dataInfo2 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                        }
+                        catch
+                        {
+                            internetRecon("MenuUtama");
+                            return;
+                        }
                         if (dataInfo2.status == "1")
                         {
                             int idm = 0;
@@ -588,7 +608,15 @@ namespace RalriRa
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
             string url = "https://www.tokosepatu.example/lanrono_2/api.php/logout/login_telrizo_mobile/" + ap.getNamaUser();
             ap.deleteData();
-            await FetchUserAsync(url);
+            try
+            {
+                await FetchUserAsync(url);
+            }
+            catch
+            {
+                internetRecon("MenuUtama");
+                return;
+            }
             AndHUD.Shared.Dismiss(this);
         }
         private async Task<string> FetchUserAsync(string url)
@@ -609,8 +637,7 @@ namespace RalriRa
             }
             catch
             {
-                internetRecon("MenuUtama");
-                return ("{'cek_daftar':'0','keterangan':'Internet Putus'}");
+                throw;
             }
 
         }
@@ -667,7 +694,14 @@ namespace RalriRa
 
                 //Reset cek pada timer
                 string url2 = "https://www.tokosepatu.example/lanrono_2/api.php/buat_tim_cek_hari/tim_cek_hari/" + ap.getNamaUser();
-                await FetchUserAsync(url2);
+                try
+                {
+                    await FetchUserAsync(url2);
+                }
+                catch {
+                    internetRecon("MenuUtama");
+                    return;
+                }
 
                 url2 = "https://www.tokosepatu.example/lanrono_2/api.php/tim_cek_ganti_hari/tim_cek_hari/" + ap.getNamaUser() + "/" + ap.getNamaTimer() + "/ini_mobile/";
                 try
@@ -676,6 +710,7 @@ namespace RalriRa
                 }
                 catch {
                     internetRecon("MenuUtama");
+                    return;
                 }
 
                 set_poin_tim(ap, data1, dialog, url);

@@ -51,7 +51,7 @@ namespace RalriRa
             Intent i = new Intent(this, typeof(MainActivity));
             String aa = pergiKe + "|" + id_produk;
             i.PutExtra("pergiKe", aa);
-            PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0,
+            PendingIntent pendingIntent = PendingIntent.GetActivity(this, ++temp,
                 i, PendingIntentFlags.OneShot);
             Notification.Builder builder = new Notification.Builder(this)
              .SetContentIntent(pendingIntent)
@@ -61,7 +61,7 @@ namespace RalriRa
             builder.SetDefaults(NotificationDefaults.Sound | NotificationDefaults.Vibrate);
             Notification notification = builder.Build();
             NotificationManager manager = GetSystemService(Context.NotificationService) as NotificationManager;
-            const int notificationId = 0;
+            int notificationId = temp;
             manager.Notify(notificationId, notification);
         }
         async void fungsi_trhead()
@@ -104,10 +104,10 @@ namespace RalriRa
                     {
                     var content = new FormUrlEncodedContent(values);
 
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
 
                     client.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
-                    var responses = await client.PostAsync(defaultData.linkWebsite + defaultData.linkApi, content);
+                    using var responses = await client.PostAsync(defaultData.linkWebsite + defaultData.linkApi, content);
                     var responseString = await responses.Content.ReadAsStringAsync();
                     Models.IxvoviaClass root = Newtonsoft.Json.JsonConvert.DeserializeObject<Models.IxvoviaClass>(responseString);
                     if (root.ixvovia.hasil[0].dataNotif.Count > 0)
@@ -127,10 +127,10 @@ namespace RalriRa
 
                             var content2 = new FormUrlEncodedContent(values2);
 
-                            var client2 = new HttpClient();
+                            using var client2 = new HttpClient();
 
                             client2.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
-                            var responses2 = await client2.PostAsync(defaultData.linkWebsite + defaultData.linkApi, content2);
+                            using var responses2 = await client2.PostAsync(defaultData.linkWebsite + defaultData.linkApi, content2);
                             Buat_notif(root.ixvovia.hasil[0].dataNotif[i].judul, root.ixvovia.hasil[0].dataNotif[i].isi, root.ixvovia.hasil[0].dataNotif[i].halaman, root.ixvovia.hasil[0].dataNotif[i].id_produk);
                         }
                     }

@@ -24,12 +24,16 @@ namespace RalriRa.Tests
         {
             LogIn();
             Exit();
-            Until(() => Notice(0)?.ContentTitle == "Produk baru");
-            Assert.Equal("Dijon Man sudah tersedia", Notice(0).ContentText);
+            Until(() => Titles().Contains("Produk baru"));
+            // Each notice of the pass keeps its own notification.
+            Assert.Equal(new[] { "Admin IxvoVia", "SN Hokki", "Artikel baru", "Produk baru" }, Titles());
+            int produk;
+            lock (Device.Notifications) produk = Device.Notifications.Single(n => n.Value.ContentTitle == "Produk baru").Key;
+            Assert.Equal("Dijon Man sudah tersedia", Notice(produk).ContentText);
             Assert.All(Stored("notifikasi"), n => Assert.Equal("1", (string)n["status"]));
             Assert.Equal("1", (string)Stored("notif_transaksi")[0]["dikirim"]);
 
-            Host.TapNotification(0);
+            Host.TapNotification(produk);
             Until(() => Host.Top is CrewMemberProfileActivityIdProduk);
             Assert.Equal("Dijon Man", Host.Text("CrewMemberDetailName"));
 
@@ -49,9 +53,9 @@ namespace RalriRa.Tests
                 web.UploadValues("https://www.ixvovia.example/lanrono_2/api.php",
                     new NameValueCollection { { "function", "login" }, { "username", "demo" }, { "password", "demo123" } });
             Exit();
-            Until(() => Notice(0)?.ContentTitle == "Admin IxvoVia");
+            Until(() => Titles().Contains("Admin IxvoVia"));
             Thread.Sleep(5000);
-            Assert.Equal("Admin IxvoVia", Notice(0).ContentTitle);
+            Assert.Equal(new[] { "Admin IxvoVia" }, Titles());
             Assert.All(Stored("notifikasi"), n => Assert.Equal("0", (string)n["status"]));
         }
 
@@ -116,6 +120,13 @@ namespace RalriRa.Tests
                 new[] { "txtjudul", "txtsubjudul", "txtinfo1", "txtinfo2", "txtinfo3", "txtinfo4", "txtinfo5" }.Select(Host.Text));
             var photo = Device.Run(() => Host.Find<ImageView>("imageView1").ImageBitmap);
             Assert.Equal((250, 250), (photo.Width, photo.Height));
+
+            // Offline, the photo's download fails: the screen stays, without the photo and the HUD.
+            Host.Network(false);
+            Device.StartIntent(new Intent(Application.Context, typeof(InfoServer)).PutExtra("judul", "Info").PutExtra("foto", "info_server.png"));
+            Until(() => Host.Top is InfoServer && Host.Text("txtjudul") == "Info" && !Device.HudShowing);
+            Assert.Null(Device.Run(() => Host.Find<ImageView>("imageView1").ImageBitmap));
+            Assert.Empty(Device.Errors);
         }
 
         [Fact]
@@ -142,7 +153,7 @@ namespace RalriRa.Tests
             {
                 app.OutputDataReceived += (_, line) => { lock (shown) shown.AppendLine(line.Data); };
                 app.BeginOutputReadLine();
-                foreach (var command in new[] { "type username demo", "type password demo123", "tap buttonLogin", "network off", "tap btnNotifTransaksi" })
+                foreach (var command in new[] { "type username demo", "type password demo123", "tap buttonLogin", "tap left_drawer#3", "tap btnBeliTimer", "network off", "tap btnSetujuBid" })
                     app.StandardInput.WriteLine(command);
                 var until = DateTime.UtcNow + Example.Host.Limit;
                 while (!app.HasExited && !Reconnecting() && DateTime.UtcNow < until) Thread.Sleep(50);
@@ -230,11 +241,13 @@ namespace RalriRa.Tests
             Host.Tap("btnSetujuBid");
         }
 
-        // A call of the menu fails with the network off: the reconnect screen shows (and waits 3 s before it checks).
+        // A T.I.M ticket purchase of the menu fails with the network off: the reconnect screen shows (and waits 3 s before it checks).
         void Offline()
         {
+            Host.Tap("left_drawer#3");
+            Host.Tap("btnBeliTimer");
             Host.Network(false);
-            Device.Run(() => Host.Find("btnNotifTransaksi").PerformClick());
+            Device.Run(() => Host.Find("btnSetujuBid").PerformClick());
             Until(() => Host.Top is InternetReconnect, idle: false);
             Assert.Equal("Koneksi server terputus, menghubungkan ke server...", Device.LastHud);
         }
@@ -244,6 +257,12 @@ namespace RalriRa.Tests
 
         // The launcher intent a notice's notification starts.
         static Intent Notified(string page) => new Intent(Intent.ActionMain).PutExtra("pergiKe", page + "|0");
+
+        // The titles of the shown notifications, by id.
+        static string[] Titles()
+        {
+            lock (Device.Notifications) return Device.Notifications.OrderBy(n => n.Key).Select(n => n.Value.ContentTitle).ToArray();
+        }
 
         static Notification Notice(int id)
         {

@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Runtime;
 using Xunit;
 
@@ -70,6 +71,30 @@ namespace RalriRa.Tests
 
             Host.Launch();
             Assert.IsType<MainActivity>(Host.Top);
+        }
+
+        // A ticket purchase whose request fails goes to the reconnect screen: not shown as bought, no crash.
+        [Fact]
+        public void AFailedTicketPurchaseIsNotShownAsBought()
+        {
+            LogIn();
+            Call("POST", "/_stub/fail?function=goldlebih");
+            Host.Tap("left_drawer#3");
+            Host.Tap("btnBeliTimer");
+            Host.Tap("btnSetujuBid");
+            Assert.DoesNotContain(Device.Huds, h => h.StartsWith("Pembelian Berhasil"));
+            Assert.Equal("500", (string)Stored("members")[0]["gold"]);
+
+            // The points check of a BidBalang ticket fails.
+            Call("POST", "/_stub/fail?function=cek_poin");
+            Host.Tap("left_drawer#1");
+            Host.Tap("btnBidbalang");
+            Host.Tap("rdoPaket1");
+            Host.Tap("cbxBarangSediaNew");
+            Host.Tap("btnSetujuBid");
+            Assert.Equal(2, Device.Huds.Count(h => h == "Koneksi server terputus, menghubungkan ke server..."));
+            Assert.IsType<MenuUtama>(Host.Top);
+            Assert.Empty(Device.Errors);
         }
     }
 }
