@@ -74,7 +74,7 @@ namespace RalriRa
             }
 
             System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("id-ID");
-            string formatted = decimal.Parse(crewMember.harga).ToString("C", ci);
+            string formatted = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C", ci);
             vh.Harga.Text = formatted;
 
             string imageUrl;

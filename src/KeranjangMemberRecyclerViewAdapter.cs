@@ -74,7 +74,7 @@ namespace RalriRa
 			vh.Ukuran.Text = "Ukuran : " + strCrewMember.ukuran;
 			System.Globalization.CultureInfo id_ID = new System.Globalization.CultureInfo("id-ID");
 			// Price is shown in rupiah via id-ID; harga must parse as a decimal or binding throws.
-			string eaea = Decimal.Parse(strCrewMember.harga).ToString("C" , id_ID);
+			string eaea = Decimal.Parse(strCrewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C" , id_ID);
 			vh.Harga.Text = "Harga : " + eaea;
 
 

@@ -151,24 +151,24 @@ namespace RalriRa
             _jumlahSepatu.Text = "Ongkos Kirim (" + crewMember.banyakSepatu + " Pasang)";
             // The id-ID culture formats currency as rupiah, with dots grouping thousands.
             var indonesia = new CultureInfo("id-ID");
-            // decimal.Parse uses the device's current culture and throws on empty or non-numeric
-            // text, so the service must send plain numbers.
-            decimal hargaDecimal_a = decimal.Parse(crewMember.harga);
+            // decimal.Parse reads the service's numbers with a decimal point whatever the device's
+            // culture, and throws on empty or non-numeric text, so the service must send plain numbers.
+            decimal hargaDecimal_a = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
             string result = hargaDecimal_a.ToString("C", indonesia);
             _totalHarga.Text = result;
 
-            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
+            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
             result = ongkirDecimal.ToString("C", indonesia);
             _ongkos_kirim.Text = result;
 
-            decimal vocerDecimal = decimal.Parse(crewMember.vocer);
+            decimal vocerDecimal = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             result = vocerDecimal.ToString("C", indonesia);
             _voucher.Text = result;
 
             decimal totalHargaDecimal;
-            decimal hargaDecimal = decimal.Parse(crewMember.harga);
-            ongkirDecimal = decimal.Parse(crewMember.ongkir);
-            vocerDecimal = decimal.Parse(crewMember.vocer);
+            decimal hargaDecimal = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+            ongkirDecimal = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+            vocerDecimal = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
             // The amount to pay is shipping plus item price minus the voucher. For example, 250000
             // + 20000 - 10000 gives 260000, shown as "Rp260.000" or similar, depending on the
             // culture data.

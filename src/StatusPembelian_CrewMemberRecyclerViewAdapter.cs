@@ -68,12 +68,12 @@ namespace RalriRa
 
 			vh.statusBarang.Text = strCrewMember.status_spt.ToString();
 		
-			// harga, ongkir and vocer are strings and must parse as decimals in the current
-			// culture, or Decimal.Parse throws.
-			decimal batmobile = Decimal.Parse(strCrewMember.harga);
-			decimal robin = Decimal.Parse(strCrewMember.ongkir);
+			// harga, ongkir and vocer are strings and must parse as decimals (with a decimal point),
+			// or Decimal.Parse throws.
+			decimal batmobile = Decimal.Parse(strCrewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
+			decimal robin = Decimal.Parse(strCrewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture);
 
-			decimal nightwing = Decimal.Parse(strCrewMember.vocer);
+			decimal nightwing = Decimal.Parse(strCrewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
 
 			// Total is price plus shipping minus voucher, e.g. 150000 + 20000 - 10000 = 160000; a
 			// voucher larger than the sum gives a negative total.

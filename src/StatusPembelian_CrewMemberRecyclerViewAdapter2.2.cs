@@ -60,7 +60,7 @@ namespace RalriRa
             viewHolder.warna.Text = "Warna : " + crewMember.warna;
             viewHolder.ukuran.Text = "Ukuran : " + crewMember.ukuran;
             var indonesia = new System.Globalization.CultureInfo("id-ID");
-            decimal hargaDecimal = decimal.Parse(crewMember.harga);
+            decimal hargaDecimal = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
             var hargaSatuan = "Harga : " + hargaDecimal.ToString("C", indonesia);
             viewHolder.hargaSatuan.Text = hargaSatuan;
             viewHolder.jumlah.Text = "Jumlah : " + crewMember.jumlah;

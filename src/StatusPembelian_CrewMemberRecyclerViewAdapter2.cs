@@ -76,7 +76,7 @@ namespace RalriRa{
 
 			// id-ID culture, so prices come out in the Indonesian currency format.
 			CultureInfo enUS = new CultureInfo("id-ID");
-			decimal decAmount = decimal.Parse(crewMember.harga);
+			decimal decAmount = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
 			string money = decAmount.ToString("C", enUS);
 			viewHolder.hargaSatuan.Text = "Harga per-Dus : " + money;
 			viewHolder.jumlah.Text = "Jumlah dus : " + crewMember.jumlah;
@@ -223,8 +223,8 @@ namespace RalriRa{
 				int yangHarusDibayar = hargaSatuan - diskon;
 
 				decimal harga = (decimal) yangHarusDibayar;
-				decimal ongkir = decimal.Parse(crewMember.ongkir);
-				decimal vocer = decimal.Parse(crewMember.vocer);
+				decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+				decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
 				decimal totalharusdibayar = ongkir + harga - vocer;
 
 				System.Globalization.CultureInfo enUS = new System.Globalization.CultureInfo("id-ID");
@@ -242,9 +242,9 @@ namespace RalriRa{
 				viewHolder.photo_diskon.Visibility = ViewStates.Gone;
 				viewHolder.discount.Visibility = ViewStates.Gone;
 
-				decimal harga = decimal.Parse(crewMember.harga);
-				decimal ongkir = decimal.Parse(crewMember.ongkir);
-				decimal vocer = decimal.Parse(crewMember.vocer);
+				decimal harga = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+				decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+				decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
 				decimal totalharusdibayar = ongkir + harga - vocer;
 
 				CultureInfo enUS = new CultureInfo("id-ID");

@@ -106,9 +106,9 @@ namespace RalriRa
                 viewHolder.totalHarga.SetTextColor(Color.Rgb(48, 15, 46));
             }
 
-            decimal hargaDecimal = decimal.Parse(crewMember.harga);
-            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
-            decimal vocerDecimal = decimal.Parse(crewMember.vocer);
+            decimal hargaDecimal = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
+            decimal ongkirDecimal = decimal.Parse(crewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture);
+            decimal vocerDecimal = decimal.Parse(crewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
             // Shipping plus price minus voucher; with a 0 voucher and 0 shipping, the total equals
             // the price.
             decimal totalHargaDecimal = (ongkirDecimal + hargaDecimal) - vocerDecimal;

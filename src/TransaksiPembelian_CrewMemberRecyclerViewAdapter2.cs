@@ -73,7 +73,7 @@ namespace RalriRa
             int harga = int.Parse(crewMember.harga);
             if (int.Parse(crewMember.banyakSepatu) >= 3)
                 harga = harga - (harga * 3) / 100;
-            decimal totalHargaDecimal = (decimal.Parse(crewMember.ongkir) + harga) - decimal.Parse(crewMember.vocer);
+            decimal totalHargaDecimal = (decimal.Parse(crewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture) + harga) - decimal.Parse(crewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
             viewHolder.totalHarga.Text = totalHargaDecimal.ToString("C", new System.Globalization.CultureInfo("id-ID"));
 
             Square.Picasso.Picasso.With(mContext)

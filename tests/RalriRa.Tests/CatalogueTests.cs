@@ -177,16 +177,17 @@ namespace RalriRa.Tests
             Assert.Empty(Device.Errors);
         }
 
-        // A price sent with a decimal point reads the same on a device set to Indonesian, on both product screens.
+        // A price sent with a decimal point reads the same on a device set to Indonesian, in the list and on both product screens.
         [Fact]
         public void PricesReadTheSameOnAnIndonesianDevice()
         {
             LogIn();
-            Open("btnManShoes");
             var culture = Device.Run(() => Thread.CurrentThread.CurrentCulture);
             try
             {
                 Device.Run(() => Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("id-ID"));
+                Open("btnManShoes");
+                Assert.Equal("Rp135.800", Column("recyclerView", "crewMemberItem_harga")[0]);
                 Open("recyclerView#0");
                 Assert.Equal("Rp135.800", Host.Text("textViewCrewMemberHarga"));
                 Host.Launch(new Intent(Intent.ActionMain).PutExtra("pergiKe", "produk|202"));
