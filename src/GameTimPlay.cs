@@ -249,9 +249,7 @@ namespace RalriRa
 						// hargaProduk and link_gambar.
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -382,11 +380,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -590,9 +584,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -720,14 +712,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						rdoA.Enabled = true;
-						rdoB.Enabled = true;
-						rdoC.Enabled = true;
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (rdoA, rdoB, rdoC, btnJawabPertanyaan);
 						return;
 					}
 
@@ -876,9 +861,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -986,11 +969,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -1136,9 +1115,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -1246,11 +1223,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -1426,9 +1399,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -1551,14 +1522,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						rdoA.Enabled = true;
-						rdoB.Enabled = true;
-						rdoC.Enabled = true;
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (rdoA, rdoB, rdoC, btnJawabPertanyaan);
 						return;
 					}
 
@@ -1718,9 +1682,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -1826,11 +1788,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -1979,9 +1937,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -2087,11 +2043,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -2242,9 +2194,7 @@ namespace RalriRa
 						var response = await stream.Content.ReadAsStringAsync();
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The gallery could not be fetched: the popup is closed and the question stays as it is.
-						dialog.Dismiss ();
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+						galeriGagal (dialog);
 						return;
 					}
 
@@ -2350,11 +2300,7 @@ namespace RalriRa
 
 						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
 					} catch (Exception) {
-						// The answer did not reach the server: the question is open again for another try.
-						AndHUD.Shared.Dismiss (this);
-						Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
-						btnJawabPertanyaan.Enabled = true;
-						aTimer.Start ();
+						jawabanGagal (btnJawabPertanyaan);
 						return;
 					}
 
@@ -2463,6 +2409,23 @@ namespace RalriRa
 		{
 			base.OnDestroy ();
 			aTimer.Stop ();
+		}
+
+		// A gallery that could not be fetched: the popup is closed and the question stays as it is.
+		void galeriGagal (Dialog dialog)
+		{
+			dialog.Dismiss ();
+			Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+		}
+
+		// An answer that did not reach the server: the question is open again for another try.
+		void jawabanGagal (params View[] tombol)
+		{
+			AndHUD.Shared.Dismiss (this);
+			Toast.MakeText (this, "Gagal menghubungkan ke server, coba lagi...", ToastLength.Long).Show ();
+			foreach (var t in tombol)
+				t.Enabled = true;
+			aTimer.Start ();
 		}
 
 		public async Task CallingMethod(string temp)
