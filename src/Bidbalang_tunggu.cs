@@ -315,17 +315,13 @@ namespace RalriRa
                                 CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString);
                                 // Any keterangan other than "bid2" goes to cek_bidder, which also
                                 // accepts "0" and refuses the rest with its error code.
-                                if (cekSB.keterangan == "bid")
+                                if (cekSB.keterangan != "bid2")
                                 {
                                     cek_bidder(ap);
                                 }
                                 else if (cekSB.keterangan == "bid2")
                                 {
                                     cek_bidder2(ap);
-                                }
-                                else
-                                {
-                                    cek_bidder(ap);
                                 }
 
 
@@ -412,17 +408,13 @@ namespace RalriRa
                                     uri = "https://www.shop-api.example/toko_2/api.php/cek_status_masuk_bid/status_bayar/" + ap.getNamaUser();
                                     responseString = await FetchUserAsync(uri);
                                     CekStatusBidbalang cekSB = JsonConvert.DeserializeObject<CekStatusBidbalang>(responseString);
-                                    if (cekSB.keterangan == "bid")
+                                    if (cekSB.keterangan != "bid2")
                                     {
                                         cek_bidder(ap);
                                     }
                                     else if (cekSB.keterangan == "bid2")
                                     {
                                         cek_bidder2(ap);
-                                    }
-                                    else
-                                    {
-                                        cek_bidder(ap);
                                     }
 
                                 }
