@@ -24,6 +24,8 @@ namespace RalriRa
         DefaultClass defaultData = new DefaultClass();
 
         Timer _timer;
+        // Set in OnDestroy, so a wait thread that wakes after it posts nothing.
+        volatile bool dihentikan;
 
         public override Android.OS.IBinder OnBind(Intent intent)
         {
@@ -38,6 +40,7 @@ namespace RalriRa
 
             var t = new Thread(() => {
                 Thread.Sleep(300000);
+                if (dihentikan) return;
                 Buat_notif("Dapatkan Skor Tertinggi", "Kamu sudah bisa tekan tombol Bid, ayo tunggu apa lagi","bidbalang","0");
                     
                 StopSelf();
@@ -85,6 +88,7 @@ namespace RalriRa
         public override void OnDestroy()
         {
             base.OnDestroy();
+            dihentikan = true;
 
             if (_timer != null)
                 _timer.Dispose();
