@@ -21,7 +21,7 @@ namespace RalriRa
         {
             base.OnCreate(savedInstanceState);
             UserData data1 = new UserData();
-            SetContentView(2130903078);
+            SetContentView(Resource.Layout.InputRegSN);
 
             Button btnDaftarInputSN = FindViewById<Button>(Resource.Id.btnDaftarKupon);
             EditText txtBoxInputSN = FindViewById<EditText>(Resource.Id.txtKupon);

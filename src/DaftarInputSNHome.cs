@@ -21,7 +21,7 @@ namespace RalriRa
         {
             base.OnCreate(savedInstanceState);
 
-            SetContentView(2130903079);
+            SetContentView(Resource.Layout.InputRegSNHome);
 
             Button btnDaftarInputSN = FindViewById<Button>(Resource.Id.btnDaftarKupon);
             EditText txtBoxInputSN = FindViewById<EditText>(Resource.Id.txtKupon);

@@ -734,7 +734,7 @@ namespace RalriRa
         {
             int id = item.ItemId;
 
-            if (id == 16908332)
+            if (id == Android.Resource.Id.Home)
             {
                 Finish();
                 return true;
