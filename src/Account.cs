@@ -1520,7 +1520,7 @@ namespace RalriRa
         /// Returns a new array and leaves the input unchanged. Duplicates are kept and an empty
         /// array gives an empty array. For example, {1,2,3} might give {3,1,2}.
         /// </summary>
-        public static int[] RandomizeStrings(int[] arr)
+        public static int[] RandomizeInts(int[] arr)
         {
             List<KeyValuePair<int, int>> list = new List<KeyValuePair<int, int>>();
             // Add all values from array

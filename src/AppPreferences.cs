@@ -78,7 +78,7 @@ namespace RalriRa
         }
         public string getYear() { return mSharedPrefs.GetString(PREFERENCE_YEAR, DateTime.Now.Year + ""); }
         public string getMonth() { return mSharedPrefs.GetString(PREFERENCE_MONTH, DateTime.Now.Month + ""); }
-        public string getdDay() { return mSharedPrefs.GetString(PREFERENCE_DAY, DateTime.Now.Day + ""); }
+        public string getDay() { return mSharedPrefs.GetString(PREFERENCE_DAY, DateTime.Now.Day + ""); }
         public string getHour() { return mSharedPrefs.GetString(PREFERENCE_HOUR, DateTime.Now.Hour + ""); }
         public string getMinute() { return mSharedPrefs.GetString(PREFERENCE_MINUTE, DateTime.Now.Minute + ""); }
         public string getSecond() { return mSharedPrefs.GetString(PREFERENCE_SECOND, DateTime.Now.Second + ""); }

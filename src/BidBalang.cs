@@ -74,7 +74,7 @@ namespace RalriRa
                 hour += 1;
                 minute -= 60;
             }
-            DateTime newTime = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
+            DateTime newTime = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
             ap.saveWaktuBid(newTime, hour, minute, second);
         }
 
@@ -121,8 +121,7 @@ namespace RalriRa
                 {
                     using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                     {
-                        string x = sr.ReadToEnd();
-                        return x;
+                        return sr.ReadToEnd();
                     }
                 }
             }
@@ -144,8 +143,7 @@ namespace RalriRa
                 {
                     using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                     {
-                        string x = sr.ReadToEnd();
-                        return x;
+                        return sr.ReadToEnd();
                     }
                 }
             }
@@ -212,7 +210,7 @@ namespace RalriRa
             var tvJudul = FindViewById<TextView>(Resource.Id.tvJudul);
             var tvHadiahBidBalang = FindViewById<TextView>(Resource.Id.tvHadiah);
 
-            DateTime dateTimeStart = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
+            DateTime dateTimeStart = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
 
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black, null, null, true);
             var url = "https://www.bidserver.example/lanrono_2/api.php/cek_apakah_ada_bidder/tb_bid/" + ap.getNamaUser();
@@ -435,7 +433,7 @@ namespace RalriRa
 
             string tokenTempUsername = a + b + c + userName + d + e;
 
-            var tempURL = "https://www.bidserver.example/lanrono_2/api.php/acakSimpanPoin/tb_bid/" + tokenTempUsername + "/" + ((object)tokenMd5).ToString() + "/" + idBooster.ToString() + "/ini_mobile";
+            var tempURL = "https://www.bidserver.example/lanrono_2/api.php/acakSimpanPoin/tb_bid/" + tokenTempUsername + "/" + tokenMd5 + "/" + idBooster.ToString() + "/ini_mobile";
 
             try
             {
@@ -700,7 +698,7 @@ namespace RalriRa
                             {
                                 btnBenar.Enabled = false;
                                 //jawaban 1 md5
-                                string jawab = MD5Hash(inputCaptcha.Text.ToString());
+                                string jawab = MD5Hash(inputCaptcha.Text);
                                 jawab += "VerificatION";
                                 jawab = MD5Hash(jawab);
 
@@ -762,7 +760,7 @@ namespace RalriRa
                             {
                                 btnBenar.Enabled = false;
                                 //jawaban 2 md5
-                                string jawab = MD5Hash(inputCaptcha.Text.ToString());
+                                string jawab = MD5Hash(inputCaptcha.Text);
                                 jawab += "VerificatION";
                                 jawab = MD5Hash(jawab);
 
@@ -837,7 +835,7 @@ namespace RalriRa
                             {
                                 btnHapus.Enabled = false;
                                 //jawaban 1 md5
-                                string jawab = MD5Hash(inputCaptcha.Text.ToString());
+                                string jawab = MD5Hash(inputCaptcha.Text);
                                 jawab += "VerificatION";
                                 jawab = MD5Hash(jawab);
 
@@ -900,7 +898,7 @@ namespace RalriRa
                             {
                                 btnHapus.Enabled = false;
                                 //jawaban 2 md5
-                                string jawab = MD5Hash(inputCaptcha.Text.ToString());
+                                string jawab = MD5Hash(inputCaptcha.Text);
                                 jawab += "VerificatION";
                                 jawab = MD5Hash(jawab);
 

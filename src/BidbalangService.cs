@@ -53,8 +53,7 @@ namespace RalriRa
         private void Buat_notif(String judul, String isi, String pergiKe, String id_produk)
         {
             var resultIntent = new Intent(this, typeof(MainActivity));
-            String temp = pergiKe + "|" + id_produk;
-            resultIntent.PutExtra("pergiKe", temp);
+            resultIntent.PutExtra("pergiKe", pergiKe + "|" + id_produk);
             
             var resultPendingIntent = PendingIntent.GetActivity(this, 0, resultIntent, PendingIntentFlags.OneShot);
 

@@ -38,7 +38,7 @@ namespace RalriRa
 
         /// <summary>
         /// async void, so exceptions thrown after an await outside the try blocks, such as a null
-        /// konvDann or jsonObj, are not caught here.
+        /// cekTimer or jsonObj, are not caught here.
         /// </summary>
         protected async override void OnCreate(Bundle savedInstanceState)
         {
@@ -57,8 +57,7 @@ namespace RalriRa
             Button buttonMainLagi = FindViewById<Button>(Resource.Id.buttonMainLagi);
             Button buttonHalamanUtama = FindViewById<Button>(Resource.Id.buttonHalamanUtama);
 
-            var activity = Android.App.Application.Context;
-            var ap = new AppPreferences(activity);
+            var ap = new AppPreferences(Android.App.Application.Context);
 
             float densityLayout = ambilLebarLayout();
             //PROSES AMBIL IKLAN
@@ -77,7 +76,7 @@ namespace RalriRa
 
                 // On Friday and Saturday the same data is shown, but the promise of chances for
                 // tomorrow is 72 instead of 36.
-                if (dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday" || dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
+                if (dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Friday" || dataWaktu.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Saturday")
                 {
                     // show ads heading
                     url = url + jsonObj.gambar;
@@ -202,11 +201,11 @@ namespace RalriRa
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, maskType: MaskType.Black,
                 timeout: null, cancelCallback: null, show: true, onCancelCallback: null);
             
-            CekTimer konvDann = new CekTimer();
+            CekTimer cekTimer = new CekTimer();
             var uri5 = "https://timercheck.io/"+ap.getNamaTimer()+"bid/";
             try
             {
-                konvDann = JsonConvert.DeserializeObject<CekTimer>(await CobaAsync(uri5));
+                cekTimer = JsonConvert.DeserializeObject<CekTimer>(await CobaAsync(uri5));
             }
             catch
             {
@@ -216,7 +215,7 @@ namespace RalriRa
 
                 // The only way into the game is an expired or never-set cooldown timer. Any other
                 // timer reply shows the remaining seconds and stops.
-                if (konvDann.errorMessage == "504: timer timed out" || konvDann.errorMessage == "404: timer has never been set")
+                if (cekTimer.errorMessage == "504: timer timed out" || cekTimer.errorMessage == "404: timer has never been set")
                 {
                 //BIDBALANG PROSES
                 var uri = "https://www.shop-api.example/toko_2/api.php/ambilWaktu_bid/tb_bid/" + ap.getNamaUser() + "/ini_mobile";
@@ -260,49 +259,49 @@ namespace RalriRa
                             ap.hapusDateTime();
                             ap.saveDateTime(int.Parse(tanggalWaktu.year), int.Parse(tanggalWaktu.month), int.Parse(tanggalWaktu.day), int.Parse(tanggalWaktu.hour), int.Parse(tanggalWaktu.minute), int.Parse(tanggalWaktu.second));
 
-                            DateTime waktuSekarang = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
+                            DateTime waktuSekarang = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
                             DateTime waktuMulai;
                             DateTime waktuSelesai;
                             // Every weekday branch sets the same window, 00:10 to 23:50. Only the
                             // branch in blokir 2 also records hariBuka, which that branch needs
                             // for the weekend rule. The day name comes from AmbilWaktu, not from
                             // the server time just saved.
-                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Monday")
+                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Monday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Tuesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Tuesday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Wednesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Wednesday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Thursday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Thursday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Friday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Saturday")
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
                             else
                             {
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
 
                             // Both bounds are exclusive, so exactly 00:10:00 and 23:50:00 count as
@@ -350,53 +349,53 @@ namespace RalriRa
                             ap.hapusDateTime();
                             ap.saveDateTime(int.Parse(tanggalWaktu.year), int.Parse(tanggalWaktu.month), int.Parse(tanggalWaktu.day), int.Parse(tanggalWaktu.hour), int.Parse(tanggalWaktu.minute), int.Parse(tanggalWaktu.second));
 
-                            DateTime waktuSekarang = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
+                            DateTime waktuSekarang = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), int.Parse(ap.getHour()), int.Parse(ap.getMinute()), int.Parse(ap.getSecond()));
                             string hariBuka = "";
                             DateTime waktuMulai;
                             DateTime waktuSelesai;
-                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Monday")
+                            if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Monday")
                             {
                                 hariBuka = "senin";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Tuesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Tuesday")
                             {
                                 hariBuka = "selasa";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
 
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Wednesday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Wednesday")
                             {
                                 hariBuka = "rabu";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Thursday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Thursday")
                             {
                                 hariBuka = "kamis";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Friday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Friday")
                             {
                                 hariBuka = "jumat";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
-                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture).ToString() == "Saturday")
+                            else if (dataWaktu1.ambilWaktuSekarangDalamDateTime().ToString("dddd", CultureInfo.InvariantCulture) == "Saturday")
                             {
                                 hariBuka = "sabtu";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
                             else
                             {
                                 hariBuka = "minggu";
-                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 00, 10, 00);
-                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getdDay()), 23, 50, 00);
+                                waktuMulai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 00, 10, 00);
+                                waktuSelesai = new DateTime(int.Parse(ap.getYear()), int.Parse(ap.getMonth()), int.Parse(ap.getDay()), 23, 50, 00);
                             }
                             if (waktuSekarang > waktuMulai && waktuSekarang < waktuSelesai)
                             {
@@ -482,7 +481,7 @@ namespace RalriRa
                 else
                 {
                     AndHUD.Shared.Dismiss(this);
-                    AndHUD.Shared.ShowErrorWithStatus(this, "Tunggu "+konvDann.seconds_remaining+ " detik lagi", MaskType.Clear, TimeSpan.FromSeconds(3));
+                    AndHUD.Shared.ShowErrorWithStatus(this, "Tunggu "+cekTimer.seconds_remaining+ " detik lagi", MaskType.Clear, TimeSpan.FromSeconds(3));
                 }
 
         };
@@ -879,16 +878,14 @@ namespace RalriRa
             // the image size.
             WindowManager.DefaultDisplay.GetMetrics(metrics);
             
-            float density = metrics.Density;
-
-            return density;
+            return metrics.Density;
         }
 
         // pengecekan timer
         private async Task<String> CobaAsync(String url)
         {
 
-            String mengurlYagAda;
+            String status;
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -907,9 +904,9 @@ namespace RalriRa
             catch (WebException ex)
             {
                 HttpWebResponse errorResponse = ex.Response as HttpWebResponse;
-                mengurlYagAda = errorResponse != null ? errorResponse.StatusCode.ToString() : ex.Status.ToString();
+                status = errorResponse != null ? errorResponse.StatusCode.ToString() : ex.Status.ToString();
                 errorResponse?.Close();
-                if (mengurlYagAda == "GatewayTimeout")
+                if (status == "GatewayTimeout")
                 {
                     // Turns a 504 from the timer service into JSON, so the play handler reads it
                     // as an expired cooldown and lets the player in. Matching on the enum name
@@ -917,7 +914,7 @@ namespace RalriRa
                     // HttpStatusCode.ToString().
                     return "{'errorMessage':'504: timer timed out'}";
                 }
-                else if (mengurlYagAda == "NotFound")
+                else if (status == "NotFound")
                 {
 
                     // A 404 means no cooldown has ever been started for this player, so it is

@@ -28,7 +28,7 @@ namespace RalriRa
 
             btnDaftarInputSN.Click += delegate
             {
-                string sn = txtBoxInputSN.Text.ToString();
+                string sn = txtBoxInputSN.Text;
                 sn = sn.ToUpper();
                 if (sn != "")
                 {
@@ -79,9 +79,7 @@ namespace RalriRa
                 {
                     using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                     {
-                        var content = sr.ReadToEnd();
-
-                        return content;
+                        return sr.ReadToEnd();
 
                     }
                 }

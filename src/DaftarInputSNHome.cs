@@ -28,7 +28,7 @@ namespace RalriRa
 
             btnDaftarInputSN.Click += delegate
             {
-                string sn = txtBoxInputSN.Text.ToString();
+                string sn = txtBoxInputSN.Text;
                 sn = sn.ToUpper();
                 if (sn != "")
                 {
@@ -71,9 +71,7 @@ namespace RalriRa
                 {
                     using (StreamReader sr = new StreamReader(response.GetResponseStream()))
                     {
-                        var content = sr.ReadToEnd();
-
-                        return content;
+                        return sr.ReadToEnd();
 
                     }
                 }
@@ -86,15 +84,13 @@ namespace RalriRa
 
         private async void cek_sn_terdaftar(string sn)
         {
-            InputSN d = new InputSN();
+            InputSN hasil = new InputSN();
             AppPreferences ap = new AppPreferences(Application.Context);
             AndroidHUD.AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, AndroidHUD.MaskType.Black, null);
             string url = "https://www.shoeshop.example/shop_2/api.php/cek_dan_tambah_sn/snkirim/" + ap.getNamaUser() + "/" + Uri.EscapeDataString(sn) + "/" + "ini_mobile";
             try
             {
-                var content = await FetchUserAsync(url);
-
-                d = JsonConvert.DeserializeObject<InputSN>(content);
+                hasil = JsonConvert.DeserializeObject<InputSN>(await FetchUserAsync(url));
             }
             catch
             {
@@ -104,7 +100,7 @@ namespace RalriRa
             }
 
             AndroidHUD.AndHUD.Shared.Dismiss(this);
-            Toast.MakeText(this, d.keterangan, ToastLength.Long).Show();
+            Toast.MakeText(this, hasil.keterangan, ToastLength.Long).Show();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace RalriRa.KumpulanClass
         }
 
         //Ambil alamat IP publik perangkat
-        public async Task CallingMethod()
+        public async Task AmbilAlamatIP()
         {
             try
             {

@@ -223,7 +223,7 @@ namespace RalriRa
 					// sent.
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						// The form is sent url-encoded. The "function" field names the operation:
 						// ambilGaleriTim for the gallery, jawabSoalTim for answers.
@@ -356,7 +356,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						// Type 1 sends two answers, jawabanNamaProduk and jawabanHargaProduk. Every
 						// other type sends one value under "jawaban". ToUpper follows the device
@@ -565,7 +565,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -691,7 +691,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						// The chosen price is upper-cased, which leaves digits unchanged.
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
@@ -843,7 +843,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -950,7 +950,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -1097,7 +1097,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -1203,7 +1203,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -1381,7 +1381,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -1503,7 +1503,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -1664,7 +1664,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -1769,7 +1769,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -1919,7 +1919,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -2024,7 +2024,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -2176,7 +2176,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
@@ -2281,7 +2281,7 @@ namespace RalriRa
 
 					IxvoviaClass item;
 					try {
-						await CallingMethod (defaultData.ipAddress);
+						await AmbilAlamatIP (defaultData.ipAddress);
 
 						var urlJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
@@ -2428,7 +2428,7 @@ namespace RalriRa
 			aTimer.Start ();
 		}
 
-		public async Task CallingMethod(string temp)
+		public async Task AmbilAlamatIP(string temp)
 		{
 			defaultData.ipAddress = await GetExternalIP ();
 		}

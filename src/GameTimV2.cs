@@ -40,7 +40,7 @@ namespace RalriRa
 				IxvoviaClass item = null;
 				try {
 					string hash = GameTimPlay.MD5Hash (GameTimPlay.MD5Hash (ap.getNamaUser ()) + ap.getLoginCode ());
-					await defaultData.CallingMethod ();
+					await defaultData.AmbilAlamatIP ();
 					var urlAmbilSoal = new FormUrlEncodedContent (new[] {
 						new KeyValuePair<string, string> ("function", "ambilSoalTim"),
 						new KeyValuePair<string, string> ("username", ap.getNamaUser ()),

@@ -43,7 +43,7 @@ namespace RalriRa
 			Android.Widget.ImageView fototoko = FindViewById<Android.Widget.ImageView> (Resource.Id.imageView1);
 
 			// Holds the display density scale, for example 0.75, 1.0, 1.5, 2, 3 or 4.
-			float widthDp = ambilLebarLayout();
+			float density = ambilLebarLayout();
 			if (judul == "null") {
 				txtjudul.Text = "";
 			}else{
@@ -109,22 +109,22 @@ namespace RalriRa
 				}
 
 				BitmapFactory.Options options = new BitmapFactory.Options();
-				options.InBitmap = (Bitmap)loadbitmap;
+				options.InBitmap = loadbitmap;
 
 				Bitmap bitmapRound;
 				// The image size in pixels is chosen per density. For example, density 2 gives
 				// 250×250 and density 1.5 gives 200×200, and any unlisted density gets 700×700.
-				if (widthDp == 4) {
+				if (density == 4) {
 					bitmapRound = getRoundedShape (loadbitmap, 500, 500);
-				} else if (widthDp == 3) {
+				} else if (density == 3) {
 					bitmapRound = getRoundedShape (loadbitmap, 400, 400);
-				} else if (widthDp == 2) {
+				} else if (density == 2) {
 					bitmapRound = getRoundedShape (loadbitmap, 250, 250);
-				} else if (widthDp == 1.5) {
+				} else if (density == 1.5) {
 					bitmapRound = getRoundedShape (loadbitmap, 200, 200);
-				} else if (widthDp == 1.0) {
+				} else if (density == 1.0) {
 					bitmapRound = getRoundedShape (loadbitmap, 150, 150);
-				} else if (widthDp == .75) {
+				} else if (density == .75) {
 					bitmapRound = getRoundedShape (loadbitmap, 100, 100);
 				} else
 					bitmapRound = getRoundedShape (loadbitmap, 700, 700);
@@ -186,9 +186,7 @@ namespace RalriRa
 		/// </summary>
 		public float ambilLebarLayout(){
 			WindowManager.DefaultDisplay.GetMetrics (metrics);
-			float widthDp = metrics.Density; 
-
-			return widthDp;
+			return metrics.Density;
 		}
 
 	}

@@ -52,7 +52,7 @@ namespace RalriRa
 		public void internetDropDialog(){
 			Dialog dialog= new Dialog(this);
 			dialog.Window.RequestFeature(WindowFeatures.NoTitle);
-			dialog.Window.SetLayout(-2, -2);
+			dialog.Window.SetLayout(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 			View view = LayoutInflater.Inflate (Resource.Layout.InternetMatiLayout, null);
 
 			// With cancel turned off, the button is the only way out of the dialog.
@@ -61,8 +61,8 @@ namespace RalriRa
 
 			dialog.SetContentView(view);
 			dialog.Show();
-			Button butt1 = view.FindViewById<Button> (Resource.Id.btn_batal);
-			butt1.Click += delegate(object sender, System.EventArgs e) {
+			Button btnBatal = view.FindViewById<Button> (Resource.Id.btn_batal);
+			btnBatal.Click += delegate(object sender, System.EventArgs e) {
 			// This ends the whole app process, not just this activity.
 			JavaSystem.Exit(0);
 			};

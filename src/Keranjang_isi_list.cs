@@ -23,10 +23,9 @@ namespace RalriRa
         {
             // The username is appended raw as the last path segment and is not escaped. A value
             // containing '/' or '?' changes the path the server sees.
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_keranjang/tb_pesantmpbr/" + username);
             // An empty response body deserializes to null rather than an empty list, so callers
             // must allow for null.
-            return JsonConvert.DeserializeObject<List<Keranjang_isi_list_member>>(dummy);
+            return JsonConvert.DeserializeObject<List<Keranjang_isi_list_member>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_keranjang/tb_pesantmpbr/" + username));
         }
 
         /// <summary>
@@ -38,8 +37,8 @@ namespace RalriRa
             // Create an HTTP web request using the URL:
             try
             { 
-                // A new request is built for every call. No cookies, headers or timeout are set
-                // beyond the defaults.
+                // A new request is built for every call. No cookies or timeout are set beyond
+                // the defaults.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 // The request is a GET with no body. This header only labels the request and does
                 // not change what is sent.
@@ -57,8 +56,7 @@ namespace RalriRa
                             // The body is read synchronously once the awaited response has
                             // arrived, so a slow body still holds the calling thread while it is
                             // read.
-                            var contents = reader.ReadToEnd();
-                            return contents;
+                            return reader.ReadToEnd();
                         }
                     }
                 }
@@ -72,37 +70,32 @@ namespace RalriRa
     {
         public static async Task<List<CrewMember>> GetAllCrewAsync(string kategori)
         {
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri/galeri/" + kategori);
             // Every catalogue loader shares the same fallback, so a failed call still yields a
             // non-null list of three entries.
-            return JsonConvert.DeserializeObject<List<CrewMember>>(dummy);
+            return JsonConvert.DeserializeObject<List<CrewMember>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri/galeri/" + kategori));
         }
         public static async Task<List<CrewMember>> GetAllCrewAsyncRinci(string kategori, string sesuatu, string urutan)
         {
             // The three segments are joined with '/' unescaped and in this order. An empty
             // argument produces '//' and shifts how the server reads the remaining segments.
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri_rinci/galeri/" + kategori+"/"+sesuatu+"/"+urutan);
-            return JsonConvert.DeserializeObject<List<CrewMember>>(dummy);
+            return JsonConvert.DeserializeObject<List<CrewMember>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri_rinci/galeri/" + kategori+"/"+sesuatu+"/"+urutan));
         }
         public static async Task<List<CrewMember>> GetAllCrewAsyncRinciNoSpace(string kategori, string urutan)
         {
             // Same as the detail query but without the middle segment. The order is still kategori
             // then urutan.
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri_rinci_no_space/galeri/" + kategori + "/" + urutan);
-            return JsonConvert.DeserializeObject<List<CrewMember>>(dummy);
+            return JsonConvert.DeserializeObject<List<CrewMember>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_galeri_rinci_no_space/galeri/" + kategori + "/" + urutan));
         }
 
         public static async Task<List<CrewMember>> AmbilSepatu_by_idProduk(string id_produk)
         {
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/AmbilSepatu_by_idProduk/galeri/" + id_produk);
-            return JsonConvert.DeserializeObject<List<CrewMember>>(dummy);
+            return JsonConvert.DeserializeObject<List<CrewMember>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/AmbilSepatu_by_idProduk/galeri/" + id_produk));
         }
         public static async Task<List<CrewMember>> AmbilSepatuRandom(int banyakAmbil)
         {
             // The int is written in plain decimal. For example 5 gives '/5', and a negative value
             // gives '/-5', which is sent as is.
-            string dummy = await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_random_sepatu/galeri/" + banyakAmbil);
-            return JsonConvert.DeserializeObject<List<CrewMember>>(dummy);
+            return JsonConvert.DeserializeObject<List<CrewMember>>(await FetchUserAsync("https://www.shoestore.example/api_2/api.php/ambil_random_sepatu/galeri/" + banyakAmbil));
         }
         /// <summary>
         /// Any failure is swallowed and replaced by three placeholder products. The first
@@ -126,8 +119,7 @@ namespace RalriRa
                     {
                         using (var reader = new System.IO.StreamReader(stream))
                         {
-                            var contents = reader.ReadToEnd();
-                            return contents;
+                            return reader.ReadToEnd();
                         }
                     }
                 }

@@ -68,7 +68,7 @@ namespace RalriRa
             IxvoviaClass root = null;
             try
             {
-                await defaultData.CallingMethod();
+                await defaultData.AmbilAlamatIP();
                 var values = new List<KeyValuePair<string, string>>
                 {
                     new KeyValuePair<string, string>("function", "login"),

@@ -177,7 +177,7 @@ namespace RalriRa
 				.Commit();
 
 			_drawerList.SetItemChecked(position, true);
-			ActionBar.Title = _title = _planetTitles[(int) position];
+			ActionBar.Title = _title = _planetTitles[position];
 			_drawer.CloseDrawer(_drawerList);	
 		}
 
@@ -771,27 +771,26 @@ namespace RalriRa
 		public void ButtonOnClick()
 		{
             AppPreferences ap = new AppPreferences(mContext);
-            int numm = 1;
             Intent exAct = new Intent(this, typeof(MainActivity));
             exAct.PutExtra("pergiKe", "bidbalang|0");
 
-            Android.Support.V4.App.TaskStackBuilder resultpage = Android.Support.V4.App.TaskStackBuilder.Create(this);
-            resultpage.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
-            resultpage.AddNextIntent(exAct);
-            PendingIntent resultPage = resultpage.GetPendingIntent(0, (int)PendingIntentFlags.UpdateCurrent);
+            Android.Support.V4.App.TaskStackBuilder stackBuilder = Android.Support.V4.App.TaskStackBuilder.Create(this);
+            stackBuilder.AddParentStack(Java.Lang.Class.FromType(typeof(MainActivity)));
+            stackBuilder.AddNextIntent(exAct);
+            PendingIntent resultPage = stackBuilder.GetPendingIntent(0, (int)PendingIntentFlags.UpdateCurrent);
 
             Notification notification = new Notification.Builder(this).SetContentIntent(resultPage)
             .SetAutoCancel(true)
             .SetContentTitle("BidBalang Telah Dibuka")
-            .SetNumber(numm)
+            .SetNumber(1)
             .SetSmallIcon(Resource.Drawable.num2)
             .SetContentText("BidBalang telah dibuka, tekan notifikasi untuk menuju ke menu BidBalang")
             .SetSmallIcon(Resource.Drawable.ic_launcher2)
             .SetDefaults(NotificationDefaults.All)
             .Build();
 
-            NotificationManager notificationnManager = (NotificationManager)GetSystemService(NotificationService);
-            notificationnManager.Notify(ButtonClickNotificationId, notification);
+            NotificationManager notificationManager = (NotificationManager)GetSystemService(NotificationService);
+            notificationManager.Notify(ButtonClickNotificationId, notification);
 		}
         public async void bukaNotifTransaksi()
         {
@@ -881,8 +880,7 @@ namespace RalriRa
         public float ambilLebarLayout()
         {
             WindowManager.DefaultDisplay.GetMetrics(metrics);
-            float heightInDP = metrics.Density;
-            return heightInDP;    
+            return metrics.Density;    
         }
 	}
 }

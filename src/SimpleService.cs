@@ -26,7 +26,7 @@ namespace RalriRa
         private DefaultClass defaultData = new DefaultClass();
         static readonly string TAG = "X:" + typeof(SimpleService).Name;
         static readonly int TimerWait = 4000;
-        int temp;
+        int notificationId;
         Timer _timer;
         public override Android.OS.IBinder OnBind(Android.Content.Intent intent)
         {
@@ -38,7 +38,7 @@ namespace RalriRa
             new Thread(async () => {
                 new AppPreferences(mContext);
 
-                await defaultData.CallingMethod();
+                await defaultData.AmbilAlamatIP();
                 
                 Com.OneSignal.OneSignal.Init();
 
@@ -49,9 +49,8 @@ namespace RalriRa
         void Buat_notif(String judul, String isi, String pergiKe, String id_produk)
         {
             Intent i = new Intent(this, typeof(MainActivity));
-            String aa = pergiKe + "|" + id_produk;
-            i.PutExtra("pergiKe", aa);
-            PendingIntent pendingIntent = PendingIntent.GetActivity(this, ++temp,
+            i.PutExtra("pergiKe", pergiKe + "|" + id_produk);
+            PendingIntent pendingIntent = PendingIntent.GetActivity(this, ++notificationId,
                 i, PendingIntentFlags.OneShot);
             Notification.Builder builder = new Notification.Builder(this)
              .SetContentIntent(pendingIntent)
@@ -61,7 +60,6 @@ namespace RalriRa
             builder.SetDefaults(NotificationDefaults.Sound | NotificationDefaults.Vibrate);
             Notification notification = builder.Build();
             NotificationManager manager = GetSystemService(Context.NotificationService) as NotificationManager;
-            int notificationId = temp;
             manager.Notify(notificationId, notification);
         }
         async void fungsi_trhead()
@@ -172,8 +170,7 @@ namespace RalriRa
                 {
                     using (var stream = new StreamReader(response.GetResponseStream()))
                     {
-                        var js = stream.ReadToEnd();
-                        return js;
+                        return stream.ReadToEnd();
                     }
                 }
             }

@@ -54,8 +54,8 @@ namespace RalriRa
 
 
             _layoutManager = this.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait //Good Practice
-                   ? _layoutManager = new LinearLayoutManager(this, LinearLayoutManager.Vertical, false)
-                   : _layoutManager = new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false);
+                   ? new LinearLayoutManager(this, LinearLayoutManager.Vertical, false)
+                   : new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false);
             try
             {
                 // Tetapkan Manager dan Sumber Data

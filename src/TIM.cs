@@ -221,7 +221,7 @@ namespace RalriRa
             Button btn2 = FindViewById<Button>(Resource.Id.button2);
             Button btn3 = FindViewById<Button>(Resource.Id.button3);
             int[] arrResource = new int[3] { Resource.Drawable.btnClicked, Resource.Drawable.btn2Clicked, Resource.Drawable.btn3Clicked };
-            int[] cobx = RandomIntArrayTools.RandomizeStrings(arrResource);
+            int[] cobx = RandomIntArrayTools.RandomizeInts(arrResource);
             btn1.SetBackgroundResource(cobx[0]);
             btn2.SetBackgroundResource(cobx[1]);
             btn3.SetBackgroundResource(cobx[2]);
