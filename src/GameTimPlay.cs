@@ -79,10 +79,10 @@ namespace RalriRa
 				// Tiled background: the bitmap repeats in both directions instead of stretching.
 				// The layout must contain a RelativeLayout with id paymentLayout for the next
 				// lines to work.
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.tim_bg));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.tim_bg));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -227,7 +227,7 @@ namespace RalriRa
 
 						// The form is sent url-encoded. The "function" field names the operation:
 						// ambilGaleriTim for the gallery, jawabSoalTim for answers.
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -242,12 +242,11 @@ namespace RalriRa
 
 						// PostAsync completes normally for HTTP error statuses too; only transport
 						// failures throw. The body is read and parsed whatever the status code.
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
 						// The code relies on ixvovia.hasil holding product entries with namaProduk,
 						// hargaProduk and link_gambar.
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -361,12 +360,12 @@ namespace RalriRa
 						// Type 1 sends two answers, jawabanNamaProduk and jawabanHargaProduk. Every
 						// other type sends one value under "jawaban". ToUpper follows the device
 						// culture.
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawabanNamaProduk", inputNama.Text.ToUpper().ToString()),
-							new KeyValuePair<string, string>("jawabanHargaProduk", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawabanNamaProduk", inputNama.Text.ToUpper()),
+							new KeyValuePair<string, string>("jawabanHargaProduk", inputHarga.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -374,11 +373,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
 
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -394,10 +391,10 @@ namespace RalriRa
 			// balance from "saldoTingkat" is shown with an "Rp" prefix.
 			if (idKategoriSoal == "2") {
 				SetContentView (Resource.Layout.GameTimType2);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bghitamputiheiii));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bghitamputiheiii));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -431,17 +428,17 @@ namespace RalriRa
 
 				string urlGambar = "https://www.shop.example/images/galeri/" + linkGambar;
 
-				Random random1 = new Random();
+				Random random = new Random();
 
 				// Next(1, 10) excludes 10, so each offset is between 1 and 9 thousand.
-				int jawabSatu = random1.Next (1, 10);
+				int jawabSatu = random.Next (1, 10);
 				int jawabDua = jawabSatu;
 
 				// This loop redraws until the second offset differs from the first, so the two
 				// generated prices are never equal to each other. With nine possible values it
 				// ends after a few draws at most in practice.
 				while (jawabDua == jawabSatu) {
-					jawabDua = random1.Next (1, 10);
+					jawabDua = random.Next (1, 10);
 				}
 
 				// Both generated prices sit above the real price in whole thousands, so neither
@@ -453,7 +450,7 @@ namespace RalriRa
 
 				// Next(1, 4) returns 1, 2 or 3. Exactly one branch below runs, and the real price
 				// lands in A, B or C with equal chance.
-				int randomJawaban = random1.Next (1, 4);
+				int randomJawaban = random.Next (1, 4);
 
 				if (randomJawaban == 1) {
 					// The correct option shows the stripped string, and the two others show
@@ -567,7 +564,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -579,10 +576,9 @@ namespace RalriRa
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
 						// As in type 1, the body is parsed whatever the HTTP status.
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -694,7 +690,7 @@ namespace RalriRa
 						await AmbilAlamatIP (defaultData.ipAddress);
 
 						// The chosen price is upper-cased, which leaves digits unchanged.
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -706,11 +702,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
 
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (rdoA, rdoB, rdoC, btnJawabPertanyaan);
 						return;
@@ -845,7 +839,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -856,10 +850,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -952,11 +945,11 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -964,10 +957,8 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -980,10 +971,10 @@ namespace RalriRa
 			// Type 4: picture question. No product name or price is read from the intent.
 			if (idKategoriSoal == "4") {
 				SetContentView (Resource.Layout.GameTimType4);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.gradasi2));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.gradasi2));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -1099,7 +1090,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -1110,10 +1101,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -1205,11 +1195,11 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -1217,11 +1207,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
 
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -1235,10 +1223,10 @@ namespace RalriRa
 			// given in the intent.
 			if (idKategoriSoal == "5") {
 				SetContentView (Resource.Layout.GameTimType5);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bggggg));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bggggg));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -1271,11 +1259,11 @@ namespace RalriRa
 
 				string urlGambar = "https://www.shop.example/images/galeri/" + linkGambar;
 
-				Random random1 = new Random ();
+				Random random = new Random ();
 
 				// Same placement rule as type 2: 1, 2 or 3 picks the radio that holds the real
 				// name.
-				int randomJawaban = random1.Next (1, 4);
+				int randomJawaban = random.Next (1, 4);
 
 				if (randomJawaban == 1) {
 					rdoA.Text = namaProduk;
@@ -1383,7 +1371,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -1394,10 +1382,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -1505,7 +1492,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -1517,10 +1504,8 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (rdoA, rdoB, rdoC, btnJawabPertanyaan);
 						return;
@@ -1534,10 +1519,10 @@ namespace RalriRa
 			// product fields are read.
 			if (idKategoriSoal == "6") {
 				SetContentView (Resource.Layout.GameTimType6);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.gradasi2));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.gradasi2));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 				string linkYoutube = Intent.GetStringExtra ("linkYoutube");
@@ -1666,7 +1651,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -1677,10 +1662,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -1771,11 +1755,11 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawaban", jawaban.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -1783,10 +1767,8 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -1799,10 +1781,10 @@ namespace RalriRa
 			// Type 7: the price is shown with "Rp", and the player types the product name.
 			if (idKategoriSoal == "7") {
 				SetContentView (Resource.Layout.GameTimType7);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bggggg));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.bggggg));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -1921,7 +1903,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -1932,10 +1914,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -2026,11 +2007,11 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawaban", inputNama.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawaban", inputNama.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -2038,10 +2019,8 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -2055,10 +2034,10 @@ namespace RalriRa
 			// type 3 with a different layout and background.
 			if (idKategoriSoal == "8") {
 				SetContentView (Resource.Layout.GameTimType8);
-				BitmapDrawable bitmapDrawable0 = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.tim_bg_2));
-				bitmapDrawable0.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
+				BitmapDrawable bitmapDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, Resource.Drawable.tim_bg_2));
+				bitmapDrawable.SetTileModeXY(Shader.TileMode.Repeat,Shader.TileMode.Repeat);
 				RelativeLayout myRelativeLayout = FindViewById<RelativeLayout> (Resource.Id.paymentLayout);
-				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable0);
+				myRelativeLayout.SetBackgroundDrawable (bitmapDrawable);
 
 				string pertanyaan = Intent.GetStringExtra ("pertanyaan");
 
@@ -2178,7 +2157,7 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlGaleriTim = new FormUrlEncodedContent(new[] {
+						var formGaleriTim = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "ambilGaleriTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
@@ -2189,10 +2168,9 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlGaleriTim);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formGaleriTim);
 
-						var response = await stream.Content.ReadAsStringAsync();
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						galeriGagal (dialog);
 						return;
@@ -2283,11 +2261,11 @@ namespace RalriRa
 					try {
 						await AmbilAlamatIP (defaultData.ipAddress);
 
-						var urlJawabSoal = new FormUrlEncodedContent(new[] {
+						var formJawabSoal = new FormUrlEncodedContent(new[] {
 							new KeyValuePair<string, string>("function", "jawabSoalTim"),
 							new KeyValuePair<string, string>("username", ap.getNamaUser()),
 							new KeyValuePair<string, string>("hashLogin", hash),
-							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper().ToString()),
+							new KeyValuePair<string, string>("jawaban", inputHarga.Text.ToUpper()),
 							new KeyValuePair<string, string>("ipAddress", defaultData.ipAddress),
 							new KeyValuePair<string, string>("browser", defaultData.application)
 						});
@@ -2295,10 +2273,8 @@ namespace RalriRa
 						var http = new System.Net.Http.HttpClient();
 						http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-						var stream = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, urlJawabSoal);
-						var response = await stream.Content.ReadAsStringAsync();
-
-						item = JsonConvert.DeserializeObject<IxvoviaClass>(response);
+						var httpResponse = await http.PostAsync(defaultData.linkWebsite + defaultData.linkApi, formJawabSoal);
+						item = JsonConvert.DeserializeObject<IxvoviaClass>(await httpResponse.Content.ReadAsStringAsync());
 					} catch (Exception) {
 						jawabanGagal (btnJawabPertanyaan);
 						return;
@@ -2346,8 +2322,7 @@ namespace RalriRa
 				var http = new System.Net.Http.HttpClient();
 				http.DefaultRequestHeaders.Add(defaultData.headerName, defaultData.headerData);
 
-				var stream = await http.GetStringAsync(defaultData.linkWebsite + defaultData.linkApi+ "?function=iklan");
-				iklanItem = JsonConvert.DeserializeObject<IxvoviaClass>(stream);
+				iklanItem = JsonConvert.DeserializeObject<IxvoviaClass>(await http.GetStringAsync(defaultData.linkWebsite + defaultData.linkApi+ "?function=iklan"));
 			} catch (Exception) {
 			}
 
@@ -2355,7 +2330,7 @@ namespace RalriRa
 			// result figures until then.
 			AndHUD.Shared.Dismiss (this);
 			ImageView fotoIklan = FindViewById<ImageView> (Resource.Id.imageView2);
-			Button btnTutupGaleriTim = FindViewById<Button> (Resource.Id.closedialog);
+			Button btnTutup = FindViewById<Button> (Resource.Id.closedialog);
 
 			// Only the first advert entry is shown; with none, the advert views stay as they are.
 			if (iklanItem?.ixvovia?.hasil?.Count > 0) {
@@ -2370,7 +2345,7 @@ namespace RalriRa
 
 			// Closing the result screen finishes the activity. The timer was already stopped by
 			// the submit handler.
-			btnTutupGaleriTim.Click += delegate {
+			btnTutup.Click += delegate {
 				Finish();
 			};
 		}
@@ -2458,7 +2433,7 @@ namespace RalriRa
 				// evenly and integer division rounds down. Example: 800 x 600 gives size 600, x =
 				// 100, y = 0. A 801 x 600 source also gives x = 100, so the extra column is
 				// dropped on the right.
-				int size = (int) Math.Min (source.Width, source.Height);
+				int size = Math.Min (source.Width, source.Height);
 				int x = (source.Width - size)/2;
 				int y = (source.Height - size)/2;
 				Bitmap result = Bitmap.CreateBitmap (source, x, y, size, size);

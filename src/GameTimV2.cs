@@ -41,7 +41,7 @@ namespace RalriRa
 				try {
 					string hash = GameTimPlay.MD5Hash (GameTimPlay.MD5Hash (ap.getNamaUser ()) + ap.getLoginCode ());
 					await defaultData.AmbilAlamatIP ();
-					var urlAmbilSoal = new FormUrlEncodedContent (new[] {
+					var formAmbilSoal = new FormUrlEncodedContent (new[] {
 						new KeyValuePair<string, string> ("function", "ambilSoalTim"),
 						new KeyValuePair<string, string> ("username", ap.getNamaUser ()),
 						new KeyValuePair<string, string> ("hashLogin", hash),
@@ -50,8 +50,8 @@ namespace RalriRa
 					});
 					var http = new HttpClient ();
 					http.DefaultRequestHeaders.Add (defaultData.headerName, defaultData.headerData);
-					var stream = await http.PostAsync (defaultData.linkWebsite + defaultData.linkApi, urlAmbilSoal);
-					item = JsonConvert.DeserializeObject<IxvoviaClass> (await stream.Content.ReadAsStringAsync ());
+					var httpResponse = await http.PostAsync (defaultData.linkWebsite + defaultData.linkApi, formAmbilSoal);
+					item = JsonConvert.DeserializeObject<IxvoviaClass> (await httpResponse.Content.ReadAsStringAsync ());
 				} catch (Exception) {
 				}
 				AndHUD.Shared.Dismiss (this);

@@ -46,8 +46,8 @@ namespace RalriRa
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
                 ambilTanggal(ap);
                 ambil_peringkat(ap);
-                ctTime(check, ap);
-                ctTimeMini(checkMini, ap, x);
+                hitungMundur(check, ap);
+                hitungMundurMini(checkMini, ap, x);
             }
             else
             {
@@ -124,10 +124,10 @@ namespace RalriRa
         private async void ambilTanggal(AppPreferences ap)
         {
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
-            string urlSumPeserta = "https://www.server.example/app_2/api.php/ambil_waktu/";
+            string urlAmbilWaktu = "https://www.server.example/app_2/api.php/ambil_waktu/";
             try
             {
-                tanggalWaktu = JsonConvert.DeserializeObject<TanggalWaktu>(await FetchUserAsync(urlSumPeserta));
+                tanggalWaktu = JsonConvert.DeserializeObject<TanggalWaktu>(await FetchUserAsync(urlAmbilWaktu));
             }
             catch (WebException e)
             {
@@ -152,10 +152,10 @@ namespace RalriRa
             TextView txtPoinKu = FindViewById<TextView>(Resource.Id.txtPoinKu);
             TextView txtJudulTim = FindViewById<TextView>(Resource.Id.txtJudulTim);
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
-            string urlSumPeserta = "https://www.server.example/app_2/api.php/ambil_peringkat_tim/tb_tim/" + ap.getNamaUser();
+            string urlPeringkat = "https://www.server.example/app_2/api.php/ambil_peringkat_tim/tb_tim/" + ap.getNamaUser();
             try
             {
-                dataTimKu = JsonConvert.DeserializeObject<DataTIM>(await FetchUserAsync(urlSumPeserta));
+                dataTimKu = JsonConvert.DeserializeObject<DataTIM>(await FetchUserAsync(urlPeringkat));
             }
             catch (WebException e)
             {
@@ -168,7 +168,7 @@ namespace RalriRa
             txtPoinKu.Text = "Jumlah Skor Anda = " + dataTimKu.poinku_tim;
             txtJudulTim.Text = dataTimKu.judul_tim +" "+ dataTimKu.tim_ke;
         }
-        private async void ctTime(bool check, AppPreferences ap)
+        private async void hitungMundur(bool check, AppPreferences ap)
         {
             while (check && !IsFinishing)
             {
@@ -198,33 +198,33 @@ namespace RalriRa
                         internetRecon("TimTunggu");
                         return;
                     }
-                    Intent a = new Intent(this, typeof(TimTunggu));
-                    this.StartActivity(a);
+                    Intent intent = new Intent(this, typeof(TimTunggu));
+                    this.StartActivity(intent);
                     Finish();
                 }
                 else
                 {
 
                     TimeSpan t = TimeSpan.FromSeconds(Double.Parse(timerKu.seconds_remaining));
-                    string answer = string.Format("{0:D2}m:{1:D2}s",
+                    string sisaWaktu = string.Format("{0:D2}m:{1:D2}s",
                         t.Minutes,
                         t.Seconds);
-                    txtTimer.Text = "Batas waktu T.I.M : " + answer;
+                    txtTimer.Text = "Batas waktu T.I.M : " + sisaWaktu;
                     await Task.Delay(1000);
                 }
             }
         }
-        private async void ctTimeMini(bool checkMini, AppPreferences ap, int x)
+        private async void hitungMundurMini(bool checkMini, AppPreferences ap, int x)
         {
 
             Button btn1 = FindViewById<Button>(Resource.Id.button1);
             Button btn2 = FindViewById<Button>(Resource.Id.button2);
             Button btn3 = FindViewById<Button>(Resource.Id.button3);
             int[] arrResource = new int[3] { Resource.Drawable.btnClicked, Resource.Drawable.btn2Clicked, Resource.Drawable.btn3Clicked };
-            int[] cobx = RandomIntArrayTools.RandomizeInts(arrResource);
-            btn1.SetBackgroundResource(cobx[0]);
-            btn2.SetBackgroundResource(cobx[1]);
-            btn3.SetBackgroundResource(cobx[2]);
+            int[] gambarAcak = RandomIntArrayTools.RandomizeInts(arrResource);
+            btn1.SetBackgroundResource(gambarAcak[0]);
+            btn2.SetBackgroundResource(gambarAcak[1]);
+            btn3.SetBackgroundResource(gambarAcak[2]);
 
             string urlCek = "https://timercheck.io/" + ap.getNamaTimer() + "timMini/5/";
             try
@@ -245,11 +245,11 @@ namespace RalriRa
                 btn3.Enabled = false;
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
                 int jawaban;
-                if (cobx[0] == arrResource[0])
+                if (gambarAcak[0] == arrResource[0])
                 {
                     jawaban = 1;
                 }
-                else if (cobx[0] == arrResource[1])
+                else if (gambarAcak[0] == arrResource[1])
                 {
                     jawaban = 2;
                 }
@@ -257,13 +257,13 @@ namespace RalriRa
                 {
                     jawaban = 3;
                 }
-                string add = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                add = MD5Hash(add);
-                String urlCekUser = "https://www.server.example/app_2/api.php/request_token_tim/tb_tim/" + ap.getNamaUser()
-                                    + "/" + add + "/ini_mobile";
+                string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                hashSandi = MD5Hash(hashSandi);
+                String urlToken = "https://www.server.example/app_2/api.php/request_token_tim/tb_tim/" + ap.getNamaUser()
+                                    + "/" + hashSandi + "/ini_mobile";
                 try
                 {
-                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlCekUser));
+                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                     tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                     tokenMd5 = MD5Hash(tokenMd5);
                 }
@@ -274,27 +274,27 @@ namespace RalriRa
                 }
 
 
-                String arr = ap.getNamaUser();
-                arr = MD5Hash(arr);
-                arr += "VERIFICATION_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "SERVER_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "MOBILE_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                String asd = "e058";
-                String bar = randomKey(8, true);
-                String cek = "17";
-                String cte = "dd";
-                String ctf = randomKey(8, true);
-                String ctg = asd + bar + cek + arr + cte + ctf;
-                String cth = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + ctg + "/" + tokenMd5
+                String hashUser = ap.getNamaUser();
+                hashUser = MD5Hash(hashUser);
+                hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "SERVER_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "MOBILE_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                String awalan = "e058";
+                String acakAwal = randomKey(8, true);
+                String tengah = "17";
+                String sisipan = "dd";
+                String acakAkhir = randomKey(8, true);
+                String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                String urlJawaban = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + kunciUser + "/" + tokenMd5
                                     + "/" + ap.getSoalTim() + "/"
                                     + jawaban.ToString() + "/" + ap.getNamaTimer() + "timMini/ini_mobile/";
 
                 try
                 {
-                    await FetchUserAsync(cth);
+                    await FetchUserAsync(urlJawaban);
                 }
                 catch (WebException w)
                 {
@@ -302,8 +302,8 @@ namespace RalriRa
                     internetRecon("TimTunggu");
                     return;
                 }
-                Intent cti = new Intent(this, typeof(TimTunggu));
-                this.StartActivity(cti);
+                Intent intent = new Intent(this, typeof(TimTunggu));
+                this.StartActivity(intent);
                 Finish();
 
             };
@@ -312,11 +312,11 @@ namespace RalriRa
                 checkMini = false;
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
                 int jawaban;
-                if (cobx[1] == arrResource[0])
+                if (gambarAcak[1] == arrResource[0])
                 {
                     jawaban = 1;
                 }
-                else if (cobx[1] == arrResource[1])
+                else if (gambarAcak[1] == arrResource[1])
                 {
                     jawaban = 2;
                 }
@@ -324,13 +324,13 @@ namespace RalriRa
                 {
                     jawaban = 3;
                 }
-                string ctm = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                ctm = MD5Hash(ctm);
-                String ctn = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
-                                    + "/" + ctm + "/ini_mobile";
+                string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                hashSandi = MD5Hash(hashSandi);
+                String urlToken = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
+                                    + "/" + hashSandi + "/ini_mobile";
                 try
                 {
-                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(ctn));
+                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                     tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                     tokenMd5 = MD5Hash(tokenMd5);
                 }
@@ -340,27 +340,27 @@ namespace RalriRa
                     return;
                 }
 
-                String cto = ap.getNamaUser();
-                cto = MD5Hash(cto);
-                cto += "VERIFICATION_SALT_PLACEHOLDER";
-                cto = MD5Hash(cto);
-                cto += "SERVER_SALT_PLACEHOLDER";
-                cto = MD5Hash(cto);
-                cto += "MOBILE_SALT_PLACEHOLDER";
-                cto = MD5Hash(cto);
-                String ctp = "e058";
-                String ctq = randomKey(8, true);
-                String ctr = "17";
-                String cts = "dd";
-                String ctt = randomKey(8, true);
-                String ctu = ctp + ctq + ctr + cto + cts + ctt;
-                String ctv = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + ctu + "/" + tokenMd5
+                String hashUser = ap.getNamaUser();
+                hashUser = MD5Hash(hashUser);
+                hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "SERVER_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "MOBILE_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                String awalan = "e058";
+                String acakAwal = randomKey(8, true);
+                String tengah = "17";
+                String sisipan = "dd";
+                String acakAkhir = randomKey(8, true);
+                String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                String urlJawaban = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + kunciUser + "/" + tokenMd5
                                     + "/" + ap.getSoalTim() + "/"
                                     + jawaban.ToString() + "/" + ap.getNamaTimer() + "timMini/ini_mobile/";
 
                 try
                 {
-                    await FetchUserAsync(ctv);
+                    await FetchUserAsync(urlJawaban);
                 }
                 catch (WebException w)
                 {
@@ -368,8 +368,8 @@ namespace RalriRa
                     internetRecon("TimTunggu");
                     return;
                 }
-                Intent ctw = new Intent(this, typeof(TimTunggu));
-                this.StartActivity(ctw);
+                Intent intent = new Intent(this, typeof(TimTunggu));
+                this.StartActivity(intent);
                 Finish();
 
             };
@@ -380,11 +380,11 @@ namespace RalriRa
 
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
                 int jawaban;
-                if (cobx[2] == arrResource[0])
+                if (gambarAcak[2] == arrResource[0])
                 {
                     jawaban = 1;
                 }
-                else if (cobx[2] == arrResource[1])
+                else if (gambarAcak[2] == arrResource[1])
                 {
                     jawaban = 2;
                 }
@@ -392,13 +392,13 @@ namespace RalriRa
                 {
                     jawaban = 3;
                 }
-                string cua = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                cua = MD5Hash(cua);
-                String cub = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
-                                    + "/" + cua + "/ini_mobile";
+                string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                hashSandi = MD5Hash(hashSandi);
+                String urlToken = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
+                                    + "/" + hashSandi + "/ini_mobile";
                 try
                 {
-                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(cub));
+                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                     tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                     tokenMd5 = MD5Hash(tokenMd5);
                 }
@@ -409,27 +409,27 @@ namespace RalriRa
                 }
 
 
-                String cuc = ap.getNamaUser();
-                cuc = MD5Hash(cuc);
-                cuc += "VERIFICATION_SALT_PLACEHOLDER";
-                cuc = MD5Hash(cuc);
-                cuc += "SERVER_SALT_PLACEHOLDER";
-                cuc = MD5Hash(cuc);
-                cuc += "MOBILE_SALT_PLACEHOLDER";
-                cuc = MD5Hash(cuc);
-                String cud = "e058";
-                String cue = randomKey(8, true);
-                String cuf = "17";
-                String cug = "dd";
-                String cuh = randomKey(8, true);
-                String cui = cud + cue + cuf + cuc + cug + cuh;
-                String cuj = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + cui + "/" + tokenMd5
+                String hashUser = ap.getNamaUser();
+                hashUser = MD5Hash(hashUser);
+                hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "SERVER_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "MOBILE_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                String awalan = "e058";
+                String acakAwal = randomKey(8, true);
+                String tengah = "17";
+                String sisipan = "dd";
+                String acakAkhir = randomKey(8, true);
+                String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                String urlJawaban = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + kunciUser + "/" + tokenMd5
                                     + "/" + ap.getSoalTim() + "/"
                                     + jawaban.ToString() + "/" + ap.getNamaTimer() + "timMini/ini_mobile/";
 
                 try
                 {
-                    await FetchUserAsync(cuj);
+                    await FetchUserAsync(urlJawaban);
                 }
                 catch (WebException)
                 {
@@ -437,8 +437,8 @@ namespace RalriRa
                     internetRecon("TimTunggu");
                     return;
                 }
-                Intent cuk = new Intent(this, typeof(TimTunggu));
-                this.StartActivity(cuk);
+                Intent intent = new Intent(this, typeof(TimTunggu));
+                this.StartActivity(intent);
                 Finish();
 
             };
@@ -450,8 +450,7 @@ namespace RalriRa
                 string urlCekMini = "https://timercheck.io/" + ap.getNamaTimer() + "timMini/";
                 try
                 {
-                    String y = await TimerAsync(urlCekMini);
-                    timerKu = JsonConvert.DeserializeObject<CekTimer>(y);
+                    timerKu = JsonConvert.DeserializeObject<CekTimer>(await TimerAsync(urlCekMini));
                     
                 }
                 catch (WebException)
@@ -467,13 +466,13 @@ namespace RalriRa
                 if (timerKu.errorMessage == "504: timer timed out" || timerKu.errorMessage == "404: timer has never been set")
                 { 
                     checkMini = false;
-                    string add = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                    add = MD5Hash(add);
-                    String urlCekUser = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
-                                        + "/" + add + "/ini_mobile";
+                    string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                    hashSandi = MD5Hash(hashSandi);
+                    String urlToken = "https://www.server.example/app_2/api.php/request_token_tim/login_telrizo_mobile/" + ap.getNamaUser()
+                                        + "/" + hashSandi + "/ini_mobile";
                     try
                     {
-                        RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlCekUser));
+                        RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                         tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                         tokenMd5 = MD5Hash(tokenMd5);
                     }
@@ -482,27 +481,27 @@ namespace RalriRa
                         internetRecon("TimTunggu");
                         return;
                     }
-                    String arr = ap.getNamaUser();
-                    arr = MD5Hash(arr);
-                    arr += "VERIFICATION_SALT_PLACEHOLDER";
-                    arr = MD5Hash(arr);
-                    arr += "SERVER_SALT_PLACEHOLDER";
-                    arr = MD5Hash(arr);
-                    arr += "MOBILE_SALT_PLACEHOLDER";
-                    arr = MD5Hash(arr);
-                    String asd = "e058";
-                    String bar = randomKey(8, true);
-                    String cek = "17";
-                    String cte = "dd";
-                    String ctf = randomKey(8, true);
-                    String ctg = asd + bar + cek + arr + cte + ctf;
-                    String cth = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + ctg + "/" + tokenMd5
+                    String hashUser = ap.getNamaUser();
+                    hashUser = MD5Hash(hashUser);
+                    hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                    hashUser = MD5Hash(hashUser);
+                    hashUser += "SERVER_SALT_PLACEHOLDER";
+                    hashUser = MD5Hash(hashUser);
+                    hashUser += "MOBILE_SALT_PLACEHOLDER";
+                    hashUser = MD5Hash(hashUser);
+                    String awalan = "e058";
+                    String acakAwal = randomKey(8, true);
+                    String tengah = "17";
+                    String sisipan = "dd";
+                    String acakAkhir = randomKey(8, true);
+                    String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                    String urlJawaban = "https://www.server.example/app_2/api.php/jaWabanTIM/tb_tim/" + kunciUser + "/" + tokenMd5
                                         + "/" + ap.getSoalTim() + "/"
                                         + 0 + "/" + ap.getNamaTimer() + "timMini/ini_mobile/";
 
                     try
                     {
-                        await TimerAsync(cth);
+                        await TimerAsync(urlJawaban);
                     }
                     catch (WebException)
                     {
@@ -517,9 +516,9 @@ namespace RalriRa
                 {
 
                     TimeSpan t = TimeSpan.FromSeconds(Double.Parse(timerKu.seconds_remaining));
-                    string answer = string.Format("{0:D2}s",
+                    string sisaWaktu = string.Format("{0:D2}s",
                         t.Seconds);
-                    txtTimerMini.Text = "Waktu anda untuk menjawab : " + answer;
+                    txtTimerMini.Text = "Waktu anda untuk menjawab : " + sisaWaktu;
                     await Task.Delay(1000);
                 }
             }
@@ -531,13 +530,13 @@ namespace RalriRa
             {
                 TextView txtSoal = FindViewById<TextView>(Resource.Id.txtSoal);
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
-                string add = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                add = MD5Hash(add);
-                String urlCekUser = "https://www.server.example/app_2/api.php/request_token_tim_ambil_soal/tb_soal/" + ap.getNamaUser()
-                                    + "/" + add + "/ini_mobile";
+                string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                hashSandi = MD5Hash(hashSandi);
+                String urlToken = "https://www.server.example/app_2/api.php/request_token_tim_ambil_soal/tb_soal/" + ap.getNamaUser()
+                                    + "/" + hashSandi + "/ini_mobile";
                 try
                 {
-                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlCekUser));
+                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                     tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                     tokenMd5 = MD5Hash(tokenMd5);
                 }
@@ -546,25 +545,24 @@ namespace RalriRa
                     internetRecon("TimTunggu");
                     return;
                 }
-                String arr = ap.getNamaUser();
-                arr = MD5Hash(arr);
-                arr += "VERIFICATION_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "SERVER_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "MOBILE_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                String asd = "e058";
-                String bar = randomKey(8, true);
-                String cek = "17";
-                String cte = "dd";
-                String ctf = randomKey(8, true);
-                String ctg = asd + bar + cek + arr + cte + ctf;
-                String cth = "https://www.server.example/app_2/api.php/ambil_soal/tb_soal/" + ctg + "/" + tokenMd5 + "/ini_mobile";
+                String hashUser = ap.getNamaUser();
+                hashUser = MD5Hash(hashUser);
+                hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "SERVER_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "MOBILE_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                String awalan = "e058";
+                String acakAwal = randomKey(8, true);
+                String tengah = "17";
+                String sisipan = "dd";
+                String acakAkhir = randomKey(8, true);
+                String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                String urlSoal = "https://www.server.example/app_2/api.php/ambil_soal/tb_soal/" + kunciUser + "/" + tokenMd5 + "/ini_mobile";
                 try
                 {
-                    String y = await FetchUserAsync(cth);
-                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(y);
+                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlSoal));
                 }
                 catch (Exception e)
                 {
@@ -580,13 +578,13 @@ namespace RalriRa
             {
                 TextView txtSoal = FindViewById<TextView>(Resource.Id.txtSoal);
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
-                string add = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
-                add = MD5Hash(add);
-                String urlCekUser = "https://www.server.example/app_2/api.php/request_token_tim_ambil_soal/login_telrizo_mobile/" + ap.getNamaUser()
-                                    + "/" + add + "/ini_mobile";
+                string hashSandi = ap.getHashP() + "MOBILE_SALT_PLACEHOLDER";
+                hashSandi = MD5Hash(hashSandi);
+                String urlToken = "https://www.server.example/app_2/api.php/request_token_tim_ambil_soal/login_telrizo_mobile/" + ap.getNamaUser()
+                                    + "/" + hashSandi + "/ini_mobile";
                 try
                 {
-                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlCekUser));
+                    RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                     tokenMd5 = requestToken.token + "MOBILE_SALT_PLACEHOLDER";
                     tokenMd5 = MD5Hash(tokenMd5);
                 }
@@ -595,24 +593,24 @@ namespace RalriRa
                     internetRecon("TimTunggu");
                     return;
                 }
-                String arr = ap.getNamaUser();
-                arr = MD5Hash(arr);
-                arr += "VERIFICATION_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "SERVER_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                arr += "MOBILE_SALT_PLACEHOLDER";
-                arr = MD5Hash(arr);
-                String asd = "e058";
-                String bar = randomKey(8, true);
-                String cek = "17";
-                String cte = "dd";
-                String ctf = randomKey(8, true);
-                String ctg = asd + bar + cek + arr + cte + ctf;
-                String cth = "https://www.server.example/app_2/api.php/ambil_soal/tb_soal/" + ctg + "/" + tokenMd5 + "/ini_mobile";
+                String hashUser = ap.getNamaUser();
+                hashUser = MD5Hash(hashUser);
+                hashUser += "VERIFICATION_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "SERVER_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                hashUser += "MOBILE_SALT_PLACEHOLDER";
+                hashUser = MD5Hash(hashUser);
+                String awalan = "e058";
+                String acakAwal = randomKey(8, true);
+                String tengah = "17";
+                String sisipan = "dd";
+                String acakAkhir = randomKey(8, true);
+                String kunciUser = awalan + acakAwal + tengah + hashUser + sisipan + acakAkhir;
+                String urlSoal = "https://www.server.example/app_2/api.php/ambil_soal/tb_soal/" + kunciUser + "/" + tokenMd5 + "/ini_mobile";
                 try
                 {
-                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(cth));
+                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlSoal));
                 }
                 catch (Exception e)
                 {
@@ -632,11 +630,11 @@ namespace RalriRa
             {
                 TextView txtSoal = FindViewById<TextView>(Resource.Id.txtSoal);
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, MaskType.Black);
-                string urlCekUser = "https://www.server.example/app_2/api.php/ambil_soal_dari_soal/tb_soal/" + ap.getNamaUser()
+                string urlSoal = "https://www.server.example/app_2/api.php/ambil_soal_dari_soal/tb_soal/" + ap.getNamaUser()
                                     + "/" + ap.getSoalTim() + "/ini_mobile";
                 try
                 {
-                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlCekUser));
+                    soalTim = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(urlSoal));
                 }
                 catch (Exception e)
                 {

@@ -114,9 +114,7 @@ namespace RalriRa
 
 			// MainActivity receives one extra joining target and product id with a pipe, for
 			// example "tim|0"; neither part may contain a pipe.
-			string tempKirim = pergiKe + "|" + id_produk;
-
-			intent.PutExtra("pergiKe", tempKirim);
+			intent.PutExtra("pergiKe", pergiKe + "|" + id_produk);
 
 			// Request code 0 and a fixed intent target mean every notification shares one pending
 			// intent; OneShot lets it open the screen only once.
@@ -138,13 +136,13 @@ namespace RalriRa
 
 		void alarmKu(string judul, string pesan)
 		{
-			var ambil = new Intent(this, typeof(AlarmReceiver)); // merubah atau memanggil AlarmReceiver
-			ambil.PutExtra("title", judul);
-			ambil.PutExtra("message", pesan);
+			var intent = new Intent(this, typeof(AlarmReceiver)); // merubah atau memanggil AlarmReceiver
+			intent.PutExtra("title", judul);
+			intent.PutExtra("message", pesan);
 
 			// UpdateCurrent keeps one pending broadcast and overwrites its title and message
 			// extras on each call.
-			PendingIntent pendingIntent = PendingIntent.GetBroadcast(this, 0, ambil, PendingIntentFlags.UpdateCurrent);
+			PendingIntent pendingIntent = PendingIntent.GetBroadcast(this, 0, intent, PendingIntentFlags.UpdateCurrent);
 
 			// The alarm fires about one second later on the elapsed-time clock, which does not
 			// wake a sleeping device.

@@ -95,8 +95,7 @@ namespace RalriRa
                 SoalTIM soalku = new SoalTIM();
                 var url = "https://www.quizserver.example/lanrono_2/api.php/ambil_nomor_soal/tb_tim/" + ap.getNamaUser ();
                 try { //mulai cek apakah terkoneksi server
-					var json = await FetchUserAsync(url);
-                    soalku = JsonConvert.DeserializeObject<SoalTIM>(json);
+                    soalku = JsonConvert.DeserializeObject<SoalTIM>(await FetchUserAsync(url));
                 } catch (WebException ex){
                     // Error handling for any connection exception
                     var response = (ex.Response as HttpWebResponse)?.StatusCode;
@@ -116,8 +115,7 @@ namespace RalriRa
                 soalku = new SoalTIM();
                 url = "https://www.quizserver.example/lanrono_2/api.php/ambil_status_masuk_tim/status_bayar/" + ap.getNamaUser ();
                 try { //mulai cek apakah terkoneksi server
-					var json = await FetchUserAsync(url);
-                    soalku = JsonConvert.DeserializeObject<SoalTIM> (json);
+                    soalku = JsonConvert.DeserializeObject<SoalTIM> (await FetchUserAsync(url));
                 } catch (WebException ex){
                     // Error handling for any connection exception
                     var response = (ex.Response as HttpWebResponse)?.StatusCode;
@@ -134,8 +132,7 @@ namespace RalriRa
 					// TimerAsync turns 504 and 404 replies into errorMessage bodies. The branch
 					// below compares against those exact strings, so both must be changed
 					// together.
-					var json = await TimerAsync(url);
-                    ambilTime = JsonConvert.DeserializeObject<CekTimer>(json);
+                    ambilTime = JsonConvert.DeserializeObject<CekTimer>(await TimerAsync(url));
                 } catch (WebException ex){
                     // Error handling for any connection exception
                     var response = (ex.Response as HttpWebResponse)?.StatusCode;
@@ -158,8 +155,7 @@ namespace RalriRa
 
                     url = "https://www.quizserver.example/lanrono_2/api.php/tim_cek_ganti_hari_ambil_timer/tim_cek_hari/" + ap.getNamaUser ();
                     try { //mulai cek apakah terkoneksi server
-						var json = await FetchUserAsync(url);
-                        ambilTimmer ambil_timer = JsonConvert.DeserializeObject<ambilTimmer> (json);
+                        ambilTimmer ambil_timer = JsonConvert.DeserializeObject<ambilTimmer> (await FetchUserAsync(url));
                         // A timer of 1 means the player must wait. Any other value offers a
                         // restart that resets the collected score.
                         int timer = ambil_timer.timer;
@@ -244,7 +240,7 @@ namespace RalriRa
 
                         url = "https://www.quizserver.example/lanrono_2/api.php/tim_cek_ganti_hari/tim_cek_hari/" + ap.getNamaUser () +"/"+ap.getNamaTimer ()+ "/";
                         try {  //mulai cek apakah terkoneksi server
-							var json = await FetchUserAsync(url);
+							await FetchUserAsync(url);
                         } catch (WebException ex){
                             // Error handling for any connection exception
                             var response = (ex.Response as HttpWebResponse)?
@@ -279,10 +275,9 @@ namespace RalriRa
                 TextView txtPoinKu = FindViewById<TextView>(Resource.Id.txtPoinKu);
 
                 // The leaderboard is fetched last, after the button behaviour is set up.
-                var url3 = "https://www.quizserver.example/lanrono_2/api.php/ambil_peringkat_tim/tb_tim/" + ap.getNamaUser ();
+                var urlPeringkat = "https://www.quizserver.example/lanrono_2/api.php/ambil_peringkat_tim/tb_tim/" + ap.getNamaUser ();
                 try{ //mulai cek apakah terkoneksi server
-					var json = await FetchUserAsync(url3);
-                    dataTimKu = JsonConvert.DeserializeObject<DataTIM>(json);
+                    dataTimKu = JsonConvert.DeserializeObject<DataTIM>(await FetchUserAsync(urlPeringkat));
                 }
                 catch (WebException ex)
                 {
@@ -316,12 +311,12 @@ namespace RalriRa
 		{
 			try
 			{
-				var daftarrequest = (HttpWebRequest)HttpWebRequest.Create(url);
-				daftarrequest.ContentType = "application/json";
-				daftarrequest.Method = "GET";
+				var request = (HttpWebRequest)HttpWebRequest.Create(url);
+				request.ContentType = "application/json";
+				request.Method = "GET";
 				// Both the response and its stream are disposed once the body has been read,
 				// including when ReadToEnd throws.
-				using (WebResponse response = await daftarrequest.GetResponseAsync())
+				using (WebResponse response = await request.GetResponseAsync())
 				{
 					using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
 					{
@@ -342,11 +337,11 @@ namespace RalriRa
         {
             try
             {
-                var cekUser = (HttpWebRequest) HttpWebRequest.Create(url);
-                cekUser.ContentType = "application/json";
-                cekUser.Method = "GET";
+                var request = (HttpWebRequest) HttpWebRequest.Create(url);
+                request.ContentType = "application/json";
+                request.Method = "GET";
 
-                using (WebResponse response = await cekUser.GetResponseAsync())
+                using (WebResponse response = await request.GetResponseAsync())
                 {
                     using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
                     {
@@ -368,11 +363,11 @@ namespace RalriRa
         {
             try
             {
-                var cekUser = (HttpWebRequest)HttpWebRequest.Create(url);
-                cekUser.ContentType = "application/json";
-                cekUser.Method = "GET";
+                var request = (HttpWebRequest)HttpWebRequest.Create(url);
+                request.ContentType = "application/json";
+                request.Method = "GET";
 
-                using (WebResponse response = await cekUser.GetResponseAsync())
+                using (WebResponse response = await request.GetResponseAsync())
                 {
                     using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
                     {
@@ -464,11 +459,11 @@ namespace RalriRa
         /// </summary>
         public void internetRecon(string x) {
 
-            var activity2 = new Intent(this, typeof(InternetReconnect));
+            var intent = new Intent(this, typeof(InternetReconnect));
 
-            activity2.PutExtra("activity", x);
+            intent.PutExtra("activity", x);
 
-            this.StartActivity(activity2);
+            this.StartActivity(intent);
             Finish();
 
         }

@@ -47,7 +47,7 @@ public sealed class TimPart : IPart
         api.On("request_token_tim", r => IssueToken(r, "token_jawab"));
         api.On("request_token_tim_ambil_soal", r => IssueToken(r, "token_soal"));
 
-        // ambil_soal/tb_soal/{ctg}/{md5(token + salt)}/ini_mobile: a question of the round not given yet, kept as current.
+        // ambil_soal/tb_soal/{kunciUser}/{md5(token + salt)}/ini_mobile: a question of the round not given yet, kept as current.
         api.On("ambil_soal", r =>
         {
             var t = TimOfU(r.Arg(0));
@@ -71,7 +71,7 @@ public sealed class TimPart : IPart
             return new JsonObject { ["soal"] = (string)soal?["soal"] };
         });
 
-        // jaWabanTIM/tb_tim/{ctg}/{md5(token + salt)}/{soal}/{jawaban 0..3}/{namaTimer}timMini/ini_mobile/: scores the
+        // jaWabanTIM/tb_tim/{kunciUser}/{md5(token + salt)}/{soal}/{jawaban 0..3}/{namaTimer}timMini/ini_mobile/: scores the
         // current question (0 = time out) while the answer timer runs, and moves to the next number.
         api.On("jaWabanTIM", r =>
         {
@@ -260,11 +260,11 @@ public sealed class TimPart : IPart
     static string Hari() => Clock.Now.ToString("yyyy-MM-dd");
 
     // U = "e058" + 8 + "17" + md5(md5(md5(md5(user) + verification salt) + server salt) + mobile salt) + "dd" + 8
-    static JsonObject TimOfU(string ctg)
+    static JsonObject TimOfU(string kunciUser)
     {
-        if (ctg.Length < 46) return null;
+        if (kunciUser.Length < 46) return null;
         var m = Store.All("members").FirstOrDefault(x => Store.Md5(Store.Md5(Store.Md5(Store.Md5((string)x["username"])
-            + "VERIFICATION_SALT_PLACEHOLDER") + "SERVER_SALT_PLACEHOLDER") + Mobile) == ctg.Substring(14, 32));
+            + "VERIFICATION_SALT_PLACEHOLDER") + "SERVER_SALT_PLACEHOLDER") + Mobile) == kunciUser.Substring(14, 32));
         return m == null ? null : Tim((string)m["username"]);
     }
 
