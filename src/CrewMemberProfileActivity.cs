@@ -82,17 +82,17 @@ namespace RalriRa
 
             var url = "https://www.shoestore.example/store_2/api.php/lihat_sepatu/tb_dilihat/" + System.Uri.EscapeDataString(crewMember.nama);
             //Load dilihat
-            ambilDilihat ambD;
+            ambilDilihat hasilDilihat;
             try
             {
-                ambD = JsonConvert.DeserializeObject<ambilDilihat>(await FetchUserAsync(url));
-                _dilihat.Text = ambD.dilihat;
+                hasilDilihat = JsonConvert.DeserializeObject<ambilDilihat>(await FetchUserAsync(url));
+                _dilihat.Text = hasilDilihat.dilihat;
                 
             } catch
             {
-                ambD = new ambilDilihat();
-                ambD.dilihat = "0";
-                _dilihat.Text = ambD.dilihat;
+                hasilDilihat = new ambilDilihat();
+                hasilDilihat.dilihat = "0";
+                _dilihat.Text = hasilDilihat.dilihat;
 
                 internetRecon("Galeri");
                 return;
@@ -100,20 +100,20 @@ namespace RalriRa
 
             url = "https://www.shoestore.example/store_2/api.php/ambil_bintang/vote1/" + System.Uri.EscapeDataString(crewMember.nama);
             //Load Bintang
-            ambilBintang ambTest;
+            ambilBintang hasilBintang;
             try
             {
-                ambTest = JsonConvert.DeserializeObject<ambilBintang>(await FetchUserAsync(url));
+                hasilBintang = JsonConvert.DeserializeObject<ambilBintang>(await FetchUserAsync(url));
             } catch
             {
-                ambTest = new ambilBintang();
-                ambTest.bintang = "0";
+                hasilBintang = new ambilBintang();
+                hasilBintang.bintang = "0";
 
                 internetRecon("Galeri");
                 return;
             }
 
-            if (ambTest.bintang == "0")
+            if (hasilBintang.bintang == "0")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_grey);
                 _star2.SetBackgroundResource(Resource.Drawable.star_grey);
@@ -121,7 +121,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.star_grey);
                 _star5.SetBackgroundResource(Resource.Drawable.star_grey);
             }
-            else if (ambTest.bintang == "1")
+            else if (hasilBintang.bintang == "1")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star2.SetBackgroundResource(Resource.Drawable.star_grey);
@@ -129,7 +129,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.star_grey);
                 _star5.SetBackgroundResource(Resource.Drawable.star_grey);
             }
-            else if (ambTest.bintang == "2")
+            else if (hasilBintang.bintang == "2")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star2.SetBackgroundResource(Resource.Drawable.star_pink);
@@ -137,7 +137,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.star_grey);
                 _star5.SetBackgroundResource(Resource.Drawable.star_grey); 
             }
-            else if (ambTest.bintang == "3")
+            else if (hasilBintang.bintang == "3")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star2.SetBackgroundResource(Resource.Drawable.star_pink);
@@ -145,7 +145,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.star_grey);
                 _star5.SetBackgroundResource(Resource.Drawable.star_grey); 
             }
-            else if (ambTest.bintang == "4")
+            else if (hasilBintang.bintang == "4")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star2.SetBackgroundResource(Resource.Drawable.star_pink);
@@ -153,7 +153,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star5.SetBackgroundResource(Resource.Drawable.star_grey); 
             }
-            else if (ambTest.bintang == "5")
+            else if (hasilBintang.bintang == "5")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.star_pink);
                 _star2.SetBackgroundResource(Resource.Drawable.star_pink);
@@ -199,40 +199,40 @@ namespace RalriRa
             int tempBanyakWarna = 0;
             _harga.Text = formattedText;
 
-            string warnaSatu = "Warna : "+ crewMember.wrn;
+            string daftarWarna = "Warna : "+ crewMember.wrn;
             if (crewMember.warna1 != null && crewMember.warna1 != ""){
-                warnaSatu = warnaSatu + ", " +crewMember.warna1;
+                daftarWarna = daftarWarna + ", " +crewMember.warna1;
                 tempBanyakWarna = 1;
                 if (crewMember.warna2 != null && crewMember.warna2 != "") { 
-                    warnaSatu = warnaSatu + ", " + crewMember.warna2;
+                    daftarWarna = daftarWarna + ", " + crewMember.warna2;
                     tempBanyakWarna = 2;
                     if (crewMember.warna3 != null && crewMember.warna3 != "")
                     {
-                        warnaSatu = warnaSatu + ", " + crewMember.warna3;
+                        daftarWarna = daftarWarna + ", " + crewMember.warna3;
                         tempBanyakWarna = 3;
                         if (crewMember.warna4 != null && crewMember.warna4 != "")
                         {
-                            warnaSatu = warnaSatu + ", " + crewMember.warna4;
+                            daftarWarna = daftarWarna + ", " + crewMember.warna4;
                             tempBanyakWarna = 4;
                             if (crewMember.warna5 != null && crewMember.warna5 != "")
                             {
-                                warnaSatu = warnaSatu + ", " + crewMember.warna5;
+                                daftarWarna = daftarWarna + ", " + crewMember.warna5;
                                 tempBanyakWarna = 5;
                                 if (crewMember.warna6 != null && crewMember.warna6 != "")
                                 {
-                                    warnaSatu = warnaSatu + ", " + crewMember.warna6;
+                                    daftarWarna = daftarWarna + ", " + crewMember.warna6;
                                     tempBanyakWarna = 6;
                                     if (crewMember.warna7 != null && crewMember.warna7 != "")
                                     {
-                                        warnaSatu = warnaSatu + ", " + crewMember.warna7;
+                                        daftarWarna = daftarWarna + ", " + crewMember.warna7;
                                         tempBanyakWarna = 7;
                                         if (crewMember.warna8 != null && crewMember.warna8 != "")
                                         {
-                                            warnaSatu = warnaSatu + ", " + crewMember.warna8;
+                                            daftarWarna = daftarWarna + ", " + crewMember.warna8;
                                             tempBanyakWarna = 8;
                                             if (crewMember.warna9 != null && crewMember.warna9 != "")
                                             {
-                                                warnaSatu = warnaSatu + ", " + crewMember.warna9;
+                                                daftarWarna = daftarWarna + ", " + crewMember.warna9;
                                                 tempBanyakWarna = 9;
                                             }
                                         }
@@ -244,7 +244,7 @@ namespace RalriRa
                 }
 
             }
-            _biogaphy.Text = warnaSatu;
+            _biogaphy.Text = daftarWarna;
 
             ImageManager imgManager = new ImageManager(this.Resources);
 
@@ -266,13 +266,13 @@ namespace RalriRa
                 Button buttonMin = view.FindViewById<Button>(Resource.Id.buttonMin);
                 TextView txtJumlah = view.FindViewById<TextView>(Resource.Id.textViewJumlah);
 
-                buttonPlus.Click += (ctl, ctm) =>
+                buttonPlus.Click += (sender, e) =>
                 {
                     tempJumlah = tempJumlah + 1;
                     txtJumlah.Text = tempJumlah.ToString();
                 };
 
-                buttonMin.Click += (ctn, cto) =>
+                buttonMin.Click += (sender, e) =>
                 {
                     if (tempJumlah > 1) {
                         tempJumlah = tempJumlah - 1;
@@ -283,28 +283,28 @@ namespace RalriRa
                 };
 
                 try {
-                    var sA1 = crewMember.uk.Substring(0, 2);
-                    var sA2 = crewMember.uk.Substring(5, 2);
+                    var teksUkuranAwal = crewMember.uk.Substring(0, 2);
+                    var teksUkuranAkhir = crewMember.uk.Substring(5, 2);
 
-                    int intA = int.Parse(sA1);
-                    int intB = int.Parse(sA2);
-                    int countA = 0;
-                    for (int i = intA; i <= intB; i++)
+                    int ukuranAwal = int.Parse(teksUkuranAwal);
+                    int ukuranAkhir = int.Parse(teksUkuranAkhir);
+                    int jumlahPilihan = 0;
+                    for (int i = ukuranAwal; i <= ukuranAkhir; i++)
                     {
-                        countA++;
+                        jumlahPilihan++;
                     }
-                    countA++;
-                    var arUkuran = new string[countA];
-                    for (int iA = 0; iA < countA; iA++)
+                    jumlahPilihan++;
+                    var arUkuran = new string[jumlahPilihan];
+                    for (int j = 0; j < jumlahPilihan; j++)
                     {
-                        if (iA == 0)
+                        if (j == 0)
                         {
-                            arUkuran[iA] = "Pilih ukuran";
+                            arUkuran[j] = "Pilih ukuran";
                         }
                         else
                         {
-                            arUkuran[iA] = intA.ToString();
-                            intA++;
+                            arUkuran[j] = ukuranAwal.ToString();
+                            ukuranAwal++;
                         }
 
                     }
@@ -390,10 +390,10 @@ namespace RalriRa
                 }
 
 
-                Button buttonPlus2 = view.FindViewById<Button>(Resource.Id.buttonYes);
-                Button buttonMin2 = view.FindViewById<Button>(Resource.Id.buttonNo);
+                Button buttonYes = view.FindViewById<Button>(Resource.Id.buttonYes);
+                Button buttonNo = view.FindViewById<Button>(Resource.Id.buttonNo);
 
-                buttonPlus2.Click += async (ctp, ctq) =>
+                buttonYes.Click += async (sender, e) =>
                 {
                     if (spnUkuran.SelectedItem.ToString().Contains("Pilih")){
                         Toast.MakeText(this, "Silahkan pilih ukuran sepatu", ToastLength.Long).Show();
@@ -406,7 +406,7 @@ namespace RalriRa
                     {
                         Toast.MakeText(this, "Silahkan pilih warna sepatu", ToastLength.Long).Show();
                     }
-                    else if (txtJumlah.Text.ToString() == "0")
+                    else if (txtJumlah.Text == "0")
                     {
                         Toast.MakeText(this, "Jumlah sepatu minimal 1", ToastLength.Long).Show();
                     }
@@ -417,27 +417,27 @@ namespace RalriRa
 
                         try
                         {
-                            CekPoke testBeli = new CekPoke();
+                            CekPoke hasilBeli = new CekPoke();
                             int intHarga = (int)double.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
                             url = "https://www.shoestore.example/store_2/api.php/tambah_keranjang/tb_pesantmpbr/"
                                     + System.Uri.EscapeDataString(ap.getNamaUser()) + "/" + System.Uri.EscapeDataString(crewMember.nama) + "/" + System.Uri.EscapeDataString(spnWarna.SelectedItem.ToString()) + "/" + spnUkuran.SelectedItem.ToString() + "/"
-                                    + intHarga + "/" + txtJumlah.Text.ToString() + "/ini_mobile/";
+                                    + intHarga + "/" + txtJumlah.Text + "/ini_mobile/";
 
-                            testBeli = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
-                            if (testBeli.status == "0")
+                            hasilBeli = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
+                            if (hasilBeli.status == "0")
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, testBeli.keterangan, ToastLength.Long).Show();
+                                Toast.MakeText(this, hasilBeli.keterangan, ToastLength.Long).Show();
                             }
                             else
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, testBeli.keterangan, ToastLength.Long).Show();
+                                Toast.MakeText(this, hasilBeli.keterangan, ToastLength.Long).Show();
                                 dialog.Dismiss();
 
-                                Intent intentHome = new Intent(this, typeof(Keranjang));
-                                intentHome.SetFlags(ActivityFlags.NewTask);
-                                this.StartActivity(intentHome);
+                                Intent intentKeranjang = new Intent(this, typeof(Keranjang));
+                                intentKeranjang.SetFlags(ActivityFlags.NewTask);
+                                this.StartActivity(intentKeranjang);
                                 Finish();
                             }
                         }
@@ -448,13 +448,13 @@ namespace RalriRa
                             int intHarga = (int)double.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
                             url = "https://www.shoestore.example/store_2/api.php/tambah_keranjang/tb_pesantmpbr/"
                                     + ap.getNamaUser() + "/" + crewMember.nama + "/" + spnWarna.SelectedItem.ToString() + "/" + spnUkuran.SelectedItem.ToString() + "/"
-                                    + intHarga + "/" + txtJumlah.Text.ToString() + "/";
+                                    + intHarga + "/" + txtJumlah.Text + "/";
                             Toast.MakeText(this, "Internet terputus, mohon ulangi kembali", ToastLength.Long).Show();
                         }
                     }
                 };
 
-                buttonMin2.Click += (ctw, ctx) =>
+                buttonNo.Click += (sender, e) =>
                 {
                     dialog.Dismiss();
                 };
@@ -518,8 +518,7 @@ namespace RalriRa
                 using (var streamReader = new StreamReader(response.GetResponseStream()))
                 {
 
-                    var result = streamReader.ReadToEnd();
-                    return result;
+                    return streamReader.ReadToEnd();
                 }
             }
             catch
@@ -539,8 +538,7 @@ namespace RalriRa
                 using (var streamReader = new StreamReader(response.GetResponseStream()))
                 {
 
-                    var result = streamReader.ReadToEnd();
-                    return result;
+                    return streamReader.ReadToEnd();
                 }
             }
             catch

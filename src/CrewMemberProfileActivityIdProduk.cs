@@ -71,36 +71,36 @@ namespace RalriRa
             var imageResourceId = Intent.GetIntExtra("imageResourceId", -1);
             CrewMember crewMember = SharedDataNotif.CrewManifestNotif[0];
              url = "https://www.shoeshop.example/lanrono_2/api.php/lihat_sepatu/tb_dilihat/" + System.Uri.EscapeDataString(crewMember.nama);
-            ambilDilihat _dil;
+            ambilDilihat hasilDilihat;
             try
             {
                
-                _dil = JsonConvert.DeserializeObject<ambilDilihat>(await FetchUserAsync(url));
-                _dilihat.Text = _dil.dilihat;
+                hasilDilihat = JsonConvert.DeserializeObject<ambilDilihat>(await FetchUserAsync(url));
+                _dilihat.Text = hasilDilihat.dilihat;
             }
             catch
             {
-                _dil = new ambilDilihat();
-                _dil.dilihat = "0";
-                _dilihat.Text = _dil.dilihat;
+                hasilDilihat = new ambilDilihat();
+                hasilDilihat.dilihat = "0";
+                _dilihat.Text = hasilDilihat.dilihat;
                 internetRecon("Galeri");
                 return;
             }
             url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_bintang/vote1/" + System.Uri.EscapeDataString(crewMember.nama);
-            ambilBintang _sp;
+            ambilBintang hasilBintang;
             try
             {
 
-                _sp = JsonConvert.DeserializeObject<ambilBintang>(await FetchUserAsync(url));
+                hasilBintang = JsonConvert.DeserializeObject<ambilBintang>(await FetchUserAsync(url));
             }
             catch
             {
-                _sp = new ambilBintang();
-                _sp.bintang = "0";
+                hasilBintang = new ambilBintang();
+                hasilBintang.bintang = "0";
                 internetRecon("Galeri");
                 return;
             }
-            if (_sp.bintang == "0")
+            if (hasilBintang.bintang == "0")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.starhalf);
                 _star2.SetBackgroundResource(Resource.Drawable.starhalf);
@@ -108,7 +108,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.starhalf);
                 _star5.SetBackgroundResource(Resource.Drawable.starhalf);
             }
-            else if (_sp.bintang == "1")
+            else if (hasilBintang.bintang == "1")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.candle);
                 _star2.SetBackgroundResource(Resource.Drawable.starhalf);
@@ -116,7 +116,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.starhalf);
                 _star5.SetBackgroundResource(Resource.Drawable.starhalf);
             }
-            else if (_sp.bintang == "2")
+            else if (hasilBintang.bintang == "2")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.candle);
                 _star2.SetBackgroundResource(Resource.Drawable.candle);
@@ -124,7 +124,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.starhalf);
                 _star5.SetBackgroundResource(Resource.Drawable.starhalf);
             }
-            else if (_sp.bintang == "3")
+            else if (hasilBintang.bintang == "3")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.candle);
                 _star2.SetBackgroundResource(Resource.Drawable.candle);
@@ -132,7 +132,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.starhalf);
                 _star5.SetBackgroundResource(Resource.Drawable.starhalf);
             }
-            else if (_sp.bintang == "4")
+            else if (hasilBintang.bintang == "4")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.candle);
                 _star2.SetBackgroundResource(Resource.Drawable.candle);
@@ -140,7 +140,7 @@ namespace RalriRa
                 _star4.SetBackgroundResource(Resource.Drawable.candle);
                 _star5.SetBackgroundResource(Resource.Drawable.starhalf);
             }
-            else if (_sp.bintang == "5")
+            else if (hasilBintang.bintang == "5")
             {
                 _star1.SetBackgroundResource(Resource.Drawable.candle);
                 _star2.SetBackgroundResource(Resource.Drawable.candle);
@@ -150,15 +150,15 @@ namespace RalriRa
             }
 
             url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_warna_sepatu/warna/" + crewMember.no;
-            CrewMemberWarna _warna;
+            CrewMemberWarna hasilWarna;
             try
             {
 
-                _warna = JsonConvert.DeserializeObject<CrewMemberWarna>(await FetchUserAsync(url));
+                hasilWarna = JsonConvert.DeserializeObject<CrewMemberWarna>(await FetchUserAsync(url));
             }
             catch
             {
-                _warna = new CrewMemberWarna();
+                hasilWarna = new CrewMemberWarna();
                 internetRecon("Galeri");
                 return;
             }
@@ -168,7 +168,7 @@ namespace RalriRa
         _macaw.SliderSelectedIcon = BitmapFactory.DecodeResource(this.Resources, Resource.Drawable.lanronoselectsliderimage);
             _macaw.SliderUnselectedIcon = BitmapFactory.DecodeResource(this.Resources, Resource.Drawable.lanronounselectsliderimage);
             _macaw.SetSliderIconDimensions(30, 30);
-            await loadImageAsync(_macaw, _warna);
+            await loadImageAsync(_macaw, hasilWarna);
             _macaw.ImagesLoaded += (sender, e) => this.RunOnUiThread(_macaw.LoadImage);
             _macaw.Click += (b, c) =>
             {
@@ -189,42 +189,42 @@ namespace RalriRa
             String formattedPrice = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture).ToString("C", culture);
             var tempBanyakWarna = 0;
             _harga.Text = formattedPrice;
-            var biography1 = "Warna : " + crewMember.wrn;
+            var daftarWarna = "Warna : " + crewMember.wrn;
             if (crewMember.warna1 != null && crewMember.warna1 != "")
             {
-                biography1 = biography1 + ", " + crewMember.warna1;
+                daftarWarna = daftarWarna + ", " + crewMember.warna1;
                 tempBanyakWarna = 1;
                 if (crewMember.warna2 != null && crewMember.warna2 != "")
                 {
-                    biography1 = biography1 + ", " + crewMember.warna2;
+                    daftarWarna = daftarWarna + ", " + crewMember.warna2;
                     tempBanyakWarna = 2;
                     if (crewMember.warna3 != null && crewMember.warna3 != "")
                     {
-                        biography1 = biography1 + ", " + crewMember.warna3;
+                        daftarWarna = daftarWarna + ", " + crewMember.warna3;
                         tempBanyakWarna = 3;
                         if (crewMember.warna4 != null && crewMember.warna4 != "")
                         {
-                            biography1 = biography1 + ", " + crewMember.warna4;
+                            daftarWarna = daftarWarna + ", " + crewMember.warna4;
                             tempBanyakWarna = 4;
                             if (crewMember.warna5 != null && crewMember.warna5 != "")
                             {
-                                biography1 = biography1 + ", " + crewMember.warna5;
+                                daftarWarna = daftarWarna + ", " + crewMember.warna5;
                                 tempBanyakWarna = 5;
                                 if (crewMember.warna6 != null && crewMember.warna6 != "")
                                 {
-                                    biography1 = biography1 + ", " + crewMember.warna6;
+                                    daftarWarna = daftarWarna + ", " + crewMember.warna6;
                                     tempBanyakWarna = 6;
                                     if (crewMember.warna7 != null && crewMember.warna7 != "")
                                     {
-                                        biography1 = biography1 + ", " + crewMember.warna7;
+                                        daftarWarna = daftarWarna + ", " + crewMember.warna7;
                                         tempBanyakWarna = 7;
                                         if (crewMember.warna8 != null && crewMember.warna8 != "")
                                         {
-                                            biography1 = biography1 + ", " + crewMember.warna8;
+                                            daftarWarna = daftarWarna + ", " + crewMember.warna8;
                                             tempBanyakWarna = 8;
                                             if (crewMember.warna9 != null && crewMember.warna9 != "")
                                             {
-                                                biography1 = biography1 + ", " + crewMember.warna9;
+                                                daftarWarna = daftarWarna + ", " + crewMember.warna9;
                                                 tempBanyakWarna = 9;
                                             }
                                         }
@@ -235,7 +235,7 @@ namespace RalriRa
                     }
                 }
             }
-            _biogaphy.Text = biography1;
+            _biogaphy.Text = daftarWarna;
             _beli.Click += (b, c) =>
             {
                 tempJumlah = 1;
@@ -255,12 +255,12 @@ namespace RalriRa
                 Button btn_tambah = view.FindViewById<Button>(Resource.Id.btn_jumlah_tambah);
                 Button btn_kurang = view.FindViewById<Button>(Resource.Id.btn_jumlah_kurang);
                 TextView txtJumlah = view.FindViewById<TextView>(Resource.Id.txtJumlah);
-                btn_tambah.Click += (ctl, ctm) =>
+                btn_tambah.Click += (sender, e) =>
                 {
                     tempJumlah = tempJumlah + 1;
                     txtJumlah.Text = tempJumlah.ToString();
                 };
-                btn_kurang.Click += (ctn, cto) =>
+                btn_kurang.Click += (sender, e) =>
                 {
                     if(tempJumlah > 1)
                     {
@@ -274,116 +274,116 @@ namespace RalriRa
                 };
                 try
                 {
-                    String ukSpl = crewMember.uk.Substring(0, 2);
-                    String ukSpl1 = crewMember.uk.Substring(5, 2);
-                    int intValSpl = int.Parse(ukSpl);
-                    int intValSpl1 = int.Parse(ukSpl1);
-                    var totalData = 0;
-                    for (int i = intValSpl; i <= intValSpl1; i++)
+                    String teksUkuranAwal = crewMember.uk.Substring(0, 2);
+                    String teksUkuranAkhir = crewMember.uk.Substring(5, 2);
+                    int ukuranAwal = int.Parse(teksUkuranAwal);
+                    int ukuranAkhir = int.Parse(teksUkuranAkhir);
+                    var jumlahPilihan = 0;
+                    for (int i = ukuranAwal; i <= ukuranAkhir; i++)
                     {
-                        totalData++;
+                        jumlahPilihan++;
                     }
-                    totalData++;
-                    String[] strukuran = new String[totalData];
-                    for (int j = 0; j < totalData; j++)
+                    jumlahPilihan++;
+                    String[] arUkuran = new String[jumlahPilihan];
+                    for (int j = 0; j < jumlahPilihan; j++)
                     {
                         if (j == 0)
                         {
-                            strukuran[j] = "Pilih ukuran";
+                            arUkuran[j] = "Pilih ukuran";
                         }
                         else
                         {
-                            strukuran[j] = intValSpl + "";
-                            intValSpl++;
+                            arUkuran[j] = ukuranAwal + "";
+                            ukuranAwal++;
                         }
                     }
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    ArrayAdapter<String> adapterUkuran = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arUkuran);
                     //attach adapter to spinner
-                    spnUkuran.Adapter = aa;
+                    spnUkuran.Adapter = adapterUkuran;
 
                 }
                 catch
                 {
-                    String[] strukuran = { "Maaf untuk saat ini sandal belum bisa dipesan" };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arUkuran = { "Maaf untuk saat ini sandal belum bisa dipesan" };
+                    ArrayAdapter<String> adapterUkuran = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arUkuran);
                     //attach adapter to spinner
-                    spnUkuran.Adapter = aa;
+                    spnUkuran.Adapter = adapterUkuran;
                 }
                 if (tempBanyakWarna == 0)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 1)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 2)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 3)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 4)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 5)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 6)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 7)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else if (tempBanyakWarna == 8)
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7, crewMember.warna8 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7, crewMember.warna8 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
                 else
                 {
-                    String[] strukuran = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7, crewMember.warna8, crewMember.warna9 };
-                    ArrayAdapter<String> aa = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, strukuran);
+                    String[] arWarna = { "Pilih warna", crewMember.wrn, crewMember.warna1, crewMember.warna2, crewMember.warna3, crewMember.warna4, crewMember.warna5, crewMember.warna6, crewMember.warna7, crewMember.warna8, crewMember.warna9 };
+                    ArrayAdapter<String> adapterWarna = new ArrayAdapter<String>(this, Android.Resource.Layout.SimpleSpinnerItem, arWarna);
                     //attach adapter to spinner
-                    spnWarna.Adapter = aa;
+                    spnWarna.Adapter = adapterWarna;
                 }
 
-                Button _beli_iy = view.FindViewById<Button>(Resource.Id.btnDialogBeliOk);
-                Button _beli_idk = view.FindViewById<Button>(Resource.Id.btnDialogBeliCancel);
+                Button btnBeliOk = view.FindViewById<Button>(Resource.Id.btnDialogBeliOk);
+                Button btnBeliBatal = view.FindViewById<Button>(Resource.Id.btnDialogBeliCancel);
 
-                _beli_iy.Click += async (ctp, ctq) =>
+                btnBeliOk.Click += async (sender, e) =>
                 {
                     if (spnUkuran.SelectedItem.ToString().Contains("Pilih"))
                     {
@@ -397,7 +397,7 @@ namespace RalriRa
                     {
                         Toast.MakeText(this, "Silahkan pilih warna sepatu", ToastLength.Short).Show();
                     }
-                    else if (txtJumlah.Text.ToString() == "0")
+                    else if (txtJumlah.Text == "0")
                     {
                         Toast.MakeText(this, "Jumlah sepatu minimal 1", ToastLength.Short).Show();
                     }
@@ -407,37 +407,37 @@ namespace RalriRa
                         AppPreferences ap = new AppPreferences(mContext);
                         try
                         {
-                            CekPoke _nm = new CekPoke();
-                        int intVal = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/" + System.Uri.EscapeDataString(ap.getNamaUser()) + "/" + System.Uri.EscapeDataString(crewMember.nama) + "/" + System.Uri.EscapeDataString(spnWarna.SelectedItem.ToString()) + "/" + spnUkuran.SelectedItem.ToString() + "/" + intVal.ToString() + "/" + txtJumlah.Text.ToString() + "/ini_mobile/";
-                            _nm = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
-                            if (_nm.status == "0")
+                            CekPoke hasilBeli = new CekPoke();
+                        int intHarga = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/" + System.Uri.EscapeDataString(ap.getNamaUser()) + "/" + System.Uri.EscapeDataString(crewMember.nama) + "/" + System.Uri.EscapeDataString(spnWarna.SelectedItem.ToString()) + "/" + spnUkuran.SelectedItem.ToString() + "/" + intHarga.ToString() + "/" + txtJumlah.Text + "/ini_mobile/";
+                            hasilBeli = JsonConvert.DeserializeObject<CekPoke>(await FetchBeli(url));
+                            if (hasilBeli.status == "0")
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, _nm.keterangan, ToastLength.Short).Show();
+                                Toast.MakeText(this, hasilBeli.keterangan, ToastLength.Short).Show();
                             }
                             else
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, _nm.keterangan, ToastLength.Short).Show();
+                                Toast.MakeText(this, hasilBeli.keterangan, ToastLength.Short).Show();
                                 dialog.Dismiss();
-                                Intent todo = new Intent(this, typeof(Keranjang));
-                                todo.SetFlags(ActivityFlags.NewTask);
-                                this.StartActivity(todo);
+                                Intent intent = new Intent(this, typeof(Keranjang));
+                                intent.SetFlags(ActivityFlags.NewTask);
+                                this.StartActivity(intent);
                                 this.Finish();
                             }
                         }
                         catch
                         {
                             AndHUD.Shared.Dismiss(this);
-                            int intVal = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/"+ap.getNamaUser()+"/"+crewMember.nama+"/"+spnWarna.SelectedItem.ToString() + "/"+spnUkuran.SelectedItem.ToString()+"/"+intVal.ToString()+"/"+txtJumlah.Text.ToString()+"/";
+                            int intHarga = (int)double.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+                            url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang/tb_pesantmpbr/"+ap.getNamaUser()+"/"+crewMember.nama+"/"+spnWarna.SelectedItem.ToString() + "/"+spnUkuran.SelectedItem.ToString()+"/"+intHarga.ToString()+"/"+txtJumlah.Text+"/";
                             Toast.MakeText(this, "Internet terputus, mohon ulangi kembali", ToastLength.Short).Show();
                         }
                         
                     }
                 };
-                _beli_idk.Click += (ctr, cts) =>
+                btnBeliBatal.Click += (sender, e) =>
                 {
 
                     dialog.Dismiss();
@@ -456,9 +456,9 @@ namespace RalriRa
         }
         public void internetRecon(String x)
         {
-            Intent todo = new Intent(this, typeof(InternetReconnect));
-            todo.PutExtra("activity", x);
-            this.StartActivity(todo);
+            Intent intent = new Intent(this, typeof(InternetReconnect));
+            intent.PutExtra("activity", x);
+            this.StartActivity(intent);
             this.Finish();
         }
 

@@ -74,8 +74,7 @@ namespace RalriRa
             }
 
             System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("id-ID");
-            string formatted = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C", ci);
-            vh.Harga.Text = formatted;
+            vh.Harga.Text = decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C", ci);
 
             string imageUrl;
             imageUrl = "https://www.shoeshop.example/images/galeri/kecil/" + crewMember.fotou;

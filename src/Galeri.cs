@@ -48,9 +48,9 @@ namespace RalriRa {
 
 			//pembuatan layout
 			if (this.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
-				_layoutManager = new Android.Support.V7.Widget.LinearLayoutManager (this, (int)Android.Widget.Orientation.Vertical, false);
+				_layoutManager = new Android.Support.V7.Widget.LinearLayoutManager (this, LinearLayoutManager.Vertical, false);
 			else
-				_layoutManager = new Android.Support.V7.Widget.LinearLayoutManager (this, (int)Android.Widget.Orientation.Horizontal, false);
+				_layoutManager = new Android.Support.V7.Widget.LinearLayoutManager (this, LinearLayoutManager.Horizontal, false);
 
 			// If the list view cannot be set up, control is handed to InternetReconnect and this
 			// activity finishes.
@@ -119,7 +119,7 @@ namespace RalriRa {
 				// with the sort code.
 				spinUrutan.ItemSelected += async (b, c) => {
 					urutan = spinUrutan.SelectedItemPosition;
-						sesuatu = _sesuatu.Text.ToString();
+						sesuatu = _sesuatu.Text;
 						if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 							SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
 							_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
@@ -139,7 +139,7 @@ namespace RalriRa {
 				// Whichever request finishes last sets the shown list.
 				_sesuatu.TextChanged += async (b, c) => {
 					urutan = spinUrutan.SelectedItemPosition;
-					sesuatu = _sesuatu.Text.ToString();
+					sesuatu = _sesuatu.Text;
 					if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);
@@ -155,7 +155,7 @@ namespace RalriRa {
 
 				_btnCari.Click += async (b, c) => {
 					urutan = spinUrutan.SelectedItemPosition;
-					sesuatu = _sesuatu.Text.ToString();
+					sesuatu = _sesuatu.Text;
 					if(sesuatu == "" || sesuatu == null || sesuatu == " "){
 						SharedData.CrewManifest = await CrewManifest.GetAllCrewAsyncRinciNoSpace(kategori, urutan.ToString());
 						_adapter = new CrewMemberRecyclerViewAdapter (SharedData.CrewManifest, this.Resources);

@@ -25,7 +25,7 @@ namespace RalriRa
 			ActionBar.SetHomeButtonEnabled(true);
 
 			_recyclerView = FindViewById<RecyclerView>(Resource.Id.keranjang_recyclerView);
-			_recyclerView.SetLayoutManager(new LinearLayoutManager(this, (int)Android.Widget.Orientation.Vertical, false));
+			_recyclerView.SetLayoutManager(new LinearLayoutManager(this, LinearLayoutManager.Vertical, false));
 
 			AppPreferences ap = new AppPreferences(this);
 			try

@@ -50,8 +50,7 @@ namespace RalriRa
             string url = "https://www.tokosepatu.example/toko_2/api.php/ambil_keranjang_dus/tb_dus/" + username;
             var response = await FetchUserAsync(url);
             // A body that is not a JSON array throws here.
-            List<KeranjangDus_isi_list_member> crewManifest = JsonConvert.DeserializeObject<List<KeranjangDus_isi_list_member>>(response);
-            return crewManifest;
+            return JsonConvert.DeserializeObject<List<KeranjangDus_isi_list_member>>(response);
         }
 
 
@@ -168,8 +167,7 @@ namespace RalriRa
 
             // int.Parse throws on a null or non-numeric jumlah, and then this row's remaining
             // fields are never filled in.
-            int juy = int.Parse(crewMember.jumlah);
-            viewHolder.Jumlah.Text = juy.ToString();
+            viewHolder.Jumlah.Text = int.Parse(crewMember.jumlah).ToString();
             viewHolder.Nama.Text = crewMember.sepatu;
             viewHolder.NamaAssort.Text = "(" + crewMember.racikan + ")";
 
@@ -182,8 +180,8 @@ namespace RalriRa
 
             // Parses harga with the device's current culture, then formats in Indonesian rupiah,
             // so "150000" becomes "Rp150.000". Non-numeric values are shown unchanged.
-            string str1 = decimal.TryParse(crewMember.harga, out cost) ? cost.ToString("C", culture) : crewMember.harga;
-            viewHolder.Harga.Text = "Harga per-Dus : " + str1;
+            string hargaRupiah = decimal.TryParse(crewMember.harga, out cost) ? cost.ToString("C", culture) : crewMember.harga;
+            viewHolder.Harga.Text = "Harga per-Dus : " + hargaRupiah;
 
 
             string url = "https://www.tokosepatu.example/images/galeri/" + crewMember.urlFoto;

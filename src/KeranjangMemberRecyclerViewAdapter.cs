@@ -55,30 +55,27 @@ namespace RalriRa
 		{
 			View itemView = LayoutInflater.From(parent.Context).
 				Inflate(Resource.Layout.KeranjangMemberListItem, parent, false);
-			var vh = new KeranjangMemberViewHolder(itemView, OnClick, buttonHapusdiklik, kurangJumlahnya, tambahJumlahnya);
-			return vh;
+			return new KeranjangMemberViewHolder(itemView, OnClick, buttonHapusdiklik, kurangJumlahnya, tambahJumlahnya);
 		}
 
 		public async override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
 		{
 			
 			var vh = holder as KeranjangMemberViewHolder;
-			Keranjang_isi_list_member strCrewMember = _crewMembers [position];
+			Keranjang_isi_list_member crewMember = _crewMembers [position];
 
 			// jumlah must be an integer string; parsing and re-formatting drops leading zeros and
 			// whitespace.
-			int ambilJumlah = Int32.Parse(strCrewMember.jumlah);
-			vh.Jumlah.Text = ambilJumlah.ToString();
-			vh.Nama.Text = strCrewMember.namaitem;
-			vh.Warna.Text = "Warna : " + strCrewMember.warna;
-			vh.Ukuran.Text = "Ukuran : " + strCrewMember.ukuran;
+			vh.Jumlah.Text = Int32.Parse(crewMember.jumlah).ToString();
+			vh.Nama.Text = crewMember.namaitem;
+			vh.Warna.Text = "Warna : " + crewMember.warna;
+			vh.Ukuran.Text = "Ukuran : " + crewMember.ukuran;
 			System.Globalization.CultureInfo id_ID = new System.Globalization.CultureInfo("id-ID");
 			// Price is shown in rupiah via id-ID; harga must parse as a decimal or binding throws.
-			string eaea = Decimal.Parse(strCrewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C" , id_ID);
-			vh.Harga.Text = "Harga : " + eaea;
+			vh.Harga.Text = "Harga : " + Decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture).ToString("C" , id_ID);
 
 
-			var url = "https://www.ixvovia.example/images/galeri/"+strCrewMember.urlFoto;
+			var url = "https://www.ixvovia.example/images/galeri/"+crewMember.urlFoto;
 			Picasso.With(mContext).Load(url).Transform(new CropSquareTransformation()).Into(vh.Photo);
 		
 		}
@@ -127,8 +124,8 @@ namespace RalriRa
 			Bitmap targetBitmap = Bitmap.CreateBitmap( targetWidth, targetHeight,Bitmap.Config.Argb8888);
 			Canvas canvas = new Canvas(targetBitmap);
 
-			Bitmap temp = scaleBitmapImage;
-			canvas.DrawBitmap(temp,new Rect(0, 0, temp.Width, temp.Height),new Rect(0, 0, targetWidth, targetHeight), null);
+			Bitmap sourceBitmap = scaleBitmapImage;
+			canvas.DrawBitmap(sourceBitmap,new Rect(0, 0, sourceBitmap.Width, sourceBitmap.Height),new Rect(0, 0, targetWidth, targetHeight), null);
 
 			return targetBitmap;
 		}

@@ -32,9 +32,9 @@ namespace RalriRa
         EditText _sesuatu;
 
         List<Ambil_Nama_Sepatu_Assortment> dataSepatu;
-        string[] arrKUmpulanNamaSepatu;
-        string[] arrKUmpulanIdSepatu;
-        string[] arrKUmpulanFotou;
+        string[] arrKumpulanNamaSepatu;
+        string[] arrKumpulanIdSepatu;
+        string[] arrKumpulanFotou;
         ImageView fotoProduk;
 
         string[] arrWarna;
@@ -64,8 +64,8 @@ namespace RalriRa
             _progressDialog.Show();
 
             _layoutManager = Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ?
-                                        (RecyclerView.LayoutManager)new LinearLayoutManager(this, LinearLayoutManager.Vertical, false) :
-                                        (RecyclerView.LayoutManager)new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false);
+                                        new LinearLayoutManager(this, LinearLayoutManager.Vertical, false) :
+                                        new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false);
 
             try 
             {
@@ -93,19 +93,19 @@ namespace RalriRa
             }
 
             int jum = dataSepatu.Count;
-            arrKUmpulanNamaSepatu = new string[jum];
-            arrKUmpulanIdSepatu = new string[jum];
-            arrKUmpulanFotou = new string[jum];
+            arrKumpulanNamaSepatu = new string[jum];
+            arrKumpulanIdSepatu = new string[jum];
+            arrKumpulanFotou = new string[jum];
 
             for (int i = 0; i < jum; i++)
             {
-                arrKUmpulanIdSepatu[i] = dataSepatu[i].id_sepatu;
-                arrKUmpulanNamaSepatu[i] = dataSepatu[i].nama;
-                arrKUmpulanFotou[i] = dataSepatu[i].fotou;
+                arrKumpulanIdSepatu[i] = dataSepatu[i].id_sepatu;
+                arrKumpulanNamaSepatu[i] = dataSepatu[i].nama;
+                arrKumpulanFotou[i] = dataSepatu[i].fotou;
             }
 
 
-            var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrKUmpulanNamaSepatu);
+            var adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrKumpulanNamaSepatu);
             adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spnPilihSepatu.Adapter = adapter;
 
@@ -116,7 +116,7 @@ namespace RalriRa
                 return;
             }
 
-            string alamatFoto = "https://www.shoeshop.example/images/galeri/" + arrKUmpulanFotou[urutan];
+            string alamatFoto = "https://www.shoeshop.example/images/galeri/" + arrKumpulanFotou[urutan];
 
             Square.Picasso.Picasso.With(Android.App.Application.Context).Load(alamatFoto).Resize(250, 250).CenterCrop().Into(fotoProduk);
 
@@ -131,11 +131,11 @@ namespace RalriRa
             sadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             urutan = spnPilihSepatu.SelectedItemPosition;
 
-            id_sepatu = int.Parse(arrKUmpulanIdSepatu[urutan]);
+            id_sepatu = int.Parse(arrKumpulanIdSepatu[urutan]);
 
             try
             {
-                BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+                BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatu(id_sepatu.ToString(), 1.ToString());
             }
             catch
             {
@@ -159,14 +159,14 @@ namespace RalriRa
             spnPilihSepatu.ItemSelected += async (b, c) =>
             {
                 urutan = spnPilihSepatu.SelectedItemPosition;
-                id_sepatu = int.Parse(arrKUmpulanIdSepatu[urutan]);
-                alamatFoto = "https://www.shoeshop.example/images/galeri/" + arrKUmpulanFotou[urutan];
+                id_sepatu = int.Parse(arrKumpulanIdSepatu[urutan]);
+                alamatFoto = "https://www.shoeshop.example/images/galeri/" + arrKumpulanFotou[urutan];
 
                 Square.Picasso.Picasso.With(Android.App.Application.Context).Load(alamatFoto).Resize(250, 250).CenterCrop().Into(fotoProduk);
 
                 try
                 {
-                    BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatuX(id_sepatu.ToString(), 1.ToString());
+                    BagiDataDus.ManifestData = await Pembelian_dus_ambil_data.AmbilSemuaDataAssortmentSepatu(id_sepatu.ToString(), 1.ToString());
                 }
                 catch
                 {
@@ -218,21 +218,21 @@ namespace RalriRa
             Button btnBeli = dialogView.FindViewById<Button>(Resource.Id.btnbeli);
             TextView txtAssortment = dialogView.FindViewById<TextView>(Resource.Id.txtAssortment);
 
-            Ambil_Data_Assortment supp = new Ambil_Data_Assortment();
+            Ambil_Data_Assortment assortment = new Ambil_Data_Assortment();
 
             int posisiKu = position + 1;
                 var url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_assortment_dari_urutan/assortment_detail/" + id_sepatu.ToString() + "/" + posisiKu.ToString()+"/";
                 try
                 {
                     AndHUD.Shared.Show(this, "Mengambil data...", -1, MaskType.Black);
-                    supp = JsonConvert.DeserializeObject<Ambil_Data_Assortment>(await FetchAmbilAssortmentDetail(url));
+                    assortment = JsonConvert.DeserializeObject<Ambil_Data_Assortment>(await FetchAmbilAssortmentDetail(url));
 
-                    txtAssortment.Text = supp.nama;
+                    txtAssortment.Text = assortment.nama;
                 }
                 catch (WebException e)
                 {
                     HttpWebResponse response = ((HttpWebResponse)e.Response);
-                    string cde = response?.StatusCode.ToString();
+                    string statusCode = response?.StatusCode.ToString();
 
                     internetRecon("dus");
                     return;
@@ -260,94 +260,94 @@ namespace RalriRa
 
                 //--------------------------------------------
 
-                Ambil_Data_Assortment arrwarna = new Ambil_Data_Assortment();
+                Ambil_Data_Assortment dataWarna = new Ambil_Data_Assortment();
 
                 url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_warna_sepatu_dus/galeri/" + id_sepatu;
                 try
                 {
-                    arrwarna = JsonConvert.DeserializeObject<Ambil_Data_Assortment>(await FetchAmbilWarna(url));
+                    dataWarna = JsonConvert.DeserializeObject<Ambil_Data_Assortment>(await FetchAmbilWarna(url));
 
-                    string konStrv = "";
-                    string[] arrwarnaaa = { "Pilih Warna", "" };
+                    string gabunganWarna = "";
+                    string[] pilihanWarna = { "Pilih Warna", "" };
                     for (int i = 0; i < 9; i++)
                     {
-                        konStrv = arrwarna.warna1;
-                        if (arrwarna.warna1 != null)
+                        gabunganWarna = dataWarna.warna1;
+                        if (dataWarna.warna1 != null)
                         {
-                            konStrv = arrwarna.warna1;
-                            if (arrwarna.warna2 != null)
+                            gabunganWarna = dataWarna.warna1;
+                            if (dataWarna.warna2 != null)
                             {
-                                konStrv = konStrv + ", " + arrwarna.warna2;
-                                if (arrwarna.warna3 != null)
+                                gabunganWarna = gabunganWarna + ", " + dataWarna.warna2;
+                                if (dataWarna.warna3 != null)
                                 {
-                                    konStrv = konStrv + ", " + arrwarna.warna3;
-                                    if (arrwarna.warna4 != null)
+                                    gabunganWarna = gabunganWarna + ", " + dataWarna.warna3;
+                                    if (dataWarna.warna4 != null)
                                     {
-                                        konStrv = konStrv + ", " + arrwarna.warna4;
-                                        if (arrwarna.warna5 != null)
+                                        gabunganWarna = gabunganWarna + ", " + dataWarna.warna4;
+                                        if (dataWarna.warna5 != null)
                                         {
-                                            konStrv = konStrv + ", " + arrwarna.warna5;
-                                            if (arrwarna.warna6 != null)
+                                            gabunganWarna = gabunganWarna + ", " + dataWarna.warna5;
+                                            if (dataWarna.warna6 != null)
                                             {
-                                                konStrv = konStrv + ", " + arrwarna.warna6;
-                                                if (arrwarna.warna7 != null)
+                                                gabunganWarna = gabunganWarna + ", " + dataWarna.warna6;
+                                                if (dataWarna.warna7 != null)
                                                 {
-                                                    konStrv = konStrv + ", " + arrwarna.warna7;
-                                                    if (arrwarna.warna8 != null)
+                                                    gabunganWarna = gabunganWarna + ", " + dataWarna.warna7;
+                                                    if (dataWarna.warna8 != null)
                                                     {
-                                                        konStrv = konStrv + ", " + arrwarna.warna8;
-                                                        if (arrwarna.warna9 != null)
+                                                        gabunganWarna = gabunganWarna + ", " + dataWarna.warna8;
+                                                        if (dataWarna.warna9 != null)
                                                         {
-                                                            konStrv = konStrv + ", " + arrwarna.warna9;
-                                                            arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4, arrwarna.warna5, arrwarna.warna6, arrwarna.warna7, arrwarna.warna8, arrwarna.warna9 };
+                                                            gabunganWarna = gabunganWarna + ", " + dataWarna.warna9;
+                                                            pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4, dataWarna.warna5, dataWarna.warna6, dataWarna.warna7, dataWarna.warna8, dataWarna.warna9 };
                                                         }
                                                         else
                                                         {
-                                                            arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4, arrwarna.warna5, arrwarna.warna6, arrwarna.warna7, arrwarna.warna8 };
+                                                            pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4, dataWarna.warna5, dataWarna.warna6, dataWarna.warna7, dataWarna.warna8 };
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4, arrwarna.warna5, arrwarna.warna6, arrwarna.warna7 };
+                                                        pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4, dataWarna.warna5, dataWarna.warna6, dataWarna.warna7 };
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4, arrwarna.warna5, arrwarna.warna6 };
+                                                    pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4, dataWarna.warna5, dataWarna.warna6 };
                                                 }
                                             }
                                             else
                                             {
-                                                arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4, arrwarna.warna5 };
+                                                pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4, dataWarna.warna5 };
                                             }
                                         }
                                         else
                                         {
-                                            arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3, arrwarna.warna4 };
+                                            pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3, dataWarna.warna4 };
                                         }
                                     }
                                     else
                                     {
-                                        arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2, arrwarna.warna3 };
+                                        pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2, dataWarna.warna3 };
                                     }
                                 }
                                 else
                                 {
-                                    arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1, arrwarna.warna2 };
+                                    pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1, dataWarna.warna2 };
                                 }
                             }
                             else
                             {
-                                arrwarnaaa = new string[] { "Pilih Warna", arrwarna.warna1 };
+                                pilihanWarna = new string[] { "Pilih Warna", dataWarna.warna1 };
                             }
                         }
                         else
                         {
-                            arrwarnaaa = new string[] { "Pilih Warna", "" };
+                            pilihanWarna = new string[] { "Pilih Warna", "" };
                         }
                     }
 
-                    var arrAdapterWarna = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, arrwarnaaa);
+                    var arrAdapterWarna = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, pilihanWarna);
                     spnWarna.Adapter = arrAdapterWarna;
                     AndHUD.Shared.Dismiss(this);
 
@@ -357,9 +357,9 @@ namespace RalriRa
                     string errorJSON;
 
                     HttpWebResponse response = ((HttpWebResponse)e.Response);
-                    string cde = response?.StatusCode.ToString();
+                    string statusCode = response?.StatusCode.ToString();
 
-                    errorJSON = "{\'errorMessage\':\'" + cde + "\'}";
+                    errorJSON = "{\'errorMessage\':\'" + statusCode + "\'}";
 
                     internetRecon("dus");
                     return;
@@ -368,33 +368,33 @@ namespace RalriRa
 
             btnBeli.Click += async (b, c) =>
             {
-                if (!txtJumlah.Text.ToString().Contains("Jumlah"))
+                if (!txtJumlah.Text.Contains("Jumlah"))
                 {
                     if (!spnWarna.SelectedItem.ToString().Contains("Pilih"))
                     {
                         AppPreferences ap = new AppPreferences(Android.App.Application.Context);
 
-                        AmbilKeterangan dataCrew = new AmbilKeterangan();
-                        url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang_dus/tb_dus/" + ap.getNamaUser() + "/" + id_sepatu.ToString() + "/" + posisiKu.ToString() + "/" + txtJumlah.Text.ToString() + "/" + spnWarna.SelectedItem.ToString() + "/ini_mobile";
+                        AmbilKeterangan hasil = new AmbilKeterangan();
+                        url = "https://www.shoeshop.example/lanrono_2/api.php/tambah_keranjang_dus/tb_dus/" + ap.getNamaUser() + "/" + id_sepatu.ToString() + "/" + posisiKu.ToString() + "/" + txtJumlah.Text + "/" + spnWarna.SelectedItem.ToString() + "/ini_mobile";
                         try
                         {
                             AndHUD.Shared.Show(this, "Mengambil data...", -1, MaskType.Black);
-                            dataCrew = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
-                            if (dataCrew.status == "0")
+                            hasil = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                            if (hasil.status == "0")
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, dataCrew.keterangan.ToString(), ToastLength.Short).Show();
+                                Toast.MakeText(this, hasil.keterangan.ToString(), ToastLength.Short).Show();
                                 dialog.Dismiss();
 
                             }
                             else
                             {
                                 AndHUD.Shared.Dismiss(this);
-                                Toast.MakeText(this, dataCrew.keterangan.ToString(), ToastLength.Short).Show();
+                                Toast.MakeText(this, hasil.keterangan.ToString(), ToastLength.Short).Show();
                                 dialog.Dismiss();
-                                var intentx = new Intent(this, typeof(KeranjangDus));
-                                intentx.SetFlags(ActivityFlags.NewTask);
-                                StartActivity(intentx);
+                                var intent = new Intent(this, typeof(KeranjangDus));
+                                intent.SetFlags(ActivityFlags.NewTask);
+                                StartActivity(intent);
                                 Finish();
                             }
 
@@ -441,7 +441,6 @@ namespace RalriRa
 
         private async Task<String> FetchUserAsync(string url)
         {
-            string outputApa;
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
@@ -458,8 +457,7 @@ namespace RalriRa
             }
             catch
             {
-                outputApa = "{\'status\':\'0\',\'keterangan\':\'Internet Putus, coba lagi\'}";
-                return outputApa;
+                return "{\'status\':\'0\',\'keterangan\':\'Internet Putus, coba lagi\'}";
             }
         }
 

@@ -51,14 +51,12 @@ namespace RalriRa
             var vh = holder as Pembelian_dus_Member_ItemViewHolder;
             var crewMember = _crewMembers[position];
 
-            CultureInfo cultureA = new CultureInfo("id-ID");
+            CultureInfo culture = new CultureInfo("id-ID");
             // hargaTotalSepatu and hargaHarusBayar must parse as decimals under the current
             // culture, or the bind throws.
-            decimal hargaA = decimal.Parse(crewMember.hargaTotalSepatu);    
-            string hargaAX = hargaA.ToString("C", cultureA);
+            string hargaTotalSepatu = decimal.Parse(crewMember.hargaTotalSepatu).ToString("C", culture);
 
-            decimal hargaB = decimal.Parse(crewMember.hargaHarusBayar); 
-            string hargaBX = hargaB.ToString("C", cultureA);
+            string hargaHarusBayar = decimal.Parse(crewMember.hargaHarusBayar).ToString("C", culture);
 
             vh.Nama.Text = crewMember.nama;
             vh.Ukuran.Text = "Ukuran : "+crewMember.ukuran;
@@ -120,15 +118,14 @@ namespace RalriRa
             }
             vh.warna.Text = "Pilihan warna : "+daftar_warna;
 
-            vh.HargaTotalSepatu.Text = hargaAX;
+            vh.HargaTotalSepatu.Text = hargaTotalSepatu;
             // The discount prices are shown only when hargaSetelahDiskonKedua is present. In that
             // case hargaSetelahDiskonPertama must also parse.
             if (crewMember.hargaSetelahDiskonKedua != null)
             {
-                string hargaDiskon1x = decimal.Parse(crewMember.hargaSetelahDiskonPertama).ToString("C", cultureA);
-                vh.hargaSetelahDiskonPertama.Text = hargaDiskon1x;
+                vh.hargaSetelahDiskonPertama.Text = decimal.Parse(crewMember.hargaSetelahDiskonPertama).ToString("C", culture);
 
-                vh.hargaSetelahDiskonKedua.Text = decimal.Parse(crewMember.hargaSetelahDiskonKedua).ToString("C", cultureA);
+                vh.hargaSetelahDiskonKedua.Text = decimal.Parse(crewMember.hargaSetelahDiskonKedua).ToString("C", culture);
             }
             else
             {
@@ -137,7 +134,7 @@ namespace RalriRa
                 vh.hargaSetelahDiskonPertama.Text = "";
                 vh.hargaSetelahDiskonKedua.Text = "";
             }
-            vh.hargaHarusBayar.Text = hargaBX;
+            vh.hargaHarusBayar.Text = hargaHarusBayar;
         }
 
         void OnClick(int position)
@@ -195,8 +192,8 @@ namespace RalriRa
             Bitmap.Config.Argb8888);
 
             Canvas canvas = new Canvas(targetBitmap);
-            var l = scaleBitmapImage;
-            canvas.DrawBitmap(l, new Rect(0, 0, l.Width, l.Height), new Rect(0, 0, targetWidth, targetHeight), null);
+            var sourceBitmap = scaleBitmapImage;
+            canvas.DrawBitmap(sourceBitmap, new Rect(0, 0, sourceBitmap.Width, sourceBitmap.Height), new Rect(0, 0, targetWidth, targetHeight), null);
             return targetBitmap;
         }
     }

@@ -10,7 +10,7 @@ namespace RalriRa
     public class Pembelian_dus_ambil_data
     {
         //ASSORTMENT DUS YG DIPILIH
-        public static async Task<List<Ambil_Data_Assortment>> AmbilSemuaDataAssortmentSepatuX(string id_sepatu, string jumlah_dus)
+        public static async Task<List<Ambil_Data_Assortment>> AmbilSemuaDataAssortmentSepatu(string id_sepatu, string jumlah_dus)
         {
             // id_sepatu and jumlah_dus are appended to the path without encoding. The response
             // must be a JSON array that maps to Ambil_Data_Assortment.

@@ -23,10 +23,10 @@ namespace RalriRa
             ActionBar.SetDisplayHomeAsUpEnabled(true);
             ActionBar.SetHomeButtonEnabled(true);
 
-            var btnGrosir = FindViewById<Button>(Resource.Id.btnKeranjangSatuan);
-            var btnSatuan = FindViewById<Button>(Resource.Id.btnKeranjangGrosir);
+            var btnSatuan = FindViewById<Button>(Resource.Id.btnKeranjangSatuan);
+            var btnGrosir = FindViewById<Button>(Resource.Id.btnKeranjangGrosir);
 
-            btnGrosir.Click += (sss, eee) =>
+            btnSatuan.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(Keranjang));
                 intent.SetFlags(ActivityFlags.NewTask);
@@ -34,7 +34,7 @@ namespace RalriRa
                 Finish();
             };
 
-            btnSatuan.Click += (sss, eee) =>
+            btnGrosir.Click += (sender, e) =>
             {
                 var intent = new Intent(this, typeof(KeranjangDus));
                 intent.SetFlags(ActivityFlags.NewTask);
