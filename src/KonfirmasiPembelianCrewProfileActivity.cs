@@ -94,7 +94,6 @@ namespace RalriRa
             int index = Intent.GetIntExtra("index", -1);
             if (index < 0)
             { return; }
-            int imageResourceId = Intent.GetIntExtra("imageResourceId", -1);
             KonfirmasiPembelian_CrewMember crewMember = BagiData2.CrewManifest[index];
 
             _layoutManager = new LinearLayoutManager(this);
@@ -127,22 +126,21 @@ namespace RalriRa
             _jumlahSepatu.Text = "Ongkos Kirim (" + crewMember.banyakSepatu + " Pasang)";
             CultureInfo cultureInfo = new CultureInfo("id-ID");
             decimal harga = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-            string ang = harga.ToString("C", cultureInfo);
-            _totalHarga.Text = ang;
+            string angkaRp = harga.ToString("C", cultureInfo);
+            _totalHarga.Text = angkaRp;
             decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
-            ang = ongkir.ToString("C", cultureInfo);
-            _ongkos_kirim.Text = ang;
+            angkaRp = ongkir.ToString("C", cultureInfo);
+            _ongkos_kirim.Text = angkaRp;
             decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
-            ang = vocer.ToString("C", cultureInfo);
-            _voucher.Text = ang;
+            angkaRp = vocer.ToString("C", cultureInfo);
+            _voucher.Text = angkaRp;
 
             decimal total = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
             ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
             vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
-            ang = (ongkir + total - vocer).ToString("C", cultureInfo);
-            string temp = ang;
-            _total_pembayaran1.Text = temp;
-            _total_pembayaran2.Text = temp;
+            angkaRp = (ongkir + total - vocer).ToString("C", cultureInfo);
+            _total_pembayaran1.Text = angkaRp;
+            _total_pembayaran2.Text = angkaRp;
 
             _btnBrowse.Click += new EventHandler(buttonBrowseClick);
             _btnUpload.Click += new EventHandler(buttonUploadClick);
@@ -213,13 +211,11 @@ namespace RalriRa
                 if (resultCode == Result.Ok)
                 {
                     Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
-                    var imisi = Android.Net.Uri.FromFile(App._file);
-                    mediaScanIntent.SetData(imisi);
+                    var contentUri = Android.Net.Uri.FromFile(App._file);
+                    mediaScanIntent.SetData(contentUri);
                     this.SendBroadcast(mediaScanIntent);
-                    uriFotoAndr = imisi;
-                    _alamatFoto.Text = imisi.Path;
-                    int height = Resources.DisplayMetrics.HeightPixels;
-                    int width = _imageView.Height;
+                    uriFotoAndr = contentUri;
+                    _alamatFoto.Text = contentUri.Path;
                     App.bitmap = BitmapHelpers.LoadAndResizeBitmap(App._file.Path, 500, 500);
                     if (App.bitmap != null)
                     {
@@ -310,8 +306,8 @@ namespace RalriRa
             String url = "https://www.shoestore.example/lanrono_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + md5;
             try
             {
-                RequestToken r = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url));
-                token = r.token + "APP_SALT_PLACEHOLDER";
+                RequestToken requestToken = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url));
+                token = requestToken.token + "APP_SALT_PLACEHOLDER";
                 token = MD5Hash(token);
                 string username = ap.getNamaUser();
                 username = MD5Hash(username);
@@ -329,14 +325,14 @@ namespace RalriRa
                 //untuk pengiriman
                 String username_ENKRIP = bagianHURUF_A_ENKRIP + bagianKEY_A_ENKRIP + bagianHURUF_B_ENKRIP + username + bagianHURUF_C_ENKRIP + bagianKEY_B_ENKRIP;
 
-                AmbilKeterangan idsdfBarangs = new AmbilKeterangan();
+                AmbilKeterangan keteranganVerifikasi = new AmbilKeterangan();
                 url = "https://www.shoestore.example/lanrono_2/api.php/cekTokenUpload/cektokenUpload/" + username_ENKRIP + "/" + token + "/" + "ini_mobile";
                 try
                 {
                     String json = await FetchUserAsync(url);
 
-                    idsdfBarangs = JsonConvert.DeserializeObject<AmbilKeterangan>(json);
-                    if (idsdfBarangs.status == "1")
+                    keteranganVerifikasi = JsonConvert.DeserializeObject<AmbilKeterangan>(json);
+                    if (keteranganVerifikasi.status == "1")
                     {
                         IRestResponse response = null;
                         try
@@ -403,7 +399,7 @@ namespace RalriRa
                         _btnBrowse.Enabled = true;
                         _btnUpload.Enabled = true;
                         _btnAmbilFoto.Enabled = true;
-                        Toast.MakeText(mContext, idsdfBarangs.keterangan, ToastLength.Long).Show();
+                        Toast.MakeText(mContext, keteranganVerifikasi.keterangan, ToastLength.Long).Show();
                     }
                 }
                 catch
@@ -444,15 +440,15 @@ namespace RalriRa
                 int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
-                    Random r = new Random();
-                    int jj = r.Next(0, 10);
-                    if (lama + jj >= 100)
+                    Random random = new Random();
+                    int tambahan = random.Next(0, 10);
+                    if (lama + tambahan >= 100)
                     {
                         Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     }
                     else
                     {
-                        Interlocked.CompareExchange(ref uploadProcess, lama + jj, lama);
+                        Interlocked.CompareExchange(ref uploadProcess, lama + tambahan, lama);
                     }
                     AndHUD.Shared.Show(this, "Uploading..." + uploadProcess + "%", uploadProcess, MaskType.Black);
                     System.Threading.Thread.Sleep(2000);

@@ -141,7 +141,6 @@ namespace RalriRa
             {
                 return;
             }
-            int crewManifestImageId = Intent.GetIntExtra("imageResourceId", -1);
             var crewMember = BagiData2_dus.CrewManifest[crewManifestPosition];
 
             _layoutManager = new LinearLayoutManager(this);
@@ -173,69 +172,67 @@ namespace RalriRa
             _kurir.Text = crewMember.kurir;
             _jenis_pengiriman.Text = crewMember.jenisPengiriman;
             _jumlahSepatu.Text = "Ongkos Kirim (" + crewMember.banyakSepatu + " Dus)";
-            int kondisi = int.Parse(crewMember.banyakSepatu);
+            int banyakDus = int.Parse(crewMember.banyakSepatu);
 
             CultureInfo cultureInfo = new CultureInfo("id-ID");
             
-            if (kondisi >= 3)
+            if (banyakDus >= 3)
             {
                 FindViewById<LinearLayout>(Resource.Id.KonfirmasiPembelian_layout_discount).Visibility = ViewStates.Visible;
                 _layout_hargaAwal.Visibility = ViewStates.Visible;
                 _layout_image_discount.Visibility = ViewStates.Visible;
-                decimal hargaObj = decimal.Parse(crewMember.hrg);
-                string angkaRp = hargaObj.ToString("C", cultureInfo);
+                decimal harga = decimal.Parse(crewMember.hrg);
+                string angkaRp = harga.ToString("C", cultureInfo);
                 _totalHarga.Text = angkaRp;
                 _hargaAwal.Text = angkaRp;
-                decimal ongkirObj = decimal.Parse(crewMember.ongkir);
-                angkaRp = ongkirObj.ToString("C", cultureInfo);
+                decimal ongkir = decimal.Parse(crewMember.ongkir);
+                angkaRp = ongkir.ToString("C", cultureInfo);
                 _ongkos_kirim.Text = angkaRp;
-                decimal voucherObj = decimal.Parse(crewMember.vocer);
-                angkaRp = voucherObj.ToString("C", cultureInfo);
+                decimal voucher = decimal.Parse(crewMember.vocer);
+                angkaRp = voucher.ToString("C", cultureInfo);
                 _voucher.Text = angkaRp;
 
-                int hrgNewInt = int.Parse(crewMember.hrg);
-                int diskon = (hrgNewInt * 3) / 100;
-                int hrg = hrgNewInt - diskon;
+                int hargaAwal = int.Parse(crewMember.hrg);
+                int diskon = (hargaAwal * 3) / 100;
+                int hargaDiskon = hargaAwal - diskon;
 
-                FindViewById<EditText>(Resource.Id.KonfirmasiPembelian_text_discount).Text = decimal.Parse(diskon.ToString()).ToString("C", cultureInfo); ;
+                FindViewById<EditText>(Resource.Id.KonfirmasiPembelian_text_discount).Text = diskon.ToString("C", cultureInfo);
 
-                decimal hrgObj = (decimal)hrg;
-                ongkirObj = decimal.Parse(crewMember.ongkir);
-                voucherObj = decimal.Parse(crewMember.vocer);
-                decimal jumlahHarga = ongkirObj + hrgObj - voucherObj;
+                decimal hargaBayar = hargaDiskon;
+                ongkir = decimal.Parse(crewMember.ongkir);
+                voucher = decimal.Parse(crewMember.vocer);
+                decimal jumlahHarga = ongkir + hargaBayar - voucher;
 
                 angkaRp = jumlahHarga.ToString("C", cultureInfo);
-                string jumlahRp = angkaRp;
-                _total_pembayaran1.Text = jumlahRp;
+                _total_pembayaran1.Text = angkaRp;
 
 
-                _total_pembayaran2.Text = jumlahRp;
+                _total_pembayaran2.Text = angkaRp;
             }
             else
             {
                 FindViewById<LinearLayout>(Resource.Id.KonfirmasiPembelian_layout_discount).Visibility = ViewStates.Gone;
                 _layout_hargaAwal.Visibility = ViewStates.Gone;
                 _layout_image_discount.Visibility = ViewStates.Invisible;
-                decimal hargaObj = decimal.Parse(crewMember.hrg);
-                string angkaRp = hargaObj.ToString("C", cultureInfo);
+                decimal harga = decimal.Parse(crewMember.hrg);
+                string angkaRp = harga.ToString("C", cultureInfo);
                 _totalHarga.Text = angkaRp;
 
-                decimal ongkirObj = decimal.Parse(crewMember.ongkir);
-                angkaRp = ongkirObj.ToString("C", cultureInfo);
+                decimal ongkir = decimal.Parse(crewMember.ongkir);
+                angkaRp = ongkir.ToString("C", cultureInfo);
                 _ongkos_kirim.Text = angkaRp;
 
-                decimal voucherObj = decimal.Parse(crewMember.vocer);
-                angkaRp = voucherObj.ToString("C", cultureInfo);
+                decimal voucher = decimal.Parse(crewMember.vocer);
+                angkaRp = voucher.ToString("C", cultureInfo);
                 _voucher.Text = angkaRp;
 
-                decimal hrgObj = decimal.Parse(crewMember.hrg);
-                ongkirObj = decimal.Parse(crewMember.ongkir);
-                voucherObj = decimal.Parse(crewMember.vocer);
-                angkaRp = (ongkirObj + hrgObj - voucherObj).ToString("C", cultureInfo);
-                string jumlahRp = angkaRp;
-
-                _total_pembayaran1.Text = jumlahRp;
-                _total_pembayaran2.Text = jumlahRp;
+                decimal hargaBayar = decimal.Parse(crewMember.hrg);
+                ongkir = decimal.Parse(crewMember.ongkir);
+                voucher = decimal.Parse(crewMember.vocer);
+                angkaRp = (ongkir + hargaBayar - voucher).ToString("C", cultureInfo);
+                
+                _total_pembayaran1.Text = angkaRp;
+                _total_pembayaran2.Text = angkaRp;
             }
 
             _btnBrowse.Click += buttonBrowseClick;
@@ -313,7 +310,6 @@ namespace RalriRa
                 uriFotoAndr = contentUri;
                 _alamatFoto.Text = contentUri.Path;
 
-                int height = _imageView.Height;
 
                 App.bitmap = App._file.Path.LoadAndResizeBitmap(500, 500);
                 if (App.bitmap != null)
@@ -360,9 +356,9 @@ namespace RalriRa
 
         public void internetRecon(string x)
         {
-            Intent a = new Intent(this, typeof(InternetReconnect));
-            a.PutExtra("activity", x);
-            StartActivity(a);
+            Intent intent = new Intent(this, typeof(InternetReconnect));
+            intent.PutExtra("activity", x);
+            StartActivity(intent);
             Finish();
         }
 
@@ -423,22 +419,22 @@ namespace RalriRa
                     username = MD5Hash(username);
 
                     //menacak username & token
-                    string nacak1 = "e058";
-                    string metode = randomKey(8, true);
-                    string nacak2 = "17";
-                    string tipe_pembayaran = "dd";
-                    string nacak3 = randomKey(8, true);
+                    string awalan = "e058";
+                    string acakAwal = randomKey(8, true);
+                    string tengah = "17";
+                    string sisipan = "dd";
+                    string acakAkhir = randomKey(8, true);
 
 
                     //menngabungkan semuanya jadi satu
-                    string comboNasional = nacak1 + metode + nacak2 + username + tipe_pembayaran + nacak3;
+                    string kunciUser = awalan + acakAwal + tengah + username + sisipan + acakAkhir;
 
                     //ini yang diakses di SERVER
                     AmbilKeterangan keteranganVerifikasi = new AmbilKeterangan();
-                    string requestMerdeka = "https://www.shoestore.example/lanrono_2/api.php/cekTokenUpload/namaterserah/" + comboNasional + "/" + tokennya.ToString() + "/ini_mobile";
+                    string urlCekToken = "https://www.shoestore.example/lanrono_2/api.php/cekTokenUpload/namaterserah/" + kunciUser + "/" + tokennya + "/ini_mobile";
                     try
                     {
-                        keteranganVerifikasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(requestMerdeka));
+                        keteranganVerifikasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(urlCekToken));
                         if (keteranganVerifikasi.status == "1")
                         {
                             //upload
@@ -459,10 +455,10 @@ namespace RalriRa
                                 responNYA = response.Content;
                                 uploadProcess = 100;
                             }
-                            catch (WebException XF)
+                            catch (WebException ex)
                             {
-                                Toast.MakeText(this, ((HttpWebResponse)(XF.Response)).StatusCode.ToString() +
-                                    ", desc : " + ((HttpWebResponse)(XF.Response)).StatusDescription, ToastLength.Long).Show();
+                                Toast.MakeText(this, ((HttpWebResponse)(ex.Response)).StatusCode.ToString() +
+                                    ", desc : " + ((HttpWebResponse)(ex.Response)).StatusDescription, ToastLength.Long).Show();
                             }
                             finally
                             {
@@ -553,15 +549,15 @@ namespace RalriRa
                 int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
-                    System.Random x = new System.Random();
-                    int y = x.Next(0, 10);
-                    if (lama + y >= 100)
+                    System.Random random = new System.Random();
+                    int tambahan = random.Next(0, 10);
+                    if (lama + tambahan >= 100)
                         {
                             Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                         }
                     else
                     {
-                        Interlocked.CompareExchange(ref uploadProcess, lama + y, lama);
+                        Interlocked.CompareExchange(ref uploadProcess, lama + tambahan, lama);
                     }
                     
                     AndroidHUD.AndHUD.Shared.Show(this, 

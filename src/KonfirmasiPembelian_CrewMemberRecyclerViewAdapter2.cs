@@ -56,8 +56,7 @@ namespace RalriRa
 
             //Create a ViewHolder to find and hold these view references, and 
             //register OnClick with the view holder:
-            var vh = new RalriRa.Resources.KonfirmasiPembelian_CrewMemberItemViewHolder2(itemView, OnClick);
-            return vh;
+            return new RalriRa.Resources.KonfirmasiPembelian_CrewMemberItemViewHolder2(itemView, OnClick);
         }
 
         public override async void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -162,14 +161,14 @@ namespace RalriRa
         {
             int targetWidth = width;
             int targetHeight = height;
-            Android.Graphics.Bitmap zipcodeItem = Android.Graphics.Bitmap.CreateBitmap(targetWidth, targetHeight, Android.Graphics.Bitmap.Config.Argb8888);
+            Android.Graphics.Bitmap targetBitmap = Android.Graphics.Bitmap.CreateBitmap(targetWidth, targetHeight, Android.Graphics.Bitmap.Config.Argb8888);
 
-            Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(zipcodeItem);
+            Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(targetBitmap);
             Android.Graphics.Bitmap bitmap = scaleBitmapImage;
             canvas.DrawBitmap(bitmap, new Android.Graphics.Rect(0, 0, bitmap.Width, bitmap.Height),
                 new Android.Graphics.Rect(0, 0, targetWidth, targetHeight), null);
 
-            return zipcodeItem;
+            return targetBitmap;
         }
     }
 }

@@ -149,8 +149,8 @@ namespace RalriRa
             Bitmap.Config.Argb8888);
 
             Canvas canvas = new Canvas(targetBitmap);
-            var l = scaleBitmapImage;
-            canvas.DrawBitmap(l, new Rect(0, 0, l.Width, l.Height), new Rect(0, 0, targetWidth, targetHeight), null);
+            var sourceBitmap = scaleBitmapImage;
+            canvas.DrawBitmap(sourceBitmap, new Rect(0, 0, sourceBitmap.Width, sourceBitmap.Height), new Rect(0, 0, targetWidth, targetHeight), null);
             return targetBitmap;
         }
     }

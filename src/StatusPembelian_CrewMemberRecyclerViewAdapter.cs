@@ -42,66 +42,64 @@ namespace RalriRa
 		{
 			View itemView = LayoutInflater.From(parent.Context).
 				Inflate(Resource.Layout.StatusPembelian_CrewMemberListItem, parent, false);
-			var vh = new StatusPembelian_CrewMemberItemViewHolder(itemView, OnClick);
-			return vh;
+			return new StatusPembelian_CrewMemberItemViewHolder(itemView, OnClick);
 		}
 
 		public async override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
 		{
 
 			var vh = holder as StatusPembelian_CrewMemberItemViewHolder;
-			StatusPembelian_CrewMember strCrewMember = _crewMembers [position];
+			StatusPembelian_CrewMember crewMember = _crewMembers [position];
 	
-			vh.nomor_nota.Text = "Nota : " + strCrewMember.kodea;
+			vh.nomor_nota.Text = "Nota : " + crewMember.kodea;
 			// tgl must be "year-month-day" with numeric parts; a missing part or non-number throws
 			// here and stops the row from binding.
-			string[] torch = strCrewMember.tgl.Split('-');
+			string[] tanggalTmp = crewMember.tgl.Split('-');
 
 
-			DateTime forget = new DateTime(Int32.Parse(torch[0]), Int32.Parse(torch[1]), Int32.Parse(torch[2]));
+			DateTime tanggal = new DateTime(Int32.Parse(tanggalTmp[0]), Int32.Parse(tanggalTmp[1]), Int32.Parse(tanggalTmp[2]));
 			// The shown date is seven days after tgl, e.g. 2024-01-28 becomes 04-02-2024, crossing
 			// the month boundary.
-			forget = forget.AddDays(7);
+			tanggal = tanggal.AddDays(7);
 
 
-			vh.tanggal.Text =  forget.ToString("dd-MM-yyyy");
+			vh.tanggal.Text =  tanggal.ToString("dd-MM-yyyy");
 
-			vh.statusBarang.Text = strCrewMember.status_spt.ToString();
+			vh.statusBarang.Text = crewMember.status_spt.ToString();
 		
 			// harga, ongkir and vocer are strings and must parse as decimals (with a decimal point),
 			// or Decimal.Parse throws.
-			decimal batmobile = Decimal.Parse(strCrewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
-			decimal robin = Decimal.Parse(strCrewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture);
+			decimal hargaDecimal = Decimal.Parse(crewMember.harga, System.Globalization.CultureInfo.InvariantCulture);
+			decimal ongkirDecimal = Decimal.Parse(crewMember.ongkir, System.Globalization.CultureInfo.InvariantCulture);
 
-			decimal nightwing = Decimal.Parse(strCrewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
+			decimal vocerDecimal = Decimal.Parse(crewMember.vocer, System.Globalization.CultureInfo.InvariantCulture);
 
 			// Total is price plus shipping minus voucher, e.g. 150000 + 20000 - 10000 = 160000; a
 			// voucher larger than the sum gives a negative total.
-			decimal batmanbegins = (robin + batmobile - nightwing);
+			decimal totalHargaDecimal = (ongkirDecimal + hargaDecimal - vocerDecimal);
 			System.Globalization.CultureInfo id_ID = new System.Globalization.CultureInfo("id-ID");
 			// "C" with id-ID formats the total as rupiah with Indonesian separators regardless of
 			// device locale.
-			string bagusDong = batmanbegins.ToString("C" , id_ID);
-			vh.totalBayar.Text = bagusDong;
+			vh.totalBayar.Text = totalHargaDecimal.ToString("C" , id_ID);
 
 			// Only the exact, case-sensitive status "Checking" gets the blue scheme; every other
 			// status, including unknown ones, gets green.
-			if (strCrewMember.status_spt.ToString() == "Checking")
+			if (crewMember.status_spt.ToString() == "Checking")
 			{
 				vh.kotakAtas.SetBackgroundColor(Color.Rgb(52,152,219));
-				vh.keterangan.Text = strCrewMember.statusPembayaran;
+				vh.keterangan.Text = crewMember.statusPembayaran;
 				vh.totalBayar.SetTextColor(Color.Rgb(0,95,122));
 				vh.statusBarang.SetTextColor(Color.Rgb(0,95,122));
 			}
 			else {
 				vh.kotakAtas.SetBackgroundColor(Color.Rgb(0,170,56));
-				vh.keterangan.Text = strCrewMember.statusPembayaran;
+				vh.keterangan.Text = crewMember.statusPembayaran;
 				vh.totalBayar.SetTextColor(Color.Rgb(0,122,20));
 				vh.statusBarang.SetTextColor(Color.Rgb(0,122,20));
 			}
 				
 		
-			string gambarnya = "https://www.ixvovia.example/images/galeri/"+strCrewMember.urlFoto;
+			string gambarnya = "https://www.ixvovia.example/images/galeri/"+crewMember.urlFoto;
 
 			// Picasso loads asynchronously into the holder's view, so a recycled row may briefly
 			// show the previous photo.
@@ -137,8 +135,8 @@ namespace RalriRa
 			Bitmap targetBitmap = Bitmap.CreateBitmap( targetWidth, targetHeight,Bitmap.Config.Argb8888);
 			Canvas canvas = new Canvas(targetBitmap);
 
-			Bitmap temp = scaleBitmapImage;
-			canvas.DrawBitmap(temp,new Rect(0, 0, temp.Width, temp.Height),new Rect(0, 0, targetWidth, targetHeight), null);
+			Bitmap sourceBitmap = scaleBitmapImage;
+			canvas.DrawBitmap(sourceBitmap,new Rect(0, 0, sourceBitmap.Width, sourceBitmap.Height),new Rect(0, 0, targetWidth, targetHeight), null);
 
 			return targetBitmap;
 		}

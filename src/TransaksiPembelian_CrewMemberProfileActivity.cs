@@ -371,10 +371,10 @@ namespace RalriRa
                                     hashP = TransaksiPembelian_CrewMemberProfileActivity.MD5Hash(hashP);
 
                                     string tokenNYA = "";
-                                    string URLl = "https://www.shoestore.example/store_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + hashP;
+                                    string urlToken = "https://www.shoestore.example/store_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + hashP;
                                     try
                                     {
-                                        var token = Newtonsoft.Json.JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(URLl));
+                                        var token = Newtonsoft.Json.JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                                         tokenNYA = token.token + "<APP_SALT>";
                                         tokenNYA = MD5Hash(tokenNYA);
                                         string kodeverifikasiNYA = ap.getNamaUser();
@@ -386,27 +386,27 @@ namespace RalriRa
                                         kodeverifikasiNYA += "<APP_SALT>";
                                         kodeverifikasiNYA = TransaksiPembelian_CrewMemberProfileActivity.MD5Hash(kodeverifikasiNYA);
 
-                                        var pref1 = "e058";
-                                        var suffix1 = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
-                                        var pref2 = "17";
-                                        var suffix2 = "dd";
-                                        var unikkey2 = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
-                                        var unikEnkripsi = pref1 + suffix1 + pref2 + kodeverifikasiNYA + suffix2 + unikkey2;
+                                        var awalan = "e058";
+                                        var acakAwal = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
+                                        var tengah = "17";
+                                        var sisipan = "dd";
+                                        var acakAkhir = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
+                                        var unikEnkripsi = awalan + acakAwal + tengah + kodeverifikasiNYA + sisipan + acakAkhir;
 
-                                        AmbilKeterangan ak = new AmbilKeterangan();
+                                        AmbilKeterangan keteranganVerifikasi = new AmbilKeterangan();
                                         url = "https://www.shoestore.example/store_2/api.php/cekTokenUpload/namaterserah/" + unikEnkripsi + "/" + tokenNYA + "/ini_mobile";
 
                                         try
                                         {
-                                            ak = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
-                                            if (ak.status == "1")
+                                            keteranganVerifikasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                                            if (keteranganVerifikasi.status == "1")
                                             {
                                                 try
                                                 {
                                                     url = "https://www.shoestore.example/store_2/api.php/konfirmasi_dan_komplain_pesanan/pesan_user_transaksi/" + ap.getNamaUser() + "/" + crewMember.kodea + "/1/" + System.Uri.EscapeDataString(txtSubjek.Text) + "/" + System.Uri.EscapeDataString(txtKomplain.Text) + "/"+alamatFotoPendukung.Text;
-                                                    var polo = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
+                                                    var hasilKonfirmasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
                                                     _TransaksiPembelian_list_notabg.SetBackgroundColor(Android.Graphics.Color.Rgb(52, 152, 219));_TransaksiPembelian_total_harga.SetBackgroundColor(Android.Graphics.Color.Rgb(52, 152, 219));
-                                                    Toast.MakeText(this, polo.keterangan, ToastLength.Long).Show();
+                                                    Toast.MakeText(this, hasilKonfirmasi.keterangan, ToastLength.Long).Show();
                                                     _progressDialog.Dismiss();
                                                     dialog.Dismiss();
                                                     Finish();
@@ -420,7 +420,7 @@ namespace RalriRa
                                             {
                                                 AndroidHUD.AndHUD.Shared.Dismiss(this);
                                                 uploadProcess = 0;
-                                                Toast.MakeText(mContext, ak.keterangan, ToastLength.Long).Show();
+                                                Toast.MakeText(mContext, keteranganVerifikasi.keterangan, ToastLength.Long).Show();
                                             }
                                         }
                                         catch
@@ -451,10 +451,10 @@ namespace RalriRa
                                     hashP = TransaksiPembelian_CrewMemberProfileActivity.MD5Hash(hashP);
 
                                     string tokenNYA = "";
-                                    string URLl = "https://www.shoestore.example/store_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + hashP;
+                                    string urlToken = "https://www.shoestore.example/store_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + hashP;
                                     try
                                     {
-                                        var token = Newtonsoft.Json.JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(URLl));
+                                        var token = Newtonsoft.Json.JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(urlToken));
                                         tokenNYA = token.token + "<APP_SALT>";
                                         tokenNYA = MD5Hash(tokenNYA);
                                         string kodeverifikasiNYA = ap.getNamaUser();
@@ -466,20 +466,20 @@ namespace RalriRa
                                         kodeverifikasiNYA += "<APP_SALT>";
                                         kodeverifikasiNYA = TransaksiPembelian_CrewMemberProfileActivity.MD5Hash(kodeverifikasiNYA);
 
-                                        var pref1 = "e058";
-                                        var suffix1 = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
-                                        var pref2 = "17";
-                                        var suffix2 = "dd";
-                                        var unikkey2 = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
-                                        var unikEnkripsi = pref1 + suffix1 + pref2 + kodeverifikasiNYA + suffix2 + unikkey2;
+                                        var awalan = "e058";
+                                        var acakAwal = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
+                                        var tengah = "17";
+                                        var sisipan = "dd";
+                                        var acakAkhir = TransaksiPembelian_CrewMemberProfileActivity.randomKey(8, true);
+                                        var unikEnkripsi = awalan + acakAwal + tengah + kodeverifikasiNYA + sisipan + acakAkhir;
 
-                                        AmbilKeterangan ak = new AmbilKeterangan();
+                                        AmbilKeterangan keteranganVerifikasi = new AmbilKeterangan();
                                         url = "https://www.shoestore.example/store_2/api.php/cekTokenUpload/namaterserah/" + unikEnkripsi + "/" + tokenNYA + "/ini_mobile";
 
                                         try
                                         {
-                                            ak = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
-                                            if (ak.status == "1")
+                                            keteranganVerifikasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
+                                            if (keteranganVerifikasi.status == "1")
                                             {
                                                 try
                                                 {
@@ -516,7 +516,7 @@ namespace RalriRa
                                             {
                                                 AndroidHUD.AndHUD.Shared.Dismiss(this);
                                                 uploadProcess = 0;
-                                                Toast.MakeText(mContext, ak.keterangan, ToastLength.Long).Show();
+                                                Toast.MakeText(mContext, keteranganVerifikasi.keterangan, ToastLength.Long).Show();
                                             }
                                         }
                                         catch
@@ -552,10 +552,10 @@ namespace RalriRa
                     else
                     {
                         url = "https://www.shoestore.example/store_2/api.php/konfirmasi_dan_komplain_pesanan/pesan_user_transaksi/" + ap.getNamaUser() + "/" + crewMember.kodea + "/0/";
-                        AmbilKeterangan polo;
-                        try { polo = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url)); }
+                        AmbilKeterangan hasilKonfirmasi;
+                        try { hasilKonfirmasi = Newtonsoft.Json.JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url)); }
                         catch { dialog.Dismiss(); internetRecon("MainActivity"); return; }
-                        Toast.MakeText(this, polo.keterangan, ToastLength.Long).Show();
+                        Toast.MakeText(this, hasilKonfirmasi.keterangan, ToastLength.Long).Show();
                         _progressDialog.Dismiss();
                         dialog.Dismiss();
                         Finish();

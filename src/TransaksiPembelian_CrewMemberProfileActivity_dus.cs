@@ -399,12 +399,12 @@ namespace RalriRa
                                     //ambil token dulu
                                     string ap_hashP = ap.getHashP() + "<MOBILE_SALT>";
                                     ap_hashP = MD5Hash(ap_hashP);
-                                    string hasilTokenAPexplorer = "";
+                                    string tokenMd5 = "";
                                     string url = "https://www.shop.example/api_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + ap_hashP;
                                     try
                                     {
-                                        hasilTokenAPexplorer = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url)).token + "<MOBILE_SALT>";
-                                        hasilTokenAPexplorer = MD5Hash(hasilTokenAPexplorer);
+                                        tokenMd5 = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url)).token + "<MOBILE_SALT>";
+                                        tokenMd5 = MD5Hash(tokenMd5);
 
                                         string username = ap.getNamaUser();
 
@@ -415,16 +415,16 @@ namespace RalriRa
                                         username = MD5Hash(username);
                                         username = username + "<MOBILE_SALT>";
                                         username = MD5Hash(username);
-                                        string key = "e058";
-                                        string keyrandom = randomKey(8, true);
-                                        string pjgnama = "17";
-                                        string aacc = "dd";
-                                        string aacc_rand = randomKey(8, true);
-                                        string hasil = key + keyrandom + pjgnama + username + aacc + aacc_rand;
+                                        string awalan = "e058";
+                                        string acakAwal = randomKey(8, true);
+                                        string tengah = "17";
+                                        string sisipan = "dd";
+                                        string acakAkhir = randomKey(8, true);
+                                        string kunciUser = awalan + acakAwal + tengah + username + sisipan + acakAkhir;
 
                                         AmbilKeterangan hasilcektoken = new AmbilKeterangan();
 
-                                        url = "https://www.shop.example/api_2/api.php/cekTokenUpload/namaterserah/" + hasil + "/" + hasilTokenAPexplorer + "/ini_mobile";
+                                        url = "https://www.shop.example/api_2/api.php/cekTokenUpload/namaterserah/" + kunciUser + "/" + tokenMd5 + "/ini_mobile";
                                         try
                                         {
                                             hasilcektoken = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
@@ -437,13 +437,13 @@ namespace RalriRa
                                                     url = "https://www.shop.example/api_2/api.php/konfirmasi_dan_komplain_pesanan_dus/pesan_user_transaksi/"
                                                     + ap.getNamaUser() + "/" + crewMember.kodea + "/" +
                                                     "1" + "/" + System.Uri.EscapeDataString(txtSubjek.Text) + "/" + System.Uri.EscapeDataString(txtKomplain.Text) + "/" + alamatFotoPendukung.Text;
-                                                    AmbilKeterangan crew1 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
+                                                    AmbilKeterangan hasilKonfirmasi = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url));
 
                                                     _TransaksiPembelian_list_notabg.SetBackgroundColor(Color.Rgb(52, 152, 219));
                                                     _TransaksiPembelian_total_harga.SetBackgroundColor(Color.Rgb(52, 152, 219));
 
 
-                                                    Toast.MakeText(this, crew1.keterangan, ToastLength.Long).Show();
+                                                    Toast.MakeText(this, hasilKonfirmasi.keterangan, ToastLength.Long).Show();
                                                     _progressDialog.Dismiss();
                                                     dialog.Dismiss();
                                                     this.Finish();
@@ -499,12 +499,12 @@ namespace RalriRa
                                     //ambil token dulu
                                     string ap_hashP = ap.getHashP() + "<MOBILE_SALT>";
                                     ap_hashP = MD5Hash(ap_hashP);
-                                    string hasilTokenAPexplorer = "";
+                                    string tokenMd5 = "";
                                     string url = "https://www.shop.example/api_2/api.php/request_token_upload/login_telrizo_mobile/" + ap.getNamaUser() + "/" + ap_hashP;
                                     try
                                     {
-                                        hasilTokenAPexplorer = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url)).token + "<MOBILE_SALT>";
-                                        hasilTokenAPexplorer = MD5Hash(hasilTokenAPexplorer);
+                                        tokenMd5 = JsonConvert.DeserializeObject<RequestToken>(await FetchUserAsync(url)).token + "<MOBILE_SALT>";
+                                        tokenMd5 = MD5Hash(tokenMd5);
 
                                         string username = ap.getNamaUser();
 
@@ -515,16 +515,16 @@ namespace RalriRa
                                         username = MD5Hash(username);
                                         username = username + "<MOBILE_SALT>";
                                         username = MD5Hash(username);
-                                        string key = "e058";
-                                        string keyrandom = randomKey(8, true);
-                                        string pjgnama = "17";
-                                        string aacc = "dd";
-                                        string aacc_rand = randomKey(8, true);
-                                        string hasil = key + keyrandom + pjgnama + username + aacc + aacc_rand;
+                                        string awalan = "e058";
+                                        string acakAwal = randomKey(8, true);
+                                        string tengah = "17";
+                                        string sisipan = "dd";
+                                        string acakAkhir = randomKey(8, true);
+                                        string kunciUser = awalan + acakAwal + tengah + username + sisipan + acakAkhir;
 
                                         AmbilKeterangan hasilcektoken = new AmbilKeterangan();
 
-                                        url = "https://www.shop.example/api_2/api.php/cekTokenUpload/namaterserah/" + hasil + "/" + hasilTokenAPexplorer + "/ini_mobile";
+                                        url = "https://www.shop.example/api_2/api.php/cekTokenUpload/namaterserah/" + kunciUser + "/" + tokenMd5 + "/ini_mobile";
                                         try
                                         {
                                             hasilcektoken = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchUserAsync(url));
@@ -611,10 +611,10 @@ namespace RalriRa
                         url1 = "https://www.shop.example/api_2/api.php/konfirmasi_dan_komplain_pesanan_dus/pesan_user_transaksi/"
                                 + ap.getNamaUser() + "/" + crewMember.kodea + "/" +
                                 "0" + "/";
-                            AmbilKeterangan crew1;
-                            try { crew1 = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url1)); }
+                            AmbilKeterangan hasilKonfirmasi;
+                            try { hasilKonfirmasi = JsonConvert.DeserializeObject<AmbilKeterangan>(await FetchKonfirmasiDanKomplainPesanan(url1)); }
                             catch { dialog.Dismiss(); internetRecon("MainActivity"); return; }
-                            Toast.MakeText(this, crew1.keterangan, ToastLength.Long).Show();
+                            Toast.MakeText(this, hasilKonfirmasi.keterangan, ToastLength.Long).Show();
 
                             _progressDialog.Dismiss();
                             dialog.Dismiss();

@@ -143,9 +143,9 @@ namespace RalriRa
             var bmpImg = Bitmap.CreateBitmap(targetWidth, targetHeight, Bitmap.Config.Argb8888);
             Canvas canvas = new Canvas(bmpImg);
             Bitmap sourceBmp = scaleBitmapImage;
-            Android.Graphics.Rect srcRectF = new Android.Graphics.Rect(0, 0, sourceBmp.Width, sourceBmp.Height);
-            Android.Graphics.Rect rectF = new Android.Graphics.Rect(0, 0, targetWidth, targetHeight);
-            canvas.DrawBitmap(sourceBmp, srcRectF, rectF, null);
+            Android.Graphics.Rect srcRect = new Android.Graphics.Rect(0, 0, sourceBmp.Width, sourceBmp.Height);
+            Android.Graphics.Rect destRect = new Android.Graphics.Rect(0, 0, targetWidth, targetHeight);
+            canvas.DrawBitmap(sourceBmp, srcRect, destRect, null);
             return bmpImg;
         }
 
