@@ -34,9 +34,9 @@ namespace RalriRa
         async private static Task<string> FetchUserAsync(string url)
         { 
             
-            DateTime doubleToday = DateTime.Today;
+            DateTime today = DateTime.Today;
             //Kalau connection ke Server itu gagal maka kembalikan string berikut:
-            string toReturn = "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'" + doubleToday.ToString("yyyy-MM-dd")+"','username':'cobA','namaitem':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'0000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
+            string toReturn = "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'" + today.ToString("yyyy-MM-dd")+"','username':'cobA','namaitem':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'0000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
 
             try
             {

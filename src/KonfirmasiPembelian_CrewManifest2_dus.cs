@@ -59,7 +59,7 @@ namespace RalriRa
             {
                 // Exception di get response misal ga konek ke server
 
-                DateTime myDateTime1 = DateTime.Today;
+                DateTime today = DateTime.Today;
 
                 // Field names here differ from the other confirmation placeholder (harga, kodePos,
                 // null noResi); each must match the property names of Ambil_Nota_CrewMember_dus
@@ -67,7 +67,7 @@ namespace RalriRa
                 string crewManifest = "[{'no':0,"
                 + "'id_pesan':'0',"
                 + "'kodea':'0000',"
-                + "'tgl':'" + myDateTime1.ToString("yyyy-MM-dd HH:mm:ss") + "',"
+                + "'tgl':'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "',"
                 + "'username':'0',"
                 + "'spt':'Dijon Man',"
                 + "'status_spt':'Checking',"

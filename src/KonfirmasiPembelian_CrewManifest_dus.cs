@@ -77,7 +77,7 @@ namespace RalriRa
             {
                 // Exception di get response misal ga konek ke server
 
-                DateTime myDateTime1 = DateTime.Today;
+                DateTime today = DateTime.Today;
 
                 // tgl is today's date at midnight in server-style format, so the placeholder sorts
                 // and displays as a current record. Numbers like hrg and ongkir are bare JSON
@@ -85,7 +85,7 @@ namespace RalriRa
                 string crewManifest = "[{'no':0,"
                 + "'id_pesan':'0000',"
                 + "'kodea':'Gagal',"
-                + "'tgl':'" + myDateTime1.ToString("yyyy-MM-dd HH:mm:ss") + "',"
+                + "'tgl':'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "',"
                 + "'username':'Gagal',"
                 + "'spt':'Gagal terhubung ke server',"
                 + "'status_spt':'Checking',"

@@ -17,9 +17,8 @@ namespace RalriRa
         /// </summary>
         public static async Task<List<Ambil_Nota_CrewMember>> GetAllCrewAsync(string nomorNota)
         {
-            var jsonWorkerString = await FetchUserAsync("https://www.ixvovia.com/lanrono_2/api.php/ambil_nota_nomor/tb_pesanbr/" + nomorNota);
-            var obj = JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember>>(jsonWorkerString);
-            return obj;
+            var json = await FetchUserAsync("https://www.ixvovia.com/lanrono_2/api.php/ambil_nota_nomor/tb_pesanbr/" + nomorNota);
+            return JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember>>(json);
         }
 
         static async Task<string> FetchUserAsync(string url)
@@ -39,7 +38,7 @@ namespace RalriRa
                     }
                 }
             }
-            catch //Kalau gagal terhubung ke server, tampilkan sementara gambar terkunci
+            catch
             {
                 DateTime theDate = DateTime.Today;
                 // The placeholder carries today's date and "Gagal terhubung ke server" in the

@@ -106,7 +106,6 @@ namespace RalriRa
             // because the method returns before anything is dismissed.
             if (index < 0) return;
 
-            int imageresourceid = Intent.GetIntExtra("imageResourceId", -1);
 
             // Obtain Crew that is stored in "CrewManifest"
             StatusPembelian_CrewMember crewMember = BagiData.CrewManifest[index];
@@ -201,9 +200,7 @@ namespace RalriRa
 
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
-            var itemNo = item.ItemId;
-
-            switch (itemNo)
+            switch (item.ItemId)
             {
                 // The up arrow in the action bar simply closes this screen.
                 case Android.Resource.Id.Home:
@@ -221,9 +218,9 @@ namespace RalriRa
         /// </summary>
         public void internetRecon(string x)
         {
-            var activity1 = new Intent(this, typeof(InternetReconnect));
-            activity1.PutExtra("activity", x);
-            StartActivity(activity1);
+            var intent = new Intent(this, typeof(InternetReconnect));
+            intent.PutExtra("activity", x);
+            StartActivity(intent);
             this.Finish();
         }
 
@@ -236,11 +233,11 @@ namespace RalriRa
 
             try
             {
-                HttpWebRequest request2 = (HttpWebRequest)WebRequest.Create(url);
-                request2.ContentType = "application/json";
-                request2.Method = "POST";
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.ContentType = "application/json";
+                request.Method = "POST";
 
-                using (WebResponse response = await request2.GetResponseAsync())
+                using (WebResponse response = await request.GetResponseAsync())
                 {
                     using (StreamReader stream = new StreamReader(response.GetResponseStream()))
                     {

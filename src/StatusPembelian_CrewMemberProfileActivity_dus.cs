@@ -147,8 +147,6 @@ namespace RalriRa
             int index = Intent.GetIntExtra("index", -1);
             if (index < 0) return;
 
-            // Not used in this method.
-            int imageIdResource = Intent.GetIntExtra("imageResourceId", -1);
             StatusPembelian_CrewMember_dus crewMember = BagiData_dus.CrewManifest[index];
 
             _layoutManager = new LinearLayoutManager(this);
@@ -194,8 +192,7 @@ namespace RalriRa
             // non-numeric value.
             var jumlahsepatu = int.Parse(crewMember.banyakSepatu);
 
-            // Named enUS but uses id-ID, so "C" formats amounts in the Indonesian currency style.
-            System.Globalization.CultureInfo enUS = new System.Globalization.CultureInfo("id-ID");
+            System.Globalization.CultureInfo indonesia = new System.Globalization.CultureInfo("id-ID");
 
             // At three or more cartons the struck-through original price and the discount banner
             // are shown.
@@ -205,18 +202,18 @@ namespace RalriRa
                 _layout_hargaAwal.Visibility = ViewStates.Visible;
                 _layout_image_discount.Visibility = ViewStates.Visible;
 
-                decimal decAmount = decimal.Parse(crewMember.harga);
-                string money = decAmount.ToString("C", enUS);
+                decimal hargaDecimal = decimal.Parse(crewMember.harga);
+                string money = hargaDecimal.ToString("C", indonesia);
                 _totalHarga.Text = money;
 
                 _hargaAwal.Text = money;
 
-                decimal decAmount2 = decimal.Parse(crewMember.ongkir);
-                money = decAmount2.ToString("C", enUS);
+                decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
+                money = ongkirDecimal.ToString("C", indonesia);
                 _ongkos_kirim.Text = money;
 
-                decimal decAmount3 = decimal.Parse(crewMember.vocer);
-                money = decAmount3.ToString("C", enUS);
+                decimal vocerDecimal = decimal.Parse(crewMember.vocer);
+                money = vocerDecimal.ToString("C", indonesia);
                 _voucher.Text = money;
 
                 // int.Parse is used here, unlike decimal.Parse above, so a harga with a fraction
@@ -228,19 +225,16 @@ namespace RalriRa
                 int yangHarusDibayar = hargaSatuan - diskon;
 
                 var diskonV = FindViewById<EditText>(Resource.Id.TransaksiPembelianDiscount_discount);
-                var money1 = decimal.Parse(diskon + "").ToString("C", enUS);
-                diskonV.Text = money1;
+                diskonV.Text = diskon.ToString("C", indonesia);
 
                 decimal ongkir = decimal.Parse(crewMember.ongkir);
                 decimal vocer = decimal.Parse(crewMember.vocer);
                 // Total = shipping + discounted price - voucher. Example: 145,500 + 20,000 -
                 // 10,000 = 155,500. A voucher larger than the sum gives a negative total.
                 decimal totalharusdibayar = ongkir + yangHarusDibayar - vocer;
-                money = totalharusdibayar.ToString("C", enUS);
-                string totalharusdibayarS = money;
-
-                _total_pembayaran1.Text = totalharusdibayarS;
-                _total_pembayaran2.Text = totalharusdibayarS;
+                money = totalharusdibayar.ToString("C", indonesia);
+                _total_pembayaran1.Text = money;
+                _total_pembayaran2.Text = money;
             }
             else {
                 FindViewById<LinearLayout>(Resource.Id.status_PembelianDiscount_LayoutBiru).Visibility = ViewStates.Gone;
@@ -249,25 +243,23 @@ namespace RalriRa
                 // Gone and collapse.
                 _layout_image_discount.Visibility = ViewStates.Invisible;
 
-                decimal decAmount = decimal.Parse(crewMember.harga);
-                string money = decAmount.ToString("C", enUS);
+                decimal hargaDecimal = decimal.Parse(crewMember.harga);
+                string money = hargaDecimal.ToString("C", indonesia);
                 _totalHarga.Text = money;
-                decimal decAmount2 = decimal.Parse(crewMember.ongkir);
-                money = decAmount2.ToString("C", enUS);
+                decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
+                money = ongkirDecimal.ToString("C", indonesia);
                 _ongkos_kirim.Text = money;
-                decimal decAmount3 = decimal.Parse(crewMember.vocer);
-                money = decAmount3.ToString("C", enUS);
+                decimal vocerDecimal = decimal.Parse(crewMember.vocer);
+                money = vocerDecimal.ToString("C", indonesia);
                 _voucher.Text = money;
                 decimal harga = decimal.Parse(crewMember.harga);
                 decimal ongkir = decimal.Parse(crewMember.ongkir);
                 decimal vocer = decimal.Parse(crewMember.vocer);
                 // Without the discount: total = shipping + harga - voucher.
                 decimal totalharusdibayar = ongkir + harga - vocer;
-                money = totalharusdibayar.ToString("C", enUS);
-                string totalharusdibayarS = money;
-
-                _total_pembayaran1.Text = totalharusdibayarS;
-                _total_pembayaran2.Text = totalharusdibayarS;
+                money = totalharusdibayar.ToString("C", indonesia);
+                _total_pembayaran1.Text = money;
+                _total_pembayaran2.Text = money;
             }
 
             // Only the background colour depends on status: "Checking" is blue and any other

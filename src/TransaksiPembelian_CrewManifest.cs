@@ -59,8 +59,7 @@ namespace RalriRa
             {
                 DateTime dt = DateTime.Today;
                 // The placeholder fills in today's date as yyyy-MM-dd so that the adapters' date
-                // parsing still works. It has no harga, ongkir or vocer values, so the adapters'
-                // decimal.Parse of those fields fails on it.
+                // parsing still works.
                 return "[{'no':0,'id_pesan':'0000','kodea':'Gagal','tgl':'" + dt.ToString("yyyy-MM-dd") + "','username':'0','namaitem':'Gagal terhubung ke server','warna':' ','ukuran':'0','harga':'0','jumlah':'0','ongkir':'0','vocer':'0','keterangan':'0','status_spt':'Tersedia','bukti':'','statusPembayaran':'Lunas','urlFoto':'210-u.jpg'}]";
             }
         }

@@ -39,8 +39,8 @@ namespace RalriRa
 			}
 			catch{
                 // Today's date is used so date parsing of the placeholder succeeds.
-                System.DateTime tanggal_server1 = System.DateTime.Today;
-                return "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'"+tanggal_server1.ToString("yyyy-MM-dd HH:mm:ss")+"','username':'0','spt':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia Reguler','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'00000000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
+                System.DateTime today = System.DateTime.Today;
+                return "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'"+today.ToString("yyyy-MM-dd HH:mm:ss")+"','username':'0','spt':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia Reguler','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'00000000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
 			}
 		}
 	}

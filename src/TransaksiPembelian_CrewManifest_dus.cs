@@ -45,10 +45,10 @@ namespace RalriRa
 			}
 			catch{
                 // The placeholder date is yyyy-MM-dd only, which the list's date split accepts.
-                System.DateTime tanggal_server1 = System.DateTime.Today;
+                System.DateTime today = System.DateTime.Today;
                 // The placeholder has banyakSepatu 3, so any screen applying the carton rule shows
                 // the discount on it.
-                return "[{'no':0,'id_pesan':'0000','kodea':'Gagal','tgl':'"+tanggal_server1.ToString("yyyy-MM-dd")+"','username':'0','namaitem':'Gagal terhubung ke server','warna':' ','ukuran':'0','harga':0,'jumlah':0,'ongkir':0,'kurir':'IxvoVia Reguler','noResi':'000000','vocer':0,'namaPenerima':'gagal','alamatPenerima':'Koneksi gagal, coba lagi','kota':'Koneksi gagal, coba lagi','provinsi':'Koneksi gagal, coba lagi','kodePos':'00000','noHp':'0000000000','banyakSepatu':3,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg','keterangan':0,'lampiran':null}]";
+                return "[{'no':0,'id_pesan':'0000','kodea':'Gagal','tgl':'"+today.ToString("yyyy-MM-dd")+"','username':'0','namaitem':'Gagal terhubung ke server','warna':' ','ukuran':'0','harga':0,'jumlah':0,'ongkir':0,'kurir':'IxvoVia Reguler','noResi':'000000','vocer':0,'namaPenerima':'gagal','alamatPenerima':'Koneksi gagal, coba lagi','kota':'Koneksi gagal, coba lagi','provinsi':'Koneksi gagal, coba lagi','kodePos':'00000','noHp':'0000000000','banyakSepatu':3,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg','keterangan':0,'lampiran':null}]";
 			}
 		}
     }

@@ -158,7 +158,6 @@ namespace RalriRa
             if (position < 0)
                 return;
 
-            int imageResourceId = Intent.GetIntExtra("imageResourceId", -1);
 
             TransaksiPembelian_CrewMember crewMember = BagiData3.CrewManifest[position];
 
@@ -199,27 +198,26 @@ namespace RalriRa
             }
 
             CultureInfo culture = new CultureInfo("id-ID");
-            decimal decCurr1 = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-            string strCurr1 = decCurr1.ToString("C", culture);
-            _totalHarga.Text = strCurr1;
+            decimal harga = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+            string rupiah = harga.ToString("C", culture);
+            _totalHarga.Text = rupiah;
 
-            decimal decCurr2 = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
-            strCurr1 = decCurr2.ToString("C", culture);
-            _ongkos_kirim.Text = strCurr1;
+            decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+            rupiah = ongkir.ToString("C", culture);
+            _ongkos_kirim.Text = rupiah;
 
-            decimal decCurr3 = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
-            strCurr1 = decCurr3.ToString("C", culture);
-            _voucher.Text = strCurr1;
+            decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
+            rupiah = vocer.ToString("C", culture);
+            _voucher.Text = rupiah;
 
-            decimal decCurr5 = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-            decCurr2 = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
-            decCurr3 = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
-            decimal totalPembayaran = (decCurr2 + decCurr5) - decCurr3;
-            strCurr1 = totalPembayaran.ToString("C", culture);
+            decimal hargaBarang = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
+            ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
+            vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
+            decimal totalPembayaran = (ongkir + hargaBarang) - vocer;
+            rupiah = totalPembayaran.ToString("C", culture);
 
-            var desired1 = strCurr1;
-            _total_pembayaran1.Text = desired1;
-            _total_pembayaran2.Text = desired1;
+            _total_pembayaran1.Text = rupiah;
+            _total_pembayaran2.Text = rupiah;
 
             if (crewMember.keterangan == "0")
             {
@@ -427,8 +425,7 @@ namespace RalriRa
                                         {
                                             AndroidHUD.AndHUD.Shared.Dismiss(this);
                                             uploadProcess = 0;
-                                            var stop = "Koneksi terputus saat upload, silahkan coba lagi";
-                                            Toast.MakeText(this, stop, ToastLength.Short).Show();
+                                            Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                             AndroidHUD.AndHUD.Shared.Dismiss();
                                         }
                                     }
@@ -436,8 +433,7 @@ namespace RalriRa
                                     {
                                         AndroidHUD.AndHUD.Shared.Dismiss(this);
                                         uploadProcess = 0;
-                                        var tokennya = "Koneksi terputus saat upload, silahkan coba lagi";
-                                        Toast.MakeText(this, tokennya, ToastLength.Short).Show();
+                                        Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                     }
                                 }
                                 else
@@ -523,8 +519,7 @@ namespace RalriRa
                                         {
                                             AndroidHUD.AndHUD.Shared.Dismiss(this);
                                             uploadProcess = 0;
-                                            var stop = "Koneksi terputus saat upload, silahkan coba lagi";
-                                            Toast.MakeText(this, stop, ToastLength.Short).Show();
+                                            Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                             AndroidHUD.AndHUD.Shared.Dismiss();
                                         }
                                         MyThread.Abort();
@@ -534,8 +529,7 @@ namespace RalriRa
                                         MyThread.Abort();
                                         AndroidHUD.AndHUD.Shared.Dismiss(this);
                                         uploadProcess = 0;
-                                        var tokennya = "Koneksi terputus saat upload, silahkan coba lagi";
-                                        Toast.MakeText(this, tokennya, ToastLength.Short).Show();
+                                        Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                     }
                                 }
                             }
@@ -633,8 +627,6 @@ namespace RalriRa
                 SendBroadcast(mediaScanIntent);
                 uriFotoAndr = contentUri;
                 alamatFotoPendukung.Text = contentUri.Path;
-                int height = Resources.DisplayMetrics.HeightPixels;
-                int width = _imageView.Height;
                 App.bitmap = BitmapHelpers.LoadAndResizeBitmap(App._file.Path, 500, 500);
                 if (App.bitmap != null)
                 {
@@ -724,9 +716,9 @@ namespace RalriRa
 
         public void internetRecon(string x)
         {
-            Intent activity = new Intent(this, typeof(InternetReconnect));
-            activity.PutExtra("activity", x);
-            this.StartActivity(activity);
+            Intent intent = new Intent(this, typeof(InternetReconnect));
+            intent.PutExtra("activity", x);
+            this.StartActivity(intent);
             Finish();
         }
 

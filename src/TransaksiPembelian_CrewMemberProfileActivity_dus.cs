@@ -133,9 +133,9 @@ namespace RalriRa
             btnAmbilFoto = popView.FindViewById<Button>(Resource.Id.buttonAmbilFoto);
             btnBrowse = popView.FindViewById<Button>(Resource.Id.buttonBrowse);
             alamatFotoPendukung = popView.FindViewById<TextView>(Resource.Id.alamatFotoPendukung);
-            int position1 = Intent.GetIntExtra("index", -1);
-            if (position1 < 0) { return; }
-            TransaksiPembelian_CrewMember_dus crewMember = BagiData3_dus.CrewManifest[position1];
+            int index = Intent.GetIntExtra("index", -1);
+            if (index < 0) { return; }
+            TransaksiPembelian_CrewMember_dus crewMember = BagiData3_dus.CrewManifest[index];
 
 
             _layoutManager = new LinearLayoutManager(this);
@@ -169,10 +169,10 @@ namespace RalriRa
             _jumlahSepatu.Text = "Ongkos Kirim (" + crewMember.banyakSepatu + " Dus)";
 
             if(crewMember.lampiran != null)
-                Picasso.With(mContext).Load("https://www.shop.example/member/images/pesan_transaksi/" + crewMember.lampiran.ToString()).Into(tempatFotoPendukung);
+                Picasso.With(mContext).Load("https://www.shop.example/member/images/pesan_transaksi/" + crewMember.lampiran).Into(tempatFotoPendukung);
             
             int jumlah = int.Parse(crewMember.banyakSepatu);
-            CultureInfo en = new CultureInfo("id-ID");
+            CultureInfo indonesia = new CultureInfo("id-ID");
             if(jumlah >= 3)
             {
 
@@ -181,15 +181,15 @@ namespace RalriRa
                 _layout_image_discount.Visibility = ViewStates.Visible;
 
                 decimal price = decimal.Parse(crewMember.harga);
-                string angka = price.ToString("C", en);
+                string angka = price.ToString("C", indonesia);
                 _totalHarga.Text = angka;
                 _hargaAwal.Text = angka;
 
                 decimal ongkir = decimal.Parse(crewMember.ongkir);
-                angka = ongkir.ToString("C", en);
+                angka = ongkir.ToString("C", indonesia);
                 _ongkos_kirim.Text = angka;
                 decimal voucher = decimal.Parse(crewMember.vocer);
-                angka = voucher.ToString("C", en);
+                angka = voucher.ToString("C", indonesia);
                 _voucher.Text = angka;
 
                 int harga = int.Parse(crewMember.harga);
@@ -197,18 +197,18 @@ namespace RalriRa
                 int harga_akhir = harga - discount_value;
 
 
-                EditText total_harga = FindViewById<EditText>(Resource.Id.textView6);
-                total_harga.Text = decimal.Parse(discount_value.ToString()).ToString("C", en);
-                decimal price_plus_kirim = harga_akhir;
+                EditText teksDiskon = FindViewById<EditText>(Resource.Id.textView6);
+                teksDiskon.Text = discount_value.ToString("C", indonesia);
+                decimal hargaSetelahDiskon = harga_akhir;
 
 
                 ongkir = decimal.Parse(crewMember.ongkir);
                 voucher = decimal.Parse(crewMember.vocer);
-                decimal cc = (ongkir + price_plus_kirim) - voucher;
-                string bb = cc.ToString("C", en);
-                _total_pembayaran1.Text = bb;
+                decimal totalBayar = (ongkir + hargaSetelahDiskon) - voucher;
+                string totalRp = totalBayar.ToString("C", indonesia);
+                _total_pembayaran1.Text = totalRp;
 
-                _total_pembayaran2.Text = bb;
+                _total_pembayaran2.Text = totalRp;
             }
             else
             {
@@ -217,27 +217,26 @@ namespace RalriRa
                 _layout_image_discount.Visibility = ViewStates.Invisible;
 
                 decimal price = decimal.Parse(crewMember.harga);
-                string angka = price.ToString("C", en);
+                string angka = price.ToString("C", indonesia);
                 _totalHarga.Text = angka;
 
                 decimal ongkir = decimal.Parse(crewMember.ongkir);
-                angka = ongkir.ToString("C", en);
+                angka = ongkir.ToString("C", indonesia);
                 _ongkos_kirim.Text = angka;
 
                 decimal voucher = decimal.Parse(crewMember.vocer);
-                angka = voucher.ToString("C", en);
+                angka = voucher.ToString("C", indonesia);
 
                 _voucher.Text = angka;
 
-                decimal pp = decimal.Parse(crewMember.harga);
+                decimal hargaBarang = decimal.Parse(crewMember.harga);
                 ongkir = decimal.Parse(crewMember.ongkir);
                 voucher = decimal.Parse(crewMember.vocer);
-                decimal cc = (ongkir + pp) - voucher;
-                angka = cc.ToString("C", en);
-                string bb = angka;
-                _total_pembayaran1.Text = bb;
+                decimal totalBayar = (ongkir + hargaBarang) - voucher;
+                angka = totalBayar.ToString("C", indonesia);
+                _total_pembayaran1.Text = angka;
 
-                _total_pembayaran2.Text = bb;
+                _total_pembayaran2.Text = angka;
             }
 
 
@@ -304,7 +303,7 @@ namespace RalriRa
                 if (dialogSiap) return; // the dialog's handlers are attached on the first opening only
                 dialogSiap = true;
 
-                btnBrowse.Click += new EventHandler((object e, EventArgs i) =>
+                btnBrowse.Click += new EventHandler((object sender, EventArgs args) =>
                 {
 
                     AndHUD.Shared.Show(this, "Mengambil gambar..", -1, MaskType.Black);
@@ -330,7 +329,7 @@ namespace RalriRa
                 {
                     CreateDirectoryForPictures();
                     //Taking Picture
-                    btnAmbilFoto.Click += new EventHandler(async (object o, EventArgs s) =>
+                    btnAmbilFoto.Click += new EventHandler(async (object sender, EventArgs args) =>
                     {
                         Android.Content.Intent intent = new Android.Content.Intent(MediaStore.ActionImageCapture);
                         App._file = new Java.IO.File(App._dir, string.Format("myPhoto_{0}.jpg", Guid.NewGuid()));
@@ -342,7 +341,7 @@ namespace RalriRa
 
 
 
-                cbxAjukanKomplain.CheckedChange += (object v, CompoundButton.CheckedChangeEventArgs x) =>
+                cbxAjukanKomplain.CheckedChange += (object sender, CompoundButton.CheckedChangeEventArgs args) =>
                 {
                     if (cbxAjukanKomplain.Checked)
                     {
@@ -366,7 +365,7 @@ namespace RalriRa
                     }
                 };
 
-                rdoTerimaPesanan.CheckedChange += delegate (object by, RadioGroup.CheckedChangeEventArgs @do)
+                rdoTerimaPesanan.CheckedChange += delegate (object sender, RadioGroup.CheckedChangeEventArgs args)
                 {
                     if (rdoTidak.Checked)
                     {
@@ -376,12 +375,12 @@ namespace RalriRa
                     }
                 };
 
-                buttonBatalKomplain.Click += (object fm, EventArgs hp) =>
+                buttonBatalKomplain.Click += (object sender, EventArgs args) =>
                 {
                     alamatFotoPendukung.Text = "tidak ada gambar yang dipilih";
                     dialog.Dismiss();
                 };
-                buttonSetujuKomplain.Click += new EventHandler(async (object id, EventArgs @if) =>
+                buttonSetujuKomplain.Click += new EventHandler(async (object sender, EventArgs args) =>
                 {
                     string url1 = "";
                     if (cbxAjukanKomplain.Checked)
@@ -450,8 +449,8 @@ namespace RalriRa
                                                 }
                                                 catch (WebException we)
                                                 {
-                                                    HttpStatusCode cc = ((HttpWebResponse)we.Response).StatusCode;
-                                                    Toast.MakeText(this, cc.ToString() +
+                                                    HttpStatusCode statusCode = ((HttpWebResponse)we.Response).StatusCode;
+                                                    Toast.MakeText(this, statusCode.ToString() +
                                                         ", desc : " + ((HttpWebResponse)we.Response).StatusDescription, ToastLength.Long).Show();
 
                                                     
@@ -469,8 +468,7 @@ namespace RalriRa
                                         {
                                             AndHUD.Shared.Dismiss(this);
                                             uploadProcess = 0;
-                                            string ERRORMESSAGE_TOASTS = "Koneksi terputus saat upload, silahkan coba lagi";
-                                            Toast.MakeText(this, ERRORMESSAGE_TOASTS, ToastLength.Short).Show();
+                                            Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                             AndHUD.Shared.Dismiss();
                                         }
 
@@ -482,8 +480,7 @@ namespace RalriRa
                                     {
                                         AndHUD.Shared.Dismiss(this);
                                         uploadProcess = 0;
-                                        string ERRORMESSAGE_TOASTS = "Koneksi terputus saat upload, silahkan coba lagi";
-                                        Toast.MakeText(this, ERRORMESSAGE_TOASTS, ToastLength.Short).Show();
+                                        Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                     }
                                 }
                                 else
@@ -559,8 +556,8 @@ namespace RalriRa
                                                 }
                                                 catch (WebException we)
                                                 {
-                                                    HttpStatusCode cc = ((HttpWebResponse)we.Response).StatusCode;
-                                                    Toast.MakeText(this, cc.ToString() +
+                                                    HttpStatusCode statusCode = ((HttpWebResponse)we.Response).StatusCode;
+                                                    Toast.MakeText(this, statusCode.ToString() +
                                                         ", desc : " + ((HttpWebResponse)we.Response).StatusDescription, ToastLength.Long).Show();
 
                                                 }
@@ -576,8 +573,7 @@ namespace RalriRa
                                         {
                                             AndHUD.Shared.Dismiss(this);
                                             uploadProcess = 0;
-                                            string ERRORMESSAGE_TOASTS = "Koneksi terputus saat upload, silahkan coba lagi";
-                                            Toast.MakeText(this, ERRORMESSAGE_TOASTS, ToastLength.Short).Show();
+                                            Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                             AndHUD.Shared.Dismiss();
                                         }
                                         myThread.Abort();
@@ -591,8 +587,7 @@ namespace RalriRa
                                         myThread.Abort();
                                         AndHUD.Shared.Dismiss(this);
                                         uploadProcess = 0;
-                                        string ERRORMESSAGE_TOASTS = "Koneksi terputus saat upload, silahkan coba lagi";
-                                        Toast.MakeText(this, ERRORMESSAGE_TOASTS, ToastLength.Short).Show();
+                                        Toast.MakeText(this, "Koneksi terputus saat upload, silahkan coba lagi", ToastLength.Short).Show();
                                     }
                                 }
                             }
@@ -666,8 +661,8 @@ namespace RalriRa
         private bool IsThereAnAppToTakePictures()
         {
             Android.Content.Intent intent = new Android.Content.Intent(MediaStore.ActionImageCapture);
-            IList<Android.Content.PM.ResolveInfo> ai = PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
-            return ai != null && ai.Count > 0;
+            IList<Android.Content.PM.ResolveInfo> availableActivities = PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
+            return availableActivities != null && availableActivities.Count > 0;
         }
 
         private void TakeAPicture(object sender, EventArgs eventArgs)
@@ -803,15 +798,15 @@ namespace RalriRa
                 int lama = uploadProcess; // the UI thread may set it meanwhile: it is only changed if still this value
                 if (uploadProcess < 100)
                 {
-                    Random rnd = new Random();
-                    int a = rnd.Next(0, 10);
-                    if (lama + a >= 100)
+                    Random random = new Random();
+                    int tambahan = random.Next(0, 10);
+                    if (lama + tambahan >= 100)
                     {
                         Interlocked.CompareExchange(ref uploadProcess, 100, lama);
                     }
                     else
                     {
-                        Interlocked.CompareExchange(ref uploadProcess, lama + a, lama);
+                        Interlocked.CompareExchange(ref uploadProcess, lama + tambahan, lama);
                     }
 
                     AndHUD.Shared.Show(this, "Uploading..." + uploadProcess +
