@@ -35,8 +35,7 @@ namespace RalriRa
         {
             string url = "https://www.tokosepatu.example/toko_2/api.php/ambil_nota_nomor_dus/tb_dus/" + nomorNota;
             var response = await FetchUserAsync(url);
-            List<Ambil_Nota_CrewMember_dus> crewManifest = JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember_dus>>(response);
-            return crewManifest;
+            return JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember_dus>>(response);
         }
 
         private static async Task<string> FetchUserAsync(string url)

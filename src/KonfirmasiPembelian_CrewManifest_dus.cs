@@ -37,8 +37,7 @@ namespace RalriRa
         {
             string url = "https://www.tokosepatu.example/toko_2/api.php/ambil_nota_KP_no_space_dus/tb_dus/" + username + "/" + urutan;
             var response = await FetchUserAsync(url);
-            List<KonfirmasiPembelian_CrewMember_dus> crewManifest = JsonConvert.DeserializeObject<List<KonfirmasiPembelian_CrewMember_dus>>(response);
-            return crewManifest;
+            return JsonConvert.DeserializeObject<List<KonfirmasiPembelian_CrewMember_dus>>(response);
         }
 
         /// <summary>
@@ -49,8 +48,7 @@ namespace RalriRa
         {
             string url = "https://www.tokosepatu.example/toko_2/api.php/ambil_nota_KP_dus/tb_dus/" + username + "/" + sesuatu + "/" + urutan;
             var response = await FetchUserAsync(url);
-            List<KonfirmasiPembelian_CrewMember_dus> crewManifest = JsonConvert.DeserializeObject<List<KonfirmasiPembelian_CrewMember_dus>>(response);
-            return crewManifest;
+            return JsonConvert.DeserializeObject<List<KonfirmasiPembelian_CrewMember_dus>>(response);
         }
 
         /// <summary>

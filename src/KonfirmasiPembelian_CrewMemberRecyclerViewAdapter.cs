@@ -57,8 +57,8 @@ namespace RalriRa
 
             // The payment deadline is always shown as seven days after the order date. For
             // example, 28-02-2017 gives 07-03-2017.
-            DateTime tglTrans = tglTransaksi.AddDays(7);
-            formatTgl = tglTrans.ToString("dd-MM-yyyy");
+            DateTime batasTgl = tglTransaksi.AddDays(7);
+            formatTgl = batasTgl.ToString("dd-MM-yyyy");
             viewHolder.batasTrans.Text = formatTgl;
 
 
@@ -68,8 +68,7 @@ namespace RalriRa
             // Same total as the receipt: shipping plus price minus voucher, shown in rupiah.
             decimal totalHargaDecimal = (ongkirDecimal + hargaDecimal) - vocerDecimal;
             var indonesia = new System.Globalization.CultureInfo("id-ID");
-            var result = totalHargaDecimal.ToString("C", indonesia);
-            viewHolder.totalBayar.Text = result;
+            viewHolder.totalBayar.Text = totalHargaDecimal.ToString("C", indonesia);
             
                 // "Sedang diproses" shows blue and "Lunas" shows green; any other status,
                 // including an empty one, shows red with its raw text.

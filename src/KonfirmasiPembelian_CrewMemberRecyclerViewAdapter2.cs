@@ -61,43 +61,43 @@ namespace RalriRa
 
         public override async void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var view = holder as RalriRa.Resources.KonfirmasiPembelian_CrewMemberItemViewHolder2;
+            var viewHolder = holder as RalriRa.Resources.KonfirmasiPembelian_CrewMemberItemViewHolder2;
 
-            var worker = _crewMembers[position];
-            view.namaSepatu.Text = worker.namaitem;
-            view.warna.Text = "Warna : " + worker.warna;
-            view.ukuran.Text = "Ukuran : " + worker.ukuran;
+            var crewMember = _crewMembers[position];
+            viewHolder.namaSepatu.Text = crewMember.namaitem;
+            viewHolder.warna.Text = "Warna : " + crewMember.warna;
+            viewHolder.ukuran.Text = "Ukuran : " + crewMember.ukuran;
             // The price is shown as Indonesian rupiah, using id-ID currency symbol and digit
             // grouping.
             CultureInfo cur = new CultureInfo("id-ID");
             // The price arrives as text with a decimal point and is parsed with the invariant culture before formatting.
-            decimal hrga = Decimal.Parse(worker.harga, CultureInfo.InvariantCulture);
+            decimal hrga = Decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
             string tampilHarga = hrga.ToString("C", cur);
-            view.hargaSatuan.Text = "Harga : " + tampilHarga;
-            view.jumlah.Text = "Jumlah : " + worker.jumlah;
+            viewHolder.hargaSatuan.Text = "Harga : " + tampilHarga;
+            viewHolder.jumlah.Text = "Jumlah : " + crewMember.jumlah;
 
             // Only "Kosong" and "Tersedia" get fixed wording; any other status, such as "Checking"
             // from the offline placeholder, is shown as it arrives.
-            if (worker.status_spt == "Kosong")
+            if (crewMember.status_spt == "Kosong")
             {
-                view.status.SetTextColor(Android.Graphics.Color.Rgb(186, 31, 31));
-                view.status.Text = "Barang kosong";
+                viewHolder.status.SetTextColor(Android.Graphics.Color.Rgb(186, 31, 31));
+                viewHolder.status.Text = "Barang kosong";
             }
-            else if (worker.status_spt == "Tersedia")
+            else if (crewMember.status_spt == "Tersedia")
             {
-                view.status.SetTextColor(Android.Graphics.Color.Rgb(0, 122, 20));
-                view.status.Text = "Tersedia";
+                viewHolder.status.SetTextColor(Android.Graphics.Color.Rgb(0, 122, 20));
+                viewHolder.status.Text = "Tersedia";
             }
             else //Checking
             {
-                view.status.SetTextColor(Android.Graphics.Color.Rgb(0, 95, 122));
-                view.status.Text = worker.status_spt;
+                viewHolder.status.SetTextColor(Android.Graphics.Color.Rgb(0, 95, 122));
+                viewHolder.status.Text = crewMember.status_spt;
             }
 
-            string url = "https://www.ixvovia.com/images/galeri/" + worker.urlFoto;
+            string url = "https://www.ixvovia.com/images/galeri/" + crewMember.urlFoto;
             // Picasso loads the photo in the background and crops it to a square before it is
             // placed in the card.
-            Square.Picasso.Picasso.With(mContext).Load(url).Transform(new CropSquareTransformation()).Into(view.CrewMemberPhoto);
+            Square.Picasso.Picasso.With(mContext).Load(url).Transform(new CropSquareTransformation()).Into(viewHolder.CrewMemberPhoto);
         }
 
         void OnClick(int position)

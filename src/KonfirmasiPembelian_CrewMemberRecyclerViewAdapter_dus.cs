@@ -60,9 +60,9 @@ namespace RalriRa
             // tgl must start with a date in year-month-day order, separated by '-', before any
             // space. Anything after the first space, such as a time, is dropped. Fewer than three
             // parts or a non-numeric part throws.
-            string[] tglTrans = crewMember.tgl.Split(' ')[0].Split('-');
+            string[] tanggalTmp = crewMember.tgl.Split(' ')[0].Split('-');
 
-            DateTime dateCreate = new DateTime(Int32.Parse(tglTrans[0]), Int32.Parse(tglTrans[1]), Int32.Parse(tglTrans[2]));
+            DateTime dateCreate = new DateTime(Int32.Parse(tanggalTmp[0]), Int32.Parse(tanggalTmp[1]), Int32.Parse(tanggalTmp[2]));
 
             // The payment deadline is always the creation date plus seven days. AddDays rolls over
             // month and year ends.
@@ -83,21 +83,19 @@ namespace RalriRa
                 int discount = (harga * 3) / 100;
                 int hargaDiskon = harga - discount;
 
-                decimal hrgDiskonX = hargaDiskon;
-                decimal ongkirX = decimal.Parse(crewMember.ongkir);
-                decimal voucherX = decimal.Parse(crewMember.vocer);
-                decimal totalBayarX = ongkirX + hrgDiskonX - voucherX;
+                decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
+                decimal voucherDecimal = decimal.Parse(crewMember.vocer);
+                decimal totalBayarDecimal = ongkirDecimal + hargaDiskon - voucherDecimal;
 
-                CultureInfo cultureA = new CultureInfo("id-ID");
-                string hargaAX = hargaDiskon.ToString("C", cultureA);
-                string ongkirAX = hargaAX;
+                CultureInfo indonesia = new CultureInfo("id-ID");
+                string hargaRp = hargaDiskon.ToString("C", indonesia);
 
                 // In this branch the row total uses the discounted price.
-                vh.totalBayar.Text = totalBayarX.ToString("C", cultureA);
+                vh.totalBayar.Text = totalBayarDecimal.ToString("C", indonesia);
 
-                hargaAX = harga.ToString("C", cultureA);
+                hargaRp = harga.ToString("C", indonesia);
                 // The discount view shows the price before the discount.
-                vh.discount.Text = hargaAX;
+                vh.discount.Text = hargaRp;
             }
             else
             {
@@ -105,19 +103,18 @@ namespace RalriRa
                 vh.discount.Visibility = ViewStates.Gone;
                 // hrg, ongkir and vocer must parse as decimals under the current culture, or the
                 // bind throws.
-                decimal hrgX = decimal.Parse(crewMember.hrg);
-                decimal ongkirX = decimal.Parse(crewMember.ongkir);
-                decimal vocerX = decimal.Parse(crewMember.vocer);
+                decimal hargaDecimal = decimal.Parse(crewMember.hrg);
+                decimal ongkirDecimal = decimal.Parse(crewMember.ongkir);
+                decimal vocerDecimal = decimal.Parse(crewMember.vocer);
                 // Without the discount, the total is shipping plus price minus voucher. For
                 // example, 200000 + 15000 - 10000 = 205000.
-                decimal totalX = ongkirX + hrgX - vocerX;
+                decimal totalDecimal = ongkirDecimal + hargaDecimal - vocerDecimal;
 
-                CultureInfo cultureA = new CultureInfo("id-ID");
+                CultureInfo indonesia = new CultureInfo("id-ID");
                 // "C" with id-ID formats the value as Indonesian rupiah.
-                string hargaAX = totalX.ToString("C", cultureA);
-                string ongkirAX = hargaAX;
+                string hargaRp = totalDecimal.ToString("C", indonesia);
 
-                vh.totalBayar.Text = hargaAX;
+                vh.totalBayar.Text = hargaRp;
             }
             // Statuses are matched by exact, case-sensitive text. Any value other than these two
             // falls through to the red style.

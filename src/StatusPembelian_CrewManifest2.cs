@@ -43,8 +43,7 @@ namespace RalriRa
                 DateTime theDate = DateTime.Today;
                 // The placeholder carries today's date and "Gagal terhubung ke server" in the
                 // address fields; Json.NET accepts the single quotes.
-                string jsonPesan = "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'" + theDate.ToString("yyyy-MM-dd") + "','username':'0','spt':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia Reguler','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'00000000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
-                return jsonPesan;
+                return "[{'no':0,'id_pesan':'0','kodea':'0000','tgl':'" + theDate.ToString("yyyy-MM-dd") + "','username':'0','spt':'Dijon Man','status_spt':'Checking','harga':0,'ongkir':0,'statusPembayaran':'Belum Dibayar','kurir':'IxvoVia Reguler','noResi':null,'vocer':0,'namaPenerima':'Gagal terhubung ke server','alamatPenerima':'Gagal terhubung ke server','kota':'Gagal terhubung ke server','provinsi':'Gagal terhubung ke server','kodePos':'00000','noHp':'00000000000','banyakSepatu':0,'jenisPengiriman':'IxvoVia Reguler','bukti':'','urlFoto':'210-u.jpg'}]";
             }
         }
     }

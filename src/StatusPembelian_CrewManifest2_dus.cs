@@ -16,8 +16,7 @@ namespace RalriRa
             string url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_nota_nomor_dus/tb_dus/" + nomorNota;
 
             string _json = await FetchUserAsync(url);
-            var crew = JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember_dus>>(_json);
-            return crew;
+            return JsonConvert.DeserializeObject<List<Ambil_Nota_CrewMember_dus>>(_json);
         }
 
         private static async Task<String> FetchUserAsync(string url)
@@ -39,8 +38,7 @@ namespace RalriRa
             catch (Exception e)
             {
                 DateTime today = DateTime.Today;
-                string errorJSON = "[{\'no\':0,\'id_pesan\':\'0\',\'kodea\':\'0000\',\'tgl\':\'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "\',\'username\':\'0\',\'spt\':\'Dijon Man\',\'status_spt\':\'Checking\',\'harga\':0,\'ongkir\':0,\'statusPembayaran\':\'Belum Dibayar\',\'kurir\':\'IxvoVia Reguler\',\'noResi\':null,\'vocer\':0,\'namaPenerima\':\'Gagal terhubung ke server\',\'alamatPenerima\':\'Gagal terhubung ke server\',\'kota\':\'Gagal terhubung ke server\',\'provinsi\':\'Gagal terhubung ke server\',\'kodePos\':\'00000\',\'noHp\':\'00000000000\',\'banyakSepatu\':0,\'jenisPengiriman\':\'IxvoVia Reguler\',\'bukti\':\'\',\'urlFoto\':\'210-u.jpg\'}]";
-                return errorJSON;
+                return "[{\'no\':0,\'id_pesan\':\'0\',\'kodea\':\'0000\',\'tgl\':\'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "\',\'username\':\'0\',\'spt\':\'Dijon Man\',\'status_spt\':\'Checking\',\'harga\':0,\'ongkir\':0,\'statusPembayaran\':\'Belum Dibayar\',\'kurir\':\'IxvoVia Reguler\',\'noResi\':null,\'vocer\':0,\'namaPenerima\':\'Gagal terhubung ke server\',\'alamatPenerima\':\'Gagal terhubung ke server\',\'kota\':\'Gagal terhubung ke server\',\'provinsi\':\'Gagal terhubung ke server\',\'kodePos\':\'00000\',\'noHp\':\'00000000000\',\'banyakSepatu\':0,\'jenisPengiriman\':\'IxvoVia Reguler\',\'bukti\':\'\',\'urlFoto\':\'210-u.jpg\'}]";
             }
 
         }

@@ -16,8 +16,7 @@ namespace RalriRa
             string url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_nota_SP_no_space_dus/tb_dus/" +username + "/" + urutan;
 
             string _json = await FetchUserAsync(url);
-            var crew = JsonConvert.DeserializeObject<List<StatusPembelian_CrewMember_dus>>(_json);
-            return crew;
+            return JsonConvert.DeserializeObject<List<StatusPembelian_CrewMember_dus>>(_json);
         }
 
         public static async Task<List<StatusPembelian_CrewMember_dus>> GetAllCrewAsyncRinci(string username, string sesuatu, string urutan)
@@ -25,8 +24,7 @@ namespace RalriRa
             string url = "https://www.shoeshop.example/lanrono_2/api.php/ambil_nota_SP_dus/tb_dus/" + username + "/" +sesuatu+"/"+urutan ;
 
             string _json = await FetchUserAsync(url);
-            var crew = JsonConvert.DeserializeObject<List<StatusPembelian_CrewMember_dus>>(_json);
-            return crew;
+            return JsonConvert.DeserializeObject<List<StatusPembelian_CrewMember_dus>>(_json);
         }
 
         private static async Task<String> FetchUserAsync(string url)
@@ -48,8 +46,7 @@ namespace RalriRa
             catch (Exception e)
             {
                 DateTime today = DateTime.Today;
-                string errorJSON = "[{\'no\':0,\'id_pesan\':\'0\',\'kodea\':\'0000\',\'tgl\':\'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "\',\'username\':\'0\',\'spt\':\'Dijon Man\',\'status_spt\':\'Checking\',\'harga\':0,\'ongkir\':0,\'statusPembayaran\':\'Belum Dibayar\',\'kurir\':\'IxvoVia Reguler\',\'noResi\':\'\',\'vocer\':0,\'namaPenerima\':\'Gagal terhubung ke server\',\'alamatPenerima\':\'Gagal terhubung ke server\',\'kota\':\'Gagal terhubung ke server\',\'provinsi\':\'Gagal terhubung ke server\',\'kodePos\':\'00000\',\'noHp\':\'00000000000\',\'banyakSepatu\':0,\'jenisPengiriman\':\'IxvoVia Reguler\',\'bukti\':\'\',\'urlFoto\':\'210-u.jpg\'}]";
-                return errorJSON;
+                return "[{\'no\':0,\'id_pesan\':\'0\',\'kodea\':\'0000\',\'tgl\':\'" + today.ToString("yyyy-MM-dd HH:mm:ss") + "\',\'username\':\'0\',\'spt\':\'Dijon Man\',\'status_spt\':\'Checking\',\'harga\':0,\'ongkir\':0,\'statusPembayaran\':\'Belum Dibayar\',\'kurir\':\'IxvoVia Reguler\',\'noResi\':\'\',\'vocer\':0,\'namaPenerima\':\'Gagal terhubung ke server\',\'alamatPenerima\':\'Gagal terhubung ke server\',\'kota\':\'Gagal terhubung ke server\',\'provinsi\':\'Gagal terhubung ke server\',\'kodePos\':\'00000\',\'noHp\':\'00000000000\',\'banyakSepatu\':0,\'jenisPengiriman\':\'IxvoVia Reguler\',\'bukti\':\'\',\'urlFoto\':\'210-u.jpg\'}]";
             }
 
         }

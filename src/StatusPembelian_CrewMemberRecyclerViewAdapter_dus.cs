@@ -75,9 +75,9 @@ namespace RalriRa{
 			viewHolder.ukuran.Text = "Ukuran : " + crewMember.ukuran;
 
 			// id-ID culture, so prices come out in the Indonesian currency format.
-			CultureInfo enUS = new CultureInfo("id-ID");
+			CultureInfo indonesia = new CultureInfo("id-ID");
 			decimal decAmount = decimal.Parse(crewMember.harga, CultureInfo.InvariantCulture);
-			string money = decAmount.ToString("C", enUS);
+			string money = decAmount.ToString("C", indonesia);
 			viewHolder.hargaSatuan.Text = "Harga per-Dus : " + money;
 			viewHolder.jumlah.Text = "Jumlah dus : " + crewMember.jumlah;
 			// Exact, case-sensitive match. Unknown statuses are shown as raw text in a third
@@ -201,14 +201,14 @@ namespace RalriRa{
 
 			// tgl is expected as "yyyy-MM-dd ..."; only the date part is split and parsed, and a
 			// different layout throws.
-			string[] txt1 = crewMember.tgl.Split (' ')[0].Split ('-');
-			DateTime dt = new DateTime (int.Parse (txt1[0]), int.Parse (txt1[1]), int.Parse (txt1[2]));
+			string[] tanggalTmp = crewMember.tgl.Split (' ')[0].Split ('-');
+			DateTime tanggal = new DateTime (int.Parse (tanggalTmp[0]), int.Parse (tanggalTmp[1]), int.Parse (tanggalTmp[2]));
 
 			// The shown date is the order date plus 7 days. Example: 2020-01-10 becomes
 			// 17-01-2020.
-			dt = dt.AddDays (7);
+			tanggal = tanggal.AddDays (7);
 
-			viewHolder.tanggal.Text = dt.ToString("dd-MM-yyyy");
+			viewHolder.tanggal.Text = tanggal.ToString("dd-MM-yyyy");
 			viewHolder.statusBarang.Text = crewMember.status_spt.ToString ();
 
             if (int.Parse(crewMember.banyakSepatu) >= 3)
@@ -222,19 +222,17 @@ namespace RalriRa{
 				int diskon = (hargaSatuan * 3) / 100;
 				int yangHarusDibayar = hargaSatuan - diskon;
 
-				decimal harga = (decimal) yangHarusDibayar;
+				decimal harga = yangHarusDibayar;
 				decimal ongkir = decimal.Parse(crewMember.ongkir, CultureInfo.InvariantCulture);
 				decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
 				decimal totalharusdibayar = ongkir + harga - vocer;
 
-				System.Globalization.CultureInfo enUS = new System.Globalization.CultureInfo("id-ID");
-				String money1 = totalharusdibayar.ToString("C", enUS);
-				String totalharusdibayarS = money1;
-
-                viewHolder.totalBayar.Text = totalharusdibayarS;
+				System.Globalization.CultureInfo indonesia = new System.Globalization.CultureInfo("id-ID");
+				String money1 = totalharusdibayar.ToString("C", indonesia);
+				viewHolder.totalBayar.Text = money1;
 
 				// In this branch the discount view shows the undiscounted price.
-				money1 = hargaSatuan.ToString("C", enUS);
+				money1 = hargaSatuan.ToString("C", indonesia);
 				viewHolder.discount.Text = money1;
 			}
             else
@@ -247,11 +245,9 @@ namespace RalriRa{
 				decimal vocer = decimal.Parse(crewMember.vocer, CultureInfo.InvariantCulture);
 				decimal totalharusdibayar = ongkir + harga - vocer;
 
-				CultureInfo enUS = new CultureInfo("id-ID");
-				String money = totalharusdibayar.ToString("C", enUS);
-				String totalharusdibayarS = money;
-
-                viewHolder.totalBayar.Text = totalharusdibayarS;
+				CultureInfo indonesia = new CultureInfo("id-ID");
+				String money = totalharusdibayar.ToString("C", indonesia);
+				viewHolder.totalBayar.Text = money;
 			}
 
 			// Blue tones for "Checking", green for every other status.

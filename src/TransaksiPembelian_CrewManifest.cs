@@ -23,17 +23,13 @@ namespace RalriRa
         public static async Task<List<TransaksiPembelian_CrewMember>> GetAllCrewAsync(string username, string urutan)
         {
             var response = await FetchUserAsync("https://www.storefront.example/shop_2/api.php/" + "ambil_nota_TP_no_space/tb_pesanbr/" + username + "/"+urutan);
-            var crewMembers = JsonConvert.DeserializeObject<List<TransaksiPembelian_CrewMember>>(response);
-
-            return crewMembers;
+            return JsonConvert.DeserializeObject<List<TransaksiPembelian_CrewMember>>(response);
         }
 
         public static async Task<List<TransaksiPembelian_CrewMember>> GetAllCrewAsyncRinci(string username, string sesuatu, string urutan)
         {
             var response = await FetchUserAsync("https://www.storefront.example/shop_2/api.php/" + "ambil_nota_TP/tb_pesanbr/" + username + "/" + sesuatu + "/" +urutan);
-            var crewMembers = JsonConvert.DeserializeObject<List<TransaksiPembelian_CrewMember>>(response);
-
-            return crewMembers;
+            return JsonConvert.DeserializeObject<List<TransaksiPembelian_CrewMember>>(response);
         }
         /// <summary>
         /// Any network or HTTP error is turned into a one-item placeholder list rather than an

@@ -113,8 +113,7 @@ namespace RalriRa
             // the price.
             decimal totalHargaDecimal = (ongkirDecimal + hargaDecimal) - vocerDecimal;
             var indonesia = new System.Globalization.CultureInfo("id-ID");
-            var result = totalHargaDecimal.ToString("C", indonesia);
-            viewHolder.totalHarga.Text = result;
+            viewHolder.totalHarga.Text = totalHargaDecimal.ToString("C", indonesia);
 
 
             var url = "https://www.storefront.example/images/galeri/" + crewMember.urlFoto;
