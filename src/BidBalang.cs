@@ -100,10 +100,10 @@ namespace RalriRa
             };
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent i = new Intent(this, typeof(InternetReconnect));
-            i.PutExtra("activity", x);
+            i.PutExtra("activity", namaActivity);
             StartActivity(i);
             Finish();
         }

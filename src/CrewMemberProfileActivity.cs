@@ -499,10 +499,10 @@ namespace RalriRa
             return base.OnOptionsItemSelected(item);
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent newIntent = new Intent(this, typeof(InternetReconnect));
-            newIntent.PutExtra("activity", x);
+            newIntent.PutExtra("activity", namaActivity);
             this.StartActivity(newIntent);
             Finish();
         }

@@ -59,10 +59,10 @@ namespace RalriRa
             };
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent intentInternet = new Intent(this, typeof(InternetReconnect));
-            intentInternet.PutExtra("activity", x);
+            intentInternet.PutExtra("activity", namaActivity);
             this.StartActivity(intentInternet);
             this.Finish();
         }

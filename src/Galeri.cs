@@ -197,10 +197,10 @@ namespace RalriRa {
 		/// x is passed on as the "activity" extra. This activity finishes, so Back does not return
 		/// to it.
 		/// </summary>
-		public void internetRecon(string x)
+		public void internetRecon(string namaActivity)
 		{
 			var intent = new Intent(this, typeof(InternetReconnect));
-			intent.PutExtra("activity", x);
+			intent.PutExtra("activity", namaActivity);
 			StartActivity(intent);
 			Finish ();
 		}

@@ -28,10 +28,10 @@ namespace RalriRa
         public static async System.Threading.Tasks.Task<List<KonfirmasiPembelian_CrewMember_dus>> GetAllCrewAsync()
         {
             var jsonResult = await MainActivity.FetchUserAsync2("https://www.shoestore.example/lanrono_2/api.php/my_list_dus/"+BagiData2_dus.username);
-            var recyclerViewJson = JsonConvert.DeserializeObject< List<KonfirmasiPembelian_CrewMember_dus>>(jsonResult);
+            var crewMembers = JsonConvert.DeserializeObject< List<KonfirmasiPembelian_CrewMember_dus>>(jsonResult);
             
 
-            BagiData2_dus.CrewManifest = recyclerViewJson;
+            BagiData2_dus.CrewManifest = crewMembers;
             return BagiData2_dus.CrewManifest;
         }
     }

@@ -354,10 +354,10 @@ namespace RalriRa
             return base.OnOptionsItemSelected(item);
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent intent = new Intent(this, typeof(InternetReconnect));
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
             StartActivity(intent);
             Finish();
         }

@@ -299,10 +299,10 @@ namespace RalriRa
             };
         }
         //Metode untuk pindah ke kelas reconnect
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent Main = new Intent(this, typeof(InternetReconnect));
-            Main.PutExtra("activity", x);
+            Main.PutExtra("activity", namaActivity);
             this.StartActivity(Main);
             this.Finish();
         }

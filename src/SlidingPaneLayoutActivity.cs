@@ -98,10 +98,10 @@ namespace RalriRa
         void OnItemClick(object sender, int e)
         {
         }
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             var intent = new Android.Content.Intent(this, typeof(InternetReconnect));
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
             StartActivity(intent);
             Finish();
         }

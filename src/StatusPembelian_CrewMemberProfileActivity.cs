@@ -216,10 +216,10 @@ namespace RalriRa
         /// Opens the reconnect screen, passing the name of the screen to return to, and closes this
         /// one so Back does not come back to it.
         /// </summary>
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             var intent = new Intent(this, typeof(InternetReconnect));
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
             StartActivity(intent);
             this.Finish();
         }

@@ -295,12 +295,12 @@ namespace RalriRa
         }
 
         /// <summary>
-        /// x is forwarded as the "activity" extra so the reconnect screen knows what to reopen.
+        /// namaActivity is forwarded as the "activity" extra so the reconnect screen knows what to reopen.
         /// </summary>
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             var nextScreen = new Intent(this, typeof(InternetReconnect));
-            nextScreen.PutExtra("activity", x);
+            nextScreen.PutExtra("activity", namaActivity);
             StartActivity(nextScreen);
             Finish();
         }

@@ -645,10 +645,10 @@ namespace RalriRa
                 AndHUD.Shared.Dismiss(this);
             }
         }
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent ireconnect = new Intent(this, typeof(InternetReconnect));
-            ireconnect.PutExtra("activity", x);
+            ireconnect.PutExtra("activity", namaActivity);
             this.StartActivity(ireconnect);
             Finish();
         }

@@ -457,11 +457,11 @@ namespace RalriRa
         /// The caller's name travels in the "activity" extra. This screen is finished so it is not
         /// left under the reconnect screen.
         /// </summary>
-        public void internetRecon(string x) {
+        public void internetRecon(string namaActivity) {
 
             var intent = new Intent(this, typeof(InternetReconnect));
 
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
 
             this.StartActivity(intent);
             Finish();

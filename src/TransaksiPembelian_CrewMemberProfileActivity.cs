@@ -714,10 +714,10 @@ namespace RalriRa
             }
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent intent = new Intent(this, typeof(InternetReconnect));
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
             this.StartActivity(intent);
             Finish();
         }

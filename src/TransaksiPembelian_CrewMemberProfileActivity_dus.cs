@@ -622,10 +622,10 @@ namespace RalriRa
 
         }
 
-        public void internetRecon(string x)
+        public void internetRecon(string namaActivity)
         {
             Intent intent = new Intent(this, typeof(InternetReconnect));
-            intent.PutExtra("activity", x);
+            intent.PutExtra("activity", namaActivity);
             StartActivity(intent);
             Finish();
         }
