@@ -119,7 +119,7 @@ namespace RalriRa
             // after Picasso is queued. The loads are asynchronous, so it covers almost none of the
             // waiting.
             AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, maskType: MaskType.Black,
-                timeout: null, cancelCallback: null, show: true, onCancelCallback: null);
+                timeout: null, cancelCallback: null);
 
             // The image size is chosen by exact screen density. For example, density 3.0 gives
             // 400x400 pixels. Any density not listed, such as 2.625, falls through to 700x700.
@@ -199,7 +199,7 @@ namespace RalriRa
             buttonMainLagi.Click += async delegate
             {
                 AndHUD.Shared.Show(this, "Menghubungkan ke server...", -1, maskType: MaskType.Black,
-                timeout: null, cancelCallback: null, show: true, onCancelCallback: null);
+                timeout: null, cancelCallback: null);
             
             CekTimer cekTimer = new CekTimer();
             var uri5 = "https://timercheck.io/"+ap.getNamaTimer()+"bid/";

@@ -214,7 +214,7 @@ namespace Android.Views
 
     public interface IWindowManager : IJavaObject { Display DefaultDisplay { get; } }
 
-    /// <summary>The device's one window manager (A's Activity.WindowManager returns it).</summary>
+    /// <summary>The device's one window manager (Activity.WindowManager returns it).</summary>
     public class WindowManagerImpl : Java.Lang.Object, IWindowManager
     {
         public static readonly WindowManagerImpl Instance = new WindowManagerImpl();

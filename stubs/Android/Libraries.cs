@@ -139,10 +139,7 @@ namespace AndroidHUD
         }
 
         public void Show(Context context, string status = null, int progress = -1, MaskType maskType = MaskType.Black, TimeSpan? timeout = null,
-            Action clickCallback = null, bool centered = true, Action cancelCallback = null, bool show = true, Action onCancelCallback = null)
-        {
-            if (show) Put(context, status, timeout);
-        }
+            Action clickCallback = null, bool centered = true, Action cancelCallback = null) => Put(context, status, timeout);
         public void ShowSuccessWithStatus(Context context, string status, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, Action cancelCallback = null) => Put(context, status, timeout);
         public void ShowErrorWithStatus(Context context, string status, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, Action cancelCallback = null) => Put(context, status, timeout);
         public void ShowToast(Context context, string status, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, bool centered = true, Action clickCallback = null, Action cancelCallback = null) => Put(context, status, timeout);
