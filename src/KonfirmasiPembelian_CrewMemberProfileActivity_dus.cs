@@ -230,7 +230,7 @@ namespace RalriRa
                 ongkir = decimal.Parse(crewMember.ongkir);
                 voucher = decimal.Parse(crewMember.vocer);
                 angkaRp = (ongkir + hargaBayar - voucher).ToString("C", cultureInfo);
-                
+
                 _total_pembayaran1.Text = angkaRp;
                 _total_pembayaran2.Text = angkaRp;
             }
@@ -309,7 +309,6 @@ namespace RalriRa
                 SendBroadcast(mediaScanIntent);
                 uriFotoAndr = contentUri;
                 _alamatFoto.Text = contentUri.Path;
-
 
                 App.bitmap = App._file.Path.LoadAndResizeBitmap(500, 500);
                 if (App.bitmap != null)

@@ -106,7 +106,6 @@ namespace RalriRa
             // because the method returns before anything is dismissed.
             if (index < 0) return;
 
-
             // Obtain Crew that is stored in "CrewManifest"
             StatusPembelian_CrewMember crewMember = BagiData.CrewManifest[index];
 

@@ -158,7 +158,6 @@ namespace RalriRa
             if (position < 0)
                 return;
 
-
             TransaksiPembelian_CrewMember crewMember = BagiData3.CrewManifest[position];
 
             _layoutManager = new LinearLayoutManager(this);
